@@ -1,0 +1,223 @@
+/*
+ * Renders cells with GDI+. InitializeSize stores the target size, and LoadFont then measures a
+ * Courier New glyph against that width to fix the cell size. DrawOneRect fills each cell with its
+ * background colour and draws its character, decoded through code page 437, in the foreground
+ * colour. Colours come from this engine's own copy of the BrushHelperDrawing palette. The
+ * ChangeColor overloads replace that copy entry by entry, so recolouring affects only later draws.
+ */
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Drawing.Text;
+using System.Windows.Media.Animation;
+using System.Collections.Generic;
+using TalraVio.Controls.Screen;
+using TalraVio.Console;
+
+namespace TalraVio.Controls.Screen.Draw
+{
+    public class SystemDrawingEngine : DrawingEngineBase, IDrawing
+    {
+        #region Protected fields
+
+        /// <summary>
+        /// Null until LoadFont runs. DrawString throws on a null font, so LoadFont must run before
+        /// any drawing.
+        /// </summary>
+        protected Font? _font;
+        protected int _cellHeight; // hauteur caractère ecran
+        protected int _cellWidth; // largeur caractère
+        protected int _topMargin = 5; // marge haute des carrés de couleur (title à masquer)
+        protected int _height;
+        protected int _width;
+        protected uint _fontSize = 18;
+
+        #endregion
+
+        #region Private fields
+        /// <summary>
+        /// 
+        /// Coeff asélérateur d'affichage si = 0x01010101 c'est le comportement texte, 
+        /// 0x01000000 si carré de couleur identique alors pas de carré de consexion cf GetMeTwoSolidColorBrush
+        /// 0x00010000 si carré de couleur identique alors pas de carré de consexion cf GetMeTwoSolidColorBrush
+        /// 0x00000100 si caractère identique à précédent alors pas redessiné
+        /// 0x00000001 CHANGEMENT COULEUR SI CHANGEMENT D'ATTRIBUT SINON ON CONSERVE ON FAIT PLUS EFFICACE ET IL N'Y A PAS CLIGNOTEMENT
+        /// </summary>
+        uint _speedAlgo = 0x01010101;
+        /// <summary>
+        /// The constructor replaces this array with 80 × 25 new blank cells.
+        /// </summary>
+        ScreenCell[] _oldscreenBuffer = new ScreenCell[2000];
+        /// <summary>
+        /// A fresh array from GetBrush, so ChangeColor here never alters another engine's palette.
+        /// </summary>
+        SolidBrush[] brushs = BrushHelperDrawing.GetBrush();
+        /// <summary>
+        /// Maps each character byte to its code page 437 character, so box-drawing and other high
+        /// bytes draw as that code page defines them.
+        /// </summary>
+        System.Text.Encoding _encoding = System.Text.Encoding.GetEncoding(437);
+        LowLevel lowLevelGdi = new LowLevel();
+        private TextRenderingHint _textHintLcd = TextRenderingHint.ClearTypeGridFit;
+        private TextRenderingHint _textHintStandard = TextRenderingHint.AntiAliasGridFit;
+        #endregion
+
+
+        public SystemDrawingEngine()
+        {
+            _oldscreenBuffer = new ScreenCell[_nbColumns * _nbLines];
+            for (int i = 0; i < _nbColumns * _nbLines; i++)
+            {
+                _oldscreenBuffer[i] = new ScreenCell();
+            }
+        }
+
+        /// <summary>
+        /// Call this before LoadFont, which reads _width to compute the cell width.
+        /// </summary>
+        public void InitializeSize(int height, int width)
+        {
+            _height = height;
+            _width = width;
+        }
+
+        /// <summary>
+        /// Recompute the data structure to be send to the DrawEngine
+        /// </summary>
+        /// <param name="newColors">A list of coloration to apply to the screen buffer data structure</param>
+        public void ChangeColor(List<Coloration> newColors)
+        {
+            // Applied in list order, so a later entry for the same base colour wins.
+            foreach (var couple in newColors)
+            {
+                this.ChangeColor(couple.Original, couple.NewColor);
+            }
+        }
+
+        /// <summary>
+        /// Sets the drawing font to use with the drawing engine
+        /// </summary>
+        /// <param name="temp">size in pixels of the new font</param>
+        public void LoadFont(int temp)
+        {
+            // The size is in pixels. The cell height is the measured glyph height. The cell width
+            // is _width / 80 (integer division) plus the truncated glyph width times 80; for
+            // example, width 800 and a measured 10.4 give 10 + 10 × 80 = 810.
+            var newFont = new Font(
+                   "Courier New",
+                   temp,
+                   GraphicsUnit.Pixel);
+
+            {
+                // The using disposes this Graphics at the end of the block. It measures on a 1×1
+                // bitmap because only the text metrics are needed.
+                using var graphics = Graphics.FromImage(new Bitmap(1, 1));
+                var s = graphics.MeasureString("#", newFont);
+                float spaceWidth = s.Width;
+                float spaceHeight = s.Height;
+
+                // diffmargin and marge are used only by the console line below.
+                int diffmargin = (int)(_width - (_nbColumns * spaceWidth));
+
+                int marge = (int)((diffmargin + spaceWidth - ((Int32)(spaceWidth) * _nbColumns)) / _nbColumns);
+                _cellWidth = (int)((_width / _nbColumns) + ((Int32)(spaceWidth) * _nbColumns));
+                _cellHeight = (int)spaceHeight;
+
+                var previousFont = _font;
+                _font = newFont;
+
+                // On the first call previousFont is null, so the comparison gives null rather than
+                // false and nothing is disposed. On later calls the old font is disposed only when
+                // it differs from the new one.
+                if (previousFont?.Equals(_font) == false)
+                {
+                    previousFont.Dispose();
+                }
+
+                System.Console.WriteLine("height " + _height + " newW " + _cellWidth + "width " + _width + " char width" + spaceWidth + " marge=" + marge);
+            }
+        }
+
+        /// <summary>
+        /// Draws a single character cell on the passed Graphics canvas
+        /// </summary>
+        /// <param name="canvasDC">Graphics context to draw on</param>
+        /// <param name="column">Column number (x)</param>
+        /// <param name="line">Line number (y)</param>
+        /// <param name="buffer">value for the character    0x RRRR CCCC RRRR is code of the attribute, CCCC the 
+        ///                                                         the code asciiof the character to draw</param> CCCC is char
+        private void DrawOneRect(Graphics canvasDC, int column, int line, ScreenCell[] buffer)
+        {
+            int newX = (column * _cellWidth);
+            int newY = (line * _cellHeight);
+            // Both start as white, and the attribute lookup below overwrites them.
+            SolidBrush brushChar = brushs[0xF];
+            SolidBrush brushBox = brushs[0xF];
+
+            brushBox = GetMeTwoSolidColorBrush(buffer[column + line * _nbColumns].Attribute, ref brushChar);
+            canvasDC.FillRectangle(brushBox, newX, newY, _cellWidth, _cellHeight);
+            byte[] myBytes = new Byte[1];
+            // Convert.ToByte throws OverflowException for a Character outside 0–255.
+            Byte theChar = Convert.ToByte(buffer[column + line * _nbColumns].Character);
+
+            myBytes[0] = theChar;
+            String tempChar = _encoding.GetString(myBytes);
+
+            // Drawn at the cell's top-left with a default StringFormat, over the background just
+            // filled.
+            canvasDC.DrawString(tempChar, _font, brushChar, newX, newY, new StringFormat());
+        }
+
+        /// <summary>        
+        /// Returns a System.Drawing.SolidBrush encoded according to ATTRIBUT
+        /// ... where X = HIGH nibble and Z = LOW nibble
+        /// Byte definition is 0x ZZZZ XXXX where last T 
+        /// XXXX is background color and ZZZZ foreground color (F = forecolor, B = backcolor, T = transparency)
+        /// </summary>
+        /// <returns></returns>
+        private SolidBrush GetMeTwoSolidColorBrush(short val, ref SolidBrush forecolor)
+        {
+            if (val > 0xff)
+            {
+                forecolor = (SolidBrush)brushs[0];
+
+                return (SolidBrush)brushs[0];
+            }
+            try
+            {
+                forecolor = GetForeColor(val);
+                int backcolour = ((val & 0x00f0) >> 4);
+                return (SolidBrush)brushs[backcolour];
+            }
+            catch (Exception)
+            {
+
+                return (SolidBrush)brushs[0];
+            }
+        }
+
+        /// <summary>
+        /// Only the low nibble is used, so 0x1E gives index 14.
+        /// </summary>
+        private SolidBrush GetForeColor(short charAndColor)
+        {
+            short forecolour = (short)(charAndColor & 0x000f);
+
+            return (SolidBrush)brushs[forecolour];
+        }
+
+
+
+        /// <summary>
+        /// The enum value is used as the palette index, so it must lie in 0–15. The new brush
+        /// applies to every later draw that uses that index.
+        /// </summary>
+        public void ChangeColor(DorlavioColor baseColor, Color newColor)
+        {
+
+            int numcolor = (int)baseColor;
+            brushs[numcolor] = new SolidBrush(newColor);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TalraVio.Snmp.ServerDataTool.enumeration
+{
+    public enum EServiceStatus
+    {
+        Unknown = 1,
+        Disabled = 2,
+        Enabled = 3
+    }
+}
