@@ -1798,6 +1798,14 @@ public class LinxCsApi
 		LINX_PUSHCLIP_PENDING = 1,
 		LINX_PUSHCLIP_RUNNING = 2,
 	}
+	public enum LINX_RESCODE : UInt32
+	{
+		LINX_RES_SUCCESS = 0,
+	}
+	public enum LINX_RESULT_ID : UInt32
+	{
+		LINX_RESULT_OK = 0,
+	}
 	public enum LINX_SERVER_TABLE : UInt32
 	{
 		LINX_SERVER_TABLE_TRAIN = 0,

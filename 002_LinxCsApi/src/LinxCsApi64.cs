@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
+using static LinxCsApi.LinxCsApi;
 
 //===========================================================================
 // Cs wrapper around the LinXApi DLL

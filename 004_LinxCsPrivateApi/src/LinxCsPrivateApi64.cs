@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using static LinxCsApi.LinxCsApi;
+using static LinxCsPrivateApi.LinxCsPrivateApi;
 
 // ReSharper disable All
 

@@ -1,16 +1,3 @@
-using MulticamGateway.Dto.Client.Message.Shortcut;
-using MulticamGateway.Dto.Client.Message.Shortcut.Media;
-using MulticamGateway.Dto.Client.Message.Shortcut.Media.General;
-using MulticamGateway.Dto.Client.Message.Shortcut.Media.Occurrence;
-using MulticamGateway.Dto.Client.Message.Shortcut.Media.Occurrence.Relay;
-using MulticamGateway.Dto.Client.Message.Shortcut.Media.Occurrence.Storage.Add;
-using MulticamGateway.Dto.Client.Response.Media.General;
-using MulticamGateway.Dto.Client.Response.Media.Occurrence.Relay;
-using MulticamGateway.Dto.Client.Response.Media.Occurrence.Storage.Add;
-using MulticamGateway.Dto.Constant.Shortcut;
-using MulticamGateway.Dto.Data.Shortcut.Media.Occurrence.Relay;
-using MulticamGateway.Dto.Interface.Client;
-using MulticamGateway.Net.Data.Tool;
 using Renci.SshNet;
 using System;
 

@@ -1,0 +1,26 @@
+using System;
+using Renci.SshNet.Common;
+using TalraVio.Tools.Tool;
+using Xunit;
+
+namespace VGAViewer.Tests
+{
+    // The test command starts sshd on 127.0.0.1:22 and creates this user.
+    public class SshTests
+    {
+        internal const string User = "vgatest";
+        internal const string Password = "vgatest-pw";
+
+        [Fact]
+        public void RunCommandReturnsTheOutput()
+        {
+            Assert.Equal("hello vga\n", Ssh.RunCommand("127.0.0.1", User, Password, "echo hello vga"));
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            Assert.Throws<SshAuthenticationException>(() => Ssh.RunCommand("127.0.0.1", User, "wrong", "echo no"));
+        }
+    }
+}
