@@ -3,8 +3,8 @@ namespace torbetor.services.xnetmonitor.evsmachine {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "3.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="PRDT_DESCRIPTION", Namespace="http://Torbetor.Services.XNetMonitor.TorbetorMachine")]
-    public struct PRDT_DESCRIPTION : System.Runtime.Serialization.IExtensibleDataObject {
+    [System.Runtime.Serialization.DataContractAttribute(Name="PRDT_GENERAL", Namespace="http://Torbetor.Services.XNetMonitor.TorbetorMachine")]
+    public struct PRDT_GENERAL : System.Runtime.Serialization.IExtensibleDataObject {
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         
         private string Description_sField;
