@@ -16,6 +16,12 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/22) 2>/dev/null; then
   /usr/sbin/sshd -o ListenAddress=127.0.0.1 -o Port=22 -o PasswordAuthentication=yes -o KbdInteractiveAuthentication=yes -o UsePAM=yes
 fi
 
+# SNMP agent for 006 (ServerData): Debian snmpd on 127.0.0.1:161 serving stubs/snmpd/snmpd.conf
+if ! snmpget -m '' -v2c -c public -t 1 -r 0 127.0.0.1 1.3.6.1.4.1.5353.3.2.2.1.4.0 2>/dev/null | grep -q 'Studio Test Facility'; then
+  snmpd -C -c "$PWD/stubs/snmpd/snmpd.conf" -Lf /dev/null -p /tmp/vgatest-snmpd.pid udp:127.0.0.1:161
+fi
+# (the SNMP trap tests bind UDP 162 themselves and send their traps with snmptrap)
+
 log=$(mktemp)
 set +e
 dotnet test tests/Tests.csproj --no-build -nologo "$@" | tee "$log"
