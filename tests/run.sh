@@ -22,6 +22,18 @@ if ! snmpget -m '' -v2c -c public -t 1 -r 0 127.0.0.1 1.3.6.1.4.1.5353.3.2.2.1.4
 fi
 # (the SNMP trap tests bind UDP 162 themselves and send their traps with snmptrap)
 
+# FTP host for 006 (CFTP): Debian vsftpd on 127.0.0.1, a free port given to the tests in
+# VGATEST_FTP_PORT, the user vgaftp logging in to its home folder; stopped when this script ends
+id vgaftp >/dev/null 2>&1 || useradd -m vgaftp
+echo 'vgaftp:vgaftp-pw' | chpasswd
+mkdir -p /var/run/vsftpd/empty
+VGATEST_FTP_PORT=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
+export VGATEST_FTP_PORT
+vsftpd -olisten_port="$VGATEST_FTP_PORT" "$PWD/stubs/vsftpd/vsftpd.conf" &
+ftp_pid=$!
+trap 'kill $ftp_pid 2>/dev/null' EXIT
+for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/"$VGATEST_FTP_PORT") 2>/dev/null && break; sleep 0.2; done
+
 log=$(mktemp)
 set +e
 dotnet test tests/Tests.csproj --no-build -nologo "$@" | tee "$log"

@@ -231,7 +231,7 @@ public class HostMgrClientResource : IDisposable
         }
         catch (System.ServiceModel.CommunicationException e)
         {
-            throw new Exception(string.Format("Manager exception " + e.Message, " - " + e.InnerException.Message));
+            throw new Exception(string.Format("Manager exception {0} - {1}", e.Message, e.InnerException?.Message));
         }
         finally
         {
