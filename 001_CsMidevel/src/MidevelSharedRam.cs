@@ -120,7 +120,7 @@ namespace CsMidevel
                     {
                         // The pointer is cleared only when unmapping succeeds, so after a failed
                         // unmap it stays set and a later Create or Open returns null.
-                        if (MidevelWin32.MidevelWin32.UnmapViewOfFile((uint)mpSharedZoneData_U8))
+                        if (MidevelWin32.MidevelWin32.UnmapViewOfFile((IntPtr)mpSharedZoneData_U8))
                         {
                             mpSharedZoneData_U8 = null;
                         }
