@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Concurrent;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Text;
+using CsMidevel.MidevelSocket;
+using Xunit;
+
+namespace VGAViewer.Tests.CsMidevel
+{
+    // Socket roles exchanging data on 127.0.0.1 (ephemeral ports), and ping.
+    public class NetTests
+    {
+        private static int FreePort(bool tcp)
+        {
+            using (var probe = new Socket(AddressFamily.InterNetwork, tcp ? SocketType.Stream : SocketType.Dgram, tcp ? ProtocolType.Tcp : ProtocolType.Udp))
+            {
+                probe.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+                return ((IPEndPoint)probe.LocalEndPoint).Port;
+            }
+        }
+
+        private static string Next(BlockingCollection<string> received)
+        {
+            string text;
+            Assert.True(received.TryTake(out text, 10000), "nothing received");
+            return text;
+        }
+
+        [Fact]
+        public unsafe void AServerAndAClientExchangeDataOverTcp()
+        {
+            int port = FreePort(true);
+            var atServer = new BlockingCollection<string>();
+            var atClient = new BlockingCollection<string>();
+            var accepted = new BlockingCollection<MidevelSocket>();
+            var server = new MidevelSocket(2, "127.0.0.1", port, true, true);
+            Assert.True(server.Listen(4, 256,
+                (client, count) => { accepted.Add(client); return true; },
+                (uint n, ref byte[] data) => { atServer.Add(Encoding.ASCII.GetString(data, 0, (int)n)); return true; }));
+            var socket = new MidevelSocket("127.0.0.1", port, true, true);
+            try
+            {
+                Assert.True(socket.Connect(256, (uint n, ref byte[] data) => { atClient.Add(Encoding.ASCII.GetString(data, 0, (int)n)); return true; }, 0, null));
+                MidevelSocket peer;
+                Assert.True(accepted.TryTake(out peer, 10000));
+
+                byte[] hello = Encoding.ASCII.GetBytes("hello");
+                Assert.True(socket.SendBinary((uint)hello.Length, ref hello));
+                Assert.Equal("hello", Next(atServer));
+                byte[] reply = Encoding.ASCII.GetBytes("welcome");
+                fixed (byte* p = reply) Assert.True(peer.SendBinary((uint)reply.Length, p));
+                Assert.Equal("welcome", Next(atClient));
+                // A listening server has no peer of its own to send to.
+                Assert.False(server.SendBinary((uint)hello.Length, ref hello));
+            }
+            finally
+            {
+                socket.Delete();
+                server.Delete();
+            }
+        }
+
+        [Fact]
+        public void AUdpClientHearsTheReplyAndAnswersTheLastSender()
+        {
+            int port = FreePort(false);
+            var atClient = new BlockingCollection<string>();
+            var echo = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            echo.Bind(new IPEndPoint(IPAddress.Loopback, port));
+            echo.ReceiveTimeout = 10000;
+            var client = new MidevelSocket("127.0.0.1", port, false, false);
+            try
+            {
+                byte[] ping = Encoding.ASCII.GetBytes("ping");
+                Assert.True(client.Connect(256, (uint n, ref byte[] data) => { atClient.Add(Encoding.ASCII.GetString(data, 0, (int)n)); return true; }, ping.Length, ping));
+                var buffer = new byte[64];
+                EndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                Assert.Equal("ping", Encoding.ASCII.GetString(buffer, 0, echo.ReceiveFrom(buffer, ref from)));
+
+                echo.SendTo(Encoding.ASCII.GetBytes("pong"), from);
+                Assert.Equal("pong", Next(atClient));
+                byte[] again = Encoding.ASCII.GetBytes("again");
+                Assert.True(client.SendBinary((uint)again.Length, ref again));
+                Assert.Equal("again", Encoding.ASCII.GetString(buffer, 0, echo.ReceiveFrom(buffer, ref from)));
+            }
+            finally
+            {
+                client.Delete();
+                echo.Close();
+            }
+        }
+
+        [Fact]
+        public void ConnectingToAClosedPortFails()
+        {
+            var socket = new MidevelSocket("127.0.0.1", FreePort(true), true, true);
+            Assert.False(socket.Connect(256, (uint n, ref byte[] data) => true, 0, null));
+            socket.Delete();
+        }
+
+        [Fact]
+        public void PingOfTheLoopbackSucceedsOneRequestAtATime()
+        {
+            var ping = new MidevelPing(32);
+
+            Assert.True(ping.SendPingRequest("127.0.0.1", 3000));
+            Assert.False(ping.SendPingRequest("127.0.0.1", 3000));
+            Assert.True(ping.PingEvent.WaitOne(10000));
+
+            Assert.Equal(IPStatus.Success, ping.PingStatus);
+            Assert.Equal(32, ping.PingReply.Buffer.Length);
+        }
+    }
+}
