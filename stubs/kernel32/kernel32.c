@@ -195,18 +195,15 @@ static void mapping_name(const char *name, char *out, size_t size)
             out[i] = '_';
 }
 
+/* Callers always name the mapping: it is backed by memory (file handle -1), never by a file. */
 void *CreateFileMapping(void *file, void *attributes, uint32_t protect, uint32_t size_high,
                         uint32_t size_low, const char *name)
 {
     MAPPING_HANDLE *mapping = calloc(1, sizeof *mapping);
     uint64_t size = ((uint64_t)size_high << 32) | size_low;
-    struct stat st;
 
     (void)file; (void)attributes; (void)protect;
-    if (name == NULL)
-        snprintf(mapping->name, sizeof mapping->name, "/kernel32-%d-%p", (int)getpid(), (void *)mapping);
-    else
-        mapping_name(name, mapping->name, sizeof mapping->name);
+    mapping_name(name, mapping->name, sizeof mapping->name);
 
     mapping->fd = shm_open(mapping->name, O_RDWR | O_CREAT | O_EXCL, 0600);
     if (mapping->fd >= 0) {
@@ -217,20 +214,14 @@ void *CreateFileMapping(void *file, void *attributes, uint32_t protect, uint32_t
             free(mapping);
             return NULL;
         }
-        if (name == NULL) {
-            shm_unlink(mapping->name);
-            mapping->owner = 0;
-        }
         return mapping;
     }
-    /* The name exists already: hand back that mapping, grown if it is smaller. */
+    /* The name exists already: hand back that mapping as it is. */
     mapping->fd = shm_open(mapping->name, O_RDWR, 0600);
     if (mapping->fd < 0) {
         free(mapping);
         return NULL;
     }
-    if (fstat(mapping->fd, &st) == 0 && (uint64_t)st.st_size < size)
-        ftruncate(mapping->fd, (off_t)size);
     return mapping;
 }
 
