@@ -263,11 +263,10 @@ int OpenServerSession(const char *serverMtpcAddress, int options, i64 *sessionId
 
 int CloseServerSession(i64 sessionId)
 {
+    /* no Disconnected event: finalizers close sessions, and a callback while Mono shuts down hangs */
     char *addr = begin() ? NULL : q1("DELETE FROM sessions WHERE id = ? RETURNING addr", "i", sessionId);
-    if (!addr) return end(-1);
-    post_server_event(EV_CONNECTION, 0, addr);   /* Disconnected */
     free(addr);
-    return end(OK);
+    return end(addr ? OK : -1);
 }
 
 char *GetVisibleServers(i64 sessionId, int *callStatus)

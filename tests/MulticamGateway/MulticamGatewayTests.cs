@@ -108,7 +108,7 @@ namespace VGAViewer.Tests.MulticamGateway
             Wait(() => _statusEvents.Any(e => e.ConnectStatus == ConnectionStatus.Synchronized));
 
             var states = _statusEvents.Where(e => e.Server.MtpcIpAddress == Server.ToString())
-                .Select(e => e.ConnectStatus).SkipWhile(s => s == ConnectionStatus.Disconnected).ToArray();
+                .Select(e => e.ConnectStatus).ToArray();
             Assert.Equal(new[] { ConnectionStatus.Connecting, ConnectionStatus.Synchronized }, states);
             Assert.NotNull(manager.GetVisibleServers(Server));
         }
