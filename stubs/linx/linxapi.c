@@ -87,28 +87,111 @@ typedef struct {
 } SINFO;
 typedef struct { U32 protocol, portFlag, userPlay, userCtrlPlay, userRec, userCtrlRec, userRes, userCom, spare[8]; } PRRIGHT;
 typedef struct { U32 version; SINFO info; PRRIGHT right[8]; U32 configType; U32 dummy[255]; } SPARAM;
+typedef struct {
+    U32 id; U8 machSrc, machDst, chanSrc, spare1; uint16_t error, spare2; LTC tc1, tc2; LID clip1[3], clip2;
+    uint16_t before, after; U8 chanStatus[4]; U8 cclip[512]; U32 user[32];
+} EVT;
+typedef struct { U32 ticket, flag; void *chan; U32 dsp; void *extra1, *extra2; U32 spare[14]; } EVPARAM;
+typedef struct { U32 db, nb, arg, spare[8]; } SYNCP;
+typedef struct { U32 type; LTC tc; U8 param[64]; } TAG;
+typedef struct { U32 ticket, pct, status; U8 src[8], dst[8]; } PUSHINFO;
+typedef struct { U32 func, protocol[8], dsp[8]; } CHCFG;
+typedef struct { U32 id; char name[32]; U32 codec, bitrate, ins, outs, monos, std, audio; } CFG;
+typedef struct {
+    U32 id; char name[32]; U32 ins, outs, monos, std, type, nbRemote, chBmp, essBmp, intraCodec, intraRate,
+        auxCodec, auxRate, lowCodec, lowRate, playBmp, mixBmp, recBmp, spare[17];
+} CFGEX;
+typedef struct {
+    U32 chan; U8 mode, state; LTC tod, usr; U32 field; uint16_t speedNum, speedDen; U8 loop; LID clip[3];
+    U32 remaining; LID pls[3]; uint16_t pos; U32 loopId; uint16_t loopRun; U32 elemId; LTC regen; U8 still;
+    uint16_t nextPos; U32 nextElem; U8 name[24]; LID prv[3]; U8 nextState; LTC spareTc[14]; LID spareId[12]; U8 spare[234];
+} INFOPLAY;
+typedef struct {
+    U32 chan; U8 status; LID train[3]; LTC tod, usr; U32 field; U8 primary; U32 tcType, remaining, total; U8 pct;
+    U8 name[24]; U8 nbAv; U32 first; U8 spare[51];
+} INFOREC;
+typedef struct { LTC tc; U32 status; U8 spare[100]; } INFOLTC;
+typedef struct {
+    U8 proto[2], server[3], ucode[2]; U32 time, capacity; U8 pct; U32 nbClip; U8 port, sys, mach, err;
+    U32 nbPlay; U8 play[12]; U32 nbRec; U8 rec[12]; U32 nbMix; U8 mix[12];
+} PHYSTATE;
+typedef struct {
+    U32 nbTxErr, nbRxErr, nbNotify, lostUdp, lostSync, resyncErr, dup, dbRetry, dbRetryMax, retry, retryMax, tx, rx;
+    U8 cmd1, cmd2; U32 lastExec, maxExec; U8 nack, nack1;
+} CHSTAT;
+typedef struct { U8 setClip, setEss[3]; U32 clip, ess[3]; } ARCHIVE;
+typedef struct {
+    int32_t player; U8 status; uint16_t after, before; LTC ltc, usr; U32 left, time; U8 error, event, state;
+    uint16_t speed; LID clip; U8 avsp;
+} LSTATE;
+typedef struct {
+    U32 chan; U8 status; LTC ltc, usr; U32 time; U8 error, event, state; uint16_t speed; U32 left;
+    uint16_t after, before; LID clip[3], pls[3]; uint16_t posNext; U8 waitSM; U32 loopId; uint16_t loopRun;
+    U32 untilBreak, untilEnd; U8 globalLoop; U32 spare[10];
+} LSTATEEX;
+typedef struct { LTC tc; LID clip; U32 deferred, nbMulti, multi[12], arg[8]; char argc[256]; U32 spare[16]; } CTRLPARAM;
+typedef struct {
+    int32_t update; U32 start, stop, loopCnt, loopId, massArg, massPls, nbMass, massPos[1024], flag, sort, merge, spare[125];
+} ELEMOP;
+typedef struct { U32 mode; char name[32]; LID var; U8 regen; LTC tcRegen; U32 spare[16]; } PLSOPEN;
+typedef struct { LID id; U32 elem; LTC tc; U32 spare[16]; } PLSPRELOAD;
+/* private part */
+typedef struct { uint16_t remote, machine, page, bank; U32 version, fx, playCtrl[12], spare[40]; } LSMTSTATE;
+typedef struct { U32 param, extra, type, value; U8 text[128]; } PARAMDATA;
+typedef struct { PARAMDATA data[16]; U32 nb; } CFGPARAMS;
+typedef struct { LTC in, out; U32 nbMulti, multi[12]; } LIMITS;
+typedef struct { U32 op, mode, spare[4]; } COPYPARAM;
 #pragma pack(pop)
 
 _Static_assert(sizeof(LIP) == 6 && sizeof(LTC) == 25 && sizeof(LID) == 76, "sizes");
 _Static_assert(sizeof(RSTATE) == 1411 && sizeof(SINFO) == 158 && sizeof(SPARAM) == 1698, "sizes");
+_Static_assert(sizeof(EVT) == 1014 && sizeof(EVPARAM) == 68 + 3 * sizeof(void *) && sizeof(SYNCP) == 44, "sizes");
+_Static_assert(sizeof(TAG) == 93 && sizeof(PUSHINFO) == 28 && sizeof(CHCFG) == 68 && sizeof(CFG) == 64 && sizeof(CFGEX) == 172, "sizes");
+_Static_assert(sizeof(INFOPLAY) == 2318 && sizeof(INFOREC) == 381 && sizeof(INFOLTC) == 129, "sizes");
+_Static_assert(sizeof(PHYSTATE) == 72 && sizeof(CHSTAT) == 64 && sizeof(ARCHIVE) == 20 && sizeof(LSTATE) == 149, "sizes");
+_Static_assert(sizeof(LSTATEEX) == 586 && sizeof(CTRLPARAM) == 509 && sizeof(ELEMOP) == 4640, "sizes");
+_Static_assert(sizeof(PLSOPEN) == 202 && sizeof(PLSPRELOAD) == 169 && sizeof(LSMTSTATE) == 224, "sizes");
+_Static_assert(sizeof(CFGPARAMS) == 2308 && sizeof(LIMITS) == 102 && sizeof(COPYPARAM) == 24, "sizes");
 
 /* ---- servers, handles, lock ------------------------------------------------------------------ */
 #define NPANEL 8
 typedef struct {
     int bank, page, clip, mode, live, play; U32 lever, dial; U8 key, shift; char msg[19];
+    U32 machine, ctrlMask, fx, session; char loaded[41];
     U8 q[4096]; U32 qn;
 } Panel;
 
+typedef struct { int used, growing, protect; LID id; char name[33], kw[33]; LTC in, out; uint64_t userbits; U32 archive, ess[3]; } Clip;
+typedef struct { LID clip; LTC in, out; U32 speed; char name[33]; TAG tag[4]; U32 ntag; } Elem;
+typedef struct { int used; LID id; char name[33]; U32 archive, nel; Elem el[16]; } Playlist;
+typedef struct {
+    int state, loaded; LID clip, pls; LTC in, out; int64_t base; double t0; U32 speed; char name[25];
+    int lim; LTC limIn, limOut; int64_t counter; int counting; double c0; LTC cStart;
+} Lch;
+
+#define NCLIP 64
+#define NPLS 4
+#define NLCH 36
 typedef struct Server {
     int used; U8 ip[4];
     char text[21][81]; int cx, cy, popup;
     Panel panel[NPANEL];
+    Clip clip[NCLIP];
+    Playlist pls[NPLS];
+    Lch lch[NLCH];
+    U32 cfgCur, cfgDef, option[2];
+    PUSHINFO push[16]; U32 npush;
 } Server;
 
 enum { H_FREE, H_CONN, H_DSP, H_CHAN, H_LOG, H_PLS };
-typedef struct { int kind; Server *s; U32 port; } Handle;
+typedef struct Handle {
+    int kind; Server *s; U32 port; struct Handle *parent;
+    void *cb, *arg; U32 nbEvents, nbCalls;   /* physical channel: event callback and counters */
+    int db, rec, txn; Clip pend;             /* physical channel: current database record, pending update */
+    Elem el;                                 /* playlist: element buffer for the PLAYLIST_ELEM table */
+} Handle;
 
-#define NSERVER 32
+#define NSERVER 64
 #define NHANDLE 256
 static Server S[NSERVER];
 static Handle H[NHANDLE];
@@ -131,8 +214,14 @@ static Handle *hget(void *p, int kind)
 static Handle *hnew(int kind, Server *s, U32 port)
 {
     for (int i = 0; i < NHANDLE; i++)
-        if (H[i].kind == H_FREE) { H[i].kind = kind; H[i].s = s; H[i].port = port; return &H[i]; }
+        if (H[i].kind == H_FREE) { memset(&H[i], 0, sizeof H[i]); H[i].kind = kind; H[i].s = s; H[i].port = port; return &H[i]; }
     return NULL;
+}
+
+static void hclose(Handle *h)
+{
+    for (int i = 0; i < NHANDLE; i++) if (H[i].kind != H_FREE && H[i].parent == h) hclose(&H[i]);
+    h->kind = H_FREE;
 }
 
 static void panel_reset(Panel *p) { memset(p, 0, sizeof *p); p->clip = -1; }
@@ -160,13 +249,18 @@ static U32 outs(U32 *n, char *buf, const char *s)
     return OK;
 }
 
+static void events_start(void);
+static void events_stop(void);
+
 /* ---- library setup ------------------------------------------------------------------------------ */
 U32 LINX_GetVersion(U32 *v) { if (!v) return E_INVALID_PARAM; *v = 0x01000000; return OK; }
 
 U32 LINX_Initialize(const void *p)
 {
     if (!p) return E_INVALID_PARAM;
-    LK; memcpy(InitParam, p, sizeof InitParam); Inited++; RET(OK);
+    LK; memcpy(InitParam, p, sizeof InitParam);
+    if (Inited++ == 0) events_start();
+    RET(OK);
 }
 
 U32 LINX_GetInitializeParam(void *p)
@@ -176,12 +270,14 @@ U32 LINX_GetInitializeParam(void *p)
     memcpy(p, InitParam, sizeof InitParam); RET(OK);
 }
 
-static void events_stop(void);
 U32 LINX_Shutdown(void)
 {
     LK; if (!Inited) RET(E_INIT);
-    if (--Inited == 0) { memset(H, 0, sizeof H); events_stop(); }
-    RET(OK);
+    int last = --Inited == 0;
+    if (last) memset(H, 0, sizeof H);
+    ul(0);
+    if (last) events_stop();
+    return OK;
 }
 
 /* ---- ids ---------------------------------------------------------------------------------------- */
@@ -390,7 +486,7 @@ U32 LINX_IpDisconnect(void *h)
 {
     LK; Handle *c = hget(h, H_CONN);
     if (!c) RET(h ? E_NOT_OPENED : E_INVALID_HANDLE);
-    c->kind = H_FREE; RET(OK);
+    hclose(c); RET(OK);
 }
 
 U32 LINX_KeepAlive(void *h)
@@ -564,7 +660,7 @@ static U32 panel_render(Server *s, U32 port, Panel *p, U8 *o, int withKey)
     snprintf(l[4], 48, "STATE %s", p->live ? "LIVE" : p->play ? "PLAY" : "IDLE");
     snprintf(l[5], 48, "LEVER %3u  DIAL %3u", p->lever, p->dial);
     snprintf(l[6], 48, "LAST KEY %02X%s", p->key, p->shift ? " SHIFT" : "");
-    snprintf(l[7], 48, "F0-F9 CLIP  SHIFT F1-F9 BANK");
+    if (p->loaded[0]) snprintf(l[7], 48, "LOADED %s", p->loaded); else snprintf(l[7], 48, "F0-F9 CLIP  SHIFT F1-F9 BANK");
     for (int i = 0; i < 8; i++) {
         o[n++] = 'D'; o[n++] = (U8)i; o[n++] = i == 0;
         memset(o + n, ' ', 40); memcpy(o + n, l[i], strlen(l[i]) > 40 ? 40 : strlen(l[i])); n += 40;
@@ -611,6 +707,7 @@ U32 LINX_ConnectDspPort(void *h, const LIP *ip, U32 port, U32 proto, void **out)
     if (!c) RET(E_INVALID_HANDLE);
     Handle *d = hnew(H_DSP, c->s, port);
     if (!d) RET(E_NOMORE_CONNECTION);
+    d->parent = c;
     *out = d; RET(OK);
 }
 
@@ -785,6 +882,1034 @@ U32 LINX_GetEventStringBuf(U32 ev, U32 *n, char *buf)
     return outs(n, buf, t);
 }
 
-/* part 2 placeholders */
-static void events_stop(void) {}
-static void clips_clear(Server *s) { (void)s; }
+
+/* ==== part 2: the server model: events, physical channels, clips, database, logical channels, ====
+ * ==== playlists and tags, configuration, private API ============================================ */
+
+/* ---- events, fired from the stand-in's own thread ------------------------------------------------ */
+typedef U32 (*EVCB)(EVT *, EVPARAM *, void *);
+typedef U32 (*SYNCCB)(SYNCP *, void *);
+typedef struct { int sync; void *cb, *arg; EVT ev; EVPARAM p; SYNCP sp; } Job;
+static Job Q[64];
+static int Qh, Qn, Trun;
+static pthread_t T;
+static pthread_cond_t C = PTHREAD_COND_INITIALIZER;
+
+static void *event_thread(void *unused)
+{
+    LK;
+    while (Trun) {
+        if (!Qn) { pthread_cond_wait(&C, &M); continue; }
+        Job j = Q[Qh]; Qh = (Qh + 1) % 64; Qn--;
+        ul(0);
+        if (j.sync) ((SYNCCB)j.cb)(&j.sp, j.arg); else ((EVCB)j.cb)(&j.ev, &j.p, j.arg);
+        LK;
+    }
+    Qn = 0;
+    return (void *)(uintptr_t)ul(0);
+}
+static void events_start(void) { Trun = 1; Qn = 0; pthread_create(&T, NULL, event_thread, NULL); }
+static void events_stop(void)
+{
+    LK; Trun = 0; pthread_cond_signal(&C); ul(0);
+    if (!pthread_equal(T, pthread_self())) pthread_join(T, NULL);
+}
+static Job *job(void) { if (Qn == 64) return NULL; Job *j = &Q[(Qh + Qn++) % 64]; pthread_cond_signal(&C); return j; }
+
+static void clip_ids(EVT *e, const LID *id) { if (id) e->clip1[id->type == ID_LSM ? 1 : id->type == ID_VAR ? 2 : 0] = *id; }
+
+/* sends the event to every physical channel of the server that has a callback */
+static void post(Server *s, EVT *e)
+{
+    e->machSrc = s->ip[3];
+    for (int i = 0; i < NHANDLE; i++) {
+        Handle *h = &H[i];
+        if (h->kind != H_CHAN || h->s != s || !h->cb) continue;
+        Job *j = job();
+        if (!j) return;
+        memset(j, 0, sizeof *j);
+        j->cb = h->cb; j->arg = h->arg; j->ev = *e; j->p.chan = h; j->p.dsp = h->port; h->nbEvents++;
+    }
+}
+static void post_clip(Server *s, U32 id, const LID *clip)
+{
+    EVT e; memset(&e, 0, sizeof e); e.id = id; clip_ids(&e, clip); post(s, &e);
+}
+
+static const U8 Family[65] = { 7, 0,0,0,0,0,0,0,0,0, 4, 0, 3,3, 7,7,7,7,7,7, 3, 5,5,5,5,5,5,5,5,5,5,
+    6,6,6,6, 7, 7, 1, 2,2,2, 1, 2,2, 7, 7,7, 1, 7, 8, 6,6, 2, 7, 0,0, 0, 5, 6, 9,9,9,9, 6, 7 };
+U32 LINX_GetEventFamFromEvent(U32 id, U32 *fam)
+{
+    if (!fam || id >= sizeof Family) return E_INVALID_PARAM;
+    *fam = Family[id]; return OK;
+}
+
+/* INFOPLAY/INFOREC/INFOLTC events carry the values in Tc1, Tc2, ClipId1, ChannelStatus and UserBinary */
+U32 LINX_GetInfoPlayFromEvent(const EVT *e, INFOPLAY *i)
+{
+    if (!e || !i || e->id != 50) return E_INVALID_PARAM;
+    memset(i, 0, sizeof *i);
+    i->chan = e->user[0]; i->state = e->chanStatus[0]; i->mode = e->chanStatus[1]; i->tod = e->tc1; i->usr = e->tc2;
+    i->field = e->user[1]; i->speedNum = (uint16_t)e->user[2]; i->speedDen = 100; i->remaining = e->user[3];
+    memcpy(i->clip, e->clip1, sizeof i->clip); i->pls[0] = e->clip2;
+    return OK;
+}
+U32 LINX_GetInfoRecFromEvent(const EVT *e, INFOREC *i)
+{
+    if (!e || !i || e->id != 51) return E_INVALID_PARAM;
+    memset(i, 0, sizeof *i);
+    i->chan = e->user[0]; i->status = e->chanStatus[0]; memcpy(i->train, e->clip1, sizeof i->train);
+    i->tod = e->tc1; i->usr = e->tc2; i->field = e->user[1]; i->remaining = e->user[4]; i->total = e->user[5];
+    i->pct = (U8)(e->user[5] ? 100ull * e->user[4] / e->user[5] : 0); i->tcType = e->tc1.type;
+    return OK;
+}
+U32 LINX_GetInfoLtcFromEvent(const EVT *e, INFOLTC *i)
+{
+    if (!e || !i || e->id != 58) return E_INVALID_PARAM;
+    memset(i, 0, sizeof *i); i->tc = e->tc1; i->status = e->user[0];
+    return OK;
+}
+/* configuration events (USERCONFIGCHANGED, MULTICAMCONFIGCHANGED) carry 8 play/record rights in CClip */
+U32 LINX_GetPlayRecRightsFromEvent(const EVT *e, U32 *n, PRRIGHT *r)
+{
+    if (!e || !n || (*n && !r) || (e->id != 44 && e->id != 53)) return E_INVALID_PARAM;
+    *n = *n < 8 ? *n : 8;
+    memcpy(r, e->cclip, *n * sizeof *r);
+    return OK;
+}
+U32 LINX_ConvertPlRecRightsToChInfo(U32 nb, const PRRIGHT *r, U32 *nch, CHCFG *c)
+{
+    U32 k = 0;
+    if (!nch || (nb && !r) || (*nch && !c)) return E_INVALID_PARAM;
+    for (U32 i = 0; i < nb && k < *nch; i++) {
+        if (r[i].protocol == 0) continue;
+        memset(&c[k], 0, sizeof c[k]);
+        c[k].func = r[i].userPlay ? 1 : r[i].userRec ? 2 : 0; c[k].protocol[0] = r[i].protocol; c[k].dsp[0] = i; k++;
+    }
+    *nch = k; return OK;
+}
+
+/* ---- physical channels -------------------------------------------------------------------------- */
+static double now_s(void) { struct timespec t; clock_gettime(CLOCK_MONOTONIC, &t); return t.tv_sec + t.tv_nsec / 1e9; }
+static void tc_now(LTC *t)
+{
+    struct timespec ts; struct tm tm;
+    clock_gettime(CLOCK_REALTIME, &ts); gmtime_r(&ts.tv_sec, &tm);
+    LINX_SetTimecode(0, 2, tm.tm_mday, tm.tm_mon + 1, tm.tm_year + 1900, tm.tm_hour, tm.tm_min, tm.tm_sec, (U8)(ts.tv_nsec / 40000000), 0, 0, t);
+}
+static int tc_null(const LTC *t) { return t->day == 1 && t->month == 1 && t->year == 1970 && !t->h && !t->m && !t->s && !t->f; }
+static int64_t frames(const LTC *t) { return tc_total(t, t->std == TC_NTSC_DROP); }
+static LTC tc_at(const LTC *proto, int64_t n)
+{
+    LTC r = *proto; int drop = r.std == TC_NTSC_DROP; int64_t pd = per_day(&r, drop);
+    civil_from_days(n >= 0 ? n / pd : (n - pd + 1) / pd, &r); set_tod(&r, ((n % pd) + pd) % pd, drop);
+    return r;
+}
+
+#define CAPACITY 90000000u /* fields */
+static U32 used_fields(Server *s)
+{
+    int64_t u = 0;
+    for (int i = 0; i < NCLIP; i++) if (s->clip[i].used && !s->clip[i].growing) u += 2 * (frames(&s->clip[i].out) - frames(&s->clip[i].in));
+    return u > CAPACITY ? CAPACITY : (U32)u;
+}
+
+U32 LINX_OpenPhysicalChannel(void *h, U32 ch, U32 *dsp, void *cb, void *arg, void **out)
+{
+    if (!dsp || !out || ch > 2) return E_INVALID_PARAM;
+    LK; Handle *c = hget(h, H_CONN);
+    if (!c) RET(E_INVALID_HANDLE);
+    Handle *p = hnew(H_CHAN, c->s, 0);
+    if (!p) RET(E_NOMORE_CONNECTION);
+    if (ch) *dsp = 5 + ch; else if (*dsp > 5) *dsp = 0;
+    p->port = *dsp; p->parent = c; p->cb = cb; p->arg = arg; p->rec = -1;
+    *out = p; RET(OK);
+}
+
+static Handle *chan(void *h) { Handle *c = hget(h, H_CHAN); if (c) c->nbCalls++; return c; }
+#define CHAN(h) LK; Handle *c = chan(h); if (!c) RET(E_INVALID_HANDLE); Server *s = c->s; (void)s
+
+U32 LINX_IsChannelOnline(void *h, U32 dsp) { CHAN(h); RET(dsp < NPANEL ? OK : NACK(0x0D)); }
+U32 LINX_ClosePhysicalChannel(void *h) { CHAN(h); hclose(c); RET(OK); }
+
+static int nclips(Server *s) { int n = 0; for (int i = 0; i < NCLIP; i++) n += s->clip[i].used; return n; }
+static int npls(Server *s) { int n = 0; for (int i = 0; i < NPLS; i++) n += s->pls[i].used; return n; }
+
+U32 LINX_GetPhysicalChannelState(void *h, PHYSTATE *st)
+{
+    if (!st) return E_INVALID_PARAM;
+    CHAN(h);
+    memset(st, 0, sizeof *st);
+    st->proto[0] = 1; st->server[0] = 1; st->ucode[0] = 1; st->time = (U32)time(NULL);
+    st->capacity = CAPACITY - used_fields(s); st->pct = (U8)(100ull * st->capacity / CAPACITY);
+    st->nbClip = nclips(s); st->port = 1; st->mach = s->ip[3];
+    st->nbPlay = 4; st->nbRec = 2;
+    for (int i = 0; i < 4; i++) st->play[i] = (U8)i;
+    for (int i = 0; i < 2; i++) st->rec[i] = (U8)i;
+    RET(OK);
+}
+U32 LINX_GetChannelStatistics(void *h, CHSTAT *st)
+{
+    if (!st) return E_INVALID_PARAM;
+    CHAN(h);
+    memset(st, 0, sizeof *st); st->nbNotify = c->nbEvents; st->tx = st->rx = c->nbCalls;
+    RET(OK);
+}
+U32 LINX_GetServerLtcInput(void *h, LTC *t) { if (!t) return E_INVALID_PARAM; CHAN(h); tc_now(t); RET(OK); }
+U32 LINX_GetServerCapacity(void *h, U32 *cap, U32 *pct)
+{
+    if (!cap || !pct) return E_INVALID_PARAM;
+    CHAN(h);
+    *cap = CAPACITY - used_fields(s); *pct = (U32)(100ull * *cap / CAPACITY); RET(OK);
+}
+U32 LINX_SetOption(void *h, U32 opt, U32 flag, U32 val) { CHAN(h); if (opt > 1) RET(E_INVALID_PARAM); s->option[opt] = val; RET(OK); }
+
+/* ---- clips -------------------------------------------------------------------------------------- */
+static int id_eq(const LID *a, const LID *b)
+{
+    return a->type == b->type && a->size == b->size && a->mach == b->mach && a->size <= 64 && !memcmp(a->id, b->id, a->size);
+}
+static Clip *clip_find(Server *s, const LID *id)
+{
+    for (int i = 0; i < NCLIP; i++) if (s->clip[i].used && id_eq(&s->clip[i].id, id)) return &s->clip[i];
+    return NULL;
+}
+static U32 clip_add(Server *s, const LID *id, const LTC *in, const LTC *out, Clip **made)
+{
+    if (!id || !in || !out) return E_INVALID_PARAM;
+    if (clip_find(s, id)) return NACK(0x04);
+    if (!tc_null(out) && frames(out) < frames(in)) return NACK(0x05);
+    for (int i = 0; i < NCLIP; i++)
+        if (!s->clip[i].used) {
+            Clip *c = &s->clip[i];
+            memset(c, 0, sizeof *c); c->used = 1; c->id = *id; c->in = *in; c->out = *out; c->growing = tc_null(out);
+            if (made) *made = c;
+            post_clip(s, 1, id);
+            return OK;
+        }
+    return NACK(0x06);
+}
+static U32 clip_copy(Server *from, const LID *src, const LTC *in, const LTC *out, Server *to, const LID *dst)
+{
+    Clip *c = clip_find(from, src), *d;
+    if (!c) return NACK(0x01);
+    LTC i = in && !tc_null(in) ? *in : c->in, o = out && !tc_null(out) ? *out : c->out;
+    U32 r = clip_add(to, dst, &i, &o, &d);
+    if (!r) { strcpy(d->name, c->name); strcpy(d->kw, c->kw); d->growing = c->growing; }
+    return r;
+}
+static U32 clip_move(Server *s, const LID *src, const LID *dst)
+{
+    Clip *c = clip_find(s, src);
+    if (!c) return NACK(0x01);
+    if (clip_find(s, dst)) return NACK(0x04);
+    c->id = *dst;
+    EVT e; memset(&e, 0, sizeof e); e.id = 8; clip_ids(&e, dst); e.clip2 = *src; post(s, &e);
+    return OK;
+}
+static void clips_clear(Server *s)
+{
+    for (int i = 0; i < NCLIP; i++) if (!s->clip[i].protect) s->clip[i].used = 0;
+    post_clip(s, 7, NULL);
+}
+
+U32 LINX_CreateClip(void *h, const LID *src, const LTC *in, const LTC *out, const LID *dst, const LTC *inDst)
+{
+    CHAN(h);
+    Clip *from = src ? clip_find(s, src) : NULL;
+    RET(from ? clip_copy(s, src, in, out, s, dst) : clip_add(s, dst, in, out, NULL));
+}
+U32 LINX_CopyClip(void *h, const LID *src, const LTC *in, const LTC *out, const LID *dst, const LTC *inDst)
+{
+    CHAN(h); RET(clip_copy(s, src, in, out, s, dst));
+}
+U32 LINX_DeleteClip(void *h, const LID *id)
+{
+    CHAN(h);
+    Clip *k = id ? clip_find(s, id) : NULL;
+    if (!k) RET(NACK(0x01));
+    if (k->protect) RET(NACK(0x0E));
+    k->used = 0; post_clip(s, 2, id); RET(OK);
+}
+U32 LINX_StopClipCreation(void *h, const LID *id, const LTC *out)
+{
+    CHAN(h);
+    Clip *k = id ? clip_find(s, id) : NULL;
+    if (!k) RET(NACK(0x01));
+    if (!k->growing) RET(NACK(0x03));
+    if (!out || frames(out) < frames(&k->in)) RET(NACK(0x05));
+    k->out = *out; k->growing = 0; post_clip(s, 11, id); RET(OK);
+}
+U32 LINX_SetClipProtectFlag(void *h, const LID *id, int32_t on)
+{
+    CHAN(h);
+    Clip *k = id ? clip_find(s, id) : NULL;
+    if (!k) RET(NACK(0x01));
+    k->protect = on != 0; post_clip(s, on ? 4 : 5, id); RET(OK);
+}
+U32 LINX_SetArchiveStatus(void *h, const LID *id, const ARCHIVE *a)
+{
+    CHAN(h);
+    Clip *k = id ? clip_find(s, id) : NULL;
+    if (!k) RET(NACK(0x01));
+    if (!a) RET(E_INVALID_PARAM);
+    if (a->setClip) k->archive = a->clip;
+    for (int i = 0; i < 3; i++) if (a->setEss[i]) k->ess[i] = a->ess[i];
+    post_clip(s, 6, id); RET(OK);
+}
+
+static Server *server_no(U32 mach) { U8 ip[4] = { 127, 0, 0, (U8)mach }; return mach && mach < 256 ? server_at(ip) : NULL; }
+static U32 push(Server *s, const LID *src, const LID *dst, Server *to, U32 *ticket)
+{
+    if (!to) return NACK(0x20);
+    if (to == s) return NACK(0x17);
+    U32 r = clip_copy(s, src, NULL, NULL, to, dst ? dst : src);
+    if (r) return r;
+    PUSHINFO *p = &s->push[s->npush++ % 16];
+    memset(p, 0, sizeof *p); p->ticket = s->npush; p->pct = 100;
+    memcpy(p->src, src->id, 8); memcpy(p->dst, (dst ? dst : src)->id, 8);
+    if (ticket) *ticket = p->ticket;
+    post_clip(s, 45, src); post_clip(s, 46, src);
+    return OK;
+}
+U32 LINX_PushClip(void *h, const LID *src, const LID *dst, const LIP *ip, int32_t shortCopy, U32 *ticket)
+{
+    CHAN(h);
+    if (!src || !ip || !ticket) RET(E_INVALID_PARAM);
+    RET(push(s, src, dst, ip->ip[0] == 127 ? server_at(ip->ip) : NULL, ticket));
+}
+U32 LINX_PushClipInfo(void *h, U32 ticket, PUSHINFO *info)
+{
+    CHAN(h);
+    if (!info) RET(E_INVALID_PARAM);
+    for (int i = 0; i < 16; i++) if (s->push[i].ticket && s->push[i].ticket == ticket) { *info = s->push[i]; RET(OK); }
+    RET(E_NOT_FOUND);
+}
+/* the binding passes its array by reference: a pointer to the array pointer */
+U32 LINX_PushAllClipInfo(void *h, U32 *n, PUSHINFO **list)
+{
+    CHAN(h);
+    if (!n || !list) RET(E_INVALID_PARAM);
+    U32 k = 0;
+    for (int i = 0; i < 16 && k < *n; i++) if (s->push[i].ticket) { if (*list) (*list)[k] = s->push[i]; k++; }
+    *n = k; RET(OK);
+}
+
+/* ---- info sessions ------------------------------------------------------------------------------ */
+static int lidx(U32 ch) { return ch < 12 ? (int)ch : ch >= 0x100 && ch < 0x10C ? 12 + (int)(ch - 0x100) : ch >= 0x1000 && ch < 0x100C ? 24 + (int)(ch - 0x1000) : -1; }
+static int64_t lch_pos(Lch *l)
+{
+    int64_t p = l->base;
+    if (l->state == 2) p += (int64_t)((now_s() - l->t0) * fps(&l->in) * l->speed / 100);
+    if (l->loaded && !tc_null(&l->out) && p > frames(&l->out)) p = frames(&l->out);
+    return p;
+}
+static void infoplay_event(Server *s, U32 ch, EVT *e)
+{
+    Lch *l = &s->lch[lidx(ch)];
+    int64_t p = lch_pos(l);
+    memset(e, 0, sizeof *e);
+    e->id = 50; e->user[0] = ch; e->chanStatus[0] = (U8)l->state; tc_now(&e->tc1);
+    e->tc2 = l->loaded ? tc_at(&l->in, p) : e->tc1; e->user[1] = (U32)(2 * (p - frames(&l->in)));
+    e->user[2] = l->speed; e->user[3] = l->loaded && !tc_null(&l->out) ? (U32)(frames(&l->out) - p) : 0;
+    if (l->loaded) clip_ids(e, &l->clip);
+    e->clip2 = l->pls;
+}
+U32 LINX_StartInfoPlaySession(void *h, U32 ch, INFOPLAY *i)
+{
+    CHAN(h);
+    if (!i || lidx(ch) < 0 || lidx(ch) >= 24) RET(NACK(0x09));
+    EVT e; infoplay_event(s, ch, &e); LINX_GetInfoPlayFromEvent(&e, i); post(s, &e); RET(OK);
+}
+U32 LINX_StartInfoRecSession(void *h, U32 ch, INFOREC *i)
+{
+    CHAN(h);
+    if (!i || lidx(ch) < 24) RET(NACK(0x09));
+    EVT e; memset(&e, 0, sizeof e);
+    e.id = 51; e.user[0] = ch; e.chanStatus[0] = (U8)s->lch[lidx(ch)].state; tc_now(&e.tc1); e.tc2 = e.tc1;
+    e.user[5] = CAPACITY; e.user[4] = CAPACITY - used_fields(s);
+    LINX_GetInfoRecFromEvent(&e, i); post(s, &e); RET(OK);
+}
+U32 LINX_StartInfoLtcSession(void *h, INFOLTC *i)
+{
+    CHAN(h);
+    if (!i) RET(E_INVALID_PARAM);
+    EVT e; memset(&e, 0, sizeof e); e.id = 58; tc_now(&e.tc1);
+    LINX_GetInfoLtcFromEvent(&e, i); post(s, &e); RET(OK);
+}
+
+/* ---- database and table parameters -------------------------------------------------------------- */
+enum { DB_CLIP = 0, DB_PLS = 2, DB_MACHINE = 4 };
+static int db_slot(Server *s, U32 db, int k)   /* k-th record of a database, as a slot index */
+{
+    int n = db == DB_CLIP ? NCLIP : db == DB_PLS ? NPLS : db == DB_MACHINE ? NSERVER : 0;
+    for (int i = 0; i < n; i++)
+        if ((db == DB_CLIP ? s->clip[i].used : db == DB_PLS ? s->pls[i].used : S[i].used) && k-- == 0) return i;
+    return -1;
+}
+static U32 db_count(Server *s, U32 db)
+{
+    U32 n = 0;
+    while (db_slot(s, db, (int)n) >= 0) n++;
+    return n;
+}
+U32 LINX_SynchronizeDatabase(void *h, U32 db, U32 *n) { if (!n) return E_INVALID_PARAM; CHAN(h); *n = db_count(s, db); RET(OK); }
+U32 LINX_SynchronizeDatabaseEx(void *h, U32 db, U32 *n, U32 arg, const U32 *args) { return LINX_SynchronizeDatabase(h, db, n); }
+U32 LINX_SynchronizeDatabaseCB(void *h, U32 db, U32 *n, U32 arg, const U32 *args, void *cb, void *user)
+{
+    if (!n || !cb) return E_INVALID_PARAM;
+    CHAN(h);
+    *n = db_count(s, db);
+    Job *j = job();
+    if (!j) RET(E_FULL);
+    memset(j, 0, sizeof *j); j->sync = 1; j->cb = cb; j->arg = user; j->sp.db = db; j->sp.nb = *n; j->sp.arg = arg;
+    RET(OK);
+}
+U32 LINX_GetFirstRecordMetadata(void *h, U32 db, U32 *n)
+{
+    CHAN(h);
+    if (n) *n = db_count(s, db);
+    c->db = db; c->rec = db_slot(s, db, 0); c->txn = 0;
+    RET(c->rec < 0 ? E_NO_MORE_DATA : OK);
+}
+U32 LINX_GetNextRecordMetadata(void *h, U32 db)
+{
+    CHAN(h);
+    if (db != (U32)c->db || c->rec < 0) RET(E_INVALID_STATE);
+    int k = 0;
+    while (db_slot(s, db, k) >= 0 && db_slot(s, db, k) <= c->rec) k++;
+    c->rec = db_slot(s, db, k);
+    RET(c->rec < 0 ? E_NO_MORE_DATA : OK);
+}
+static int record_of(Server *s, U32 db, const LID *id)
+{
+    for (int i = 0; id && db == DB_CLIP && i < NCLIP; i++) if (s->clip[i].used && id_eq(&s->clip[i].id, id)) return i;
+    for (int i = 0; id && db == DB_PLS && i < NPLS; i++) if (s->pls[i].used && id_eq(&s->pls[i].id, id)) return i;
+    return -1;
+}
+U32 LINX_LookForRecord(void *h, U32 db, const LID *id, int32_t load)
+{
+    CHAN(h);
+    int r = record_of(s, db, id);
+    if (r < 0) RET(db == DB_PLS ? NACK(0x25) : NACK(0x01));
+    if (load) { c->db = db; c->rec = r; c->txn = 0; }
+    RET(OK);
+}
+U32 LINX_BeginUpdateTransaction(void *h, U32 db, const LID *id)
+{
+    CHAN(h);
+    if (db != DB_CLIP) RET(E_NOT_SUPPORTED);
+    if (c->txn) RET(0xC009011Cu);
+    int r = record_of(s, db, id);
+    if (r < 0) RET(NACK(0x01));
+    c->db = db; c->rec = r; c->txn = 1; c->pend = s->clip[r];
+    RET(OK);
+}
+U32 LINX_CommitUpdateTransaction(void *h)
+{
+    CHAN(h);
+    if (!c->txn) RET(E_NOTRANSACTION);
+    c->txn = 0;
+    Clip *k = &s->clip[c->rec];
+    if (!k->used) RET(NACK(0x01));
+    *k = c->pend; post_clip(s, 6, &k->id); RET(OK);
+}
+U32 LINX_RollbackUpdateTransaction(void *h)
+{
+    CHAN(h);
+    if (!c->txn) RET(E_NOTRANSACTION);
+    c->txn = 0; RET(OK);
+}
+U32 LINX_ClearServerTable(void *h, U32 table)
+{
+    CHAN(h);
+    if (table > 2) RET(E_INVALID_PARAM);
+    if (table == 1) clips_clear(s);
+    RET(OK);
+}
+
+enum { T_U32, T_U64, T_STR, T_TC, T_ID, T_IP };
+typedef struct { int type; U32 u32; uint64_t u64; char str[130]; LTC tc; LID id; LIP ip; } Val;
+
+#define E_BAD_TYPE 0xC009011Fu
+#define E_READONLY 0xC0090120u
+#define E_INVALID_PROPERTY 0xC0090106u
+static U32 f_u32(int set, Val *v, U32 *f, int ro)
+{
+    if (v->type != T_U32) return E_BAD_TYPE;
+    if (!set) { v->u32 = *f; return OK; }
+    if (ro) return E_READONLY;
+    *f = v->u32; return OK;
+}
+static U32 f_str(int set, Val *v, char *f, size_t n)
+{
+    if (v->type != T_STR) return E_BAD_TYPE;
+    if (set) snprintf(f, n, "%s", v->str); else snprintf(v->str, sizeof v->str, "%s", f);
+    return OK;
+}
+static U32 f_tc(int set, Val *v, LTC *f) { if (v->type != T_TC) return E_BAD_TYPE; if (set) *f = v->tc; else v->tc = *f; return OK; }
+static U32 f_id(int set, Val *v, LID *f) { if (v->type != T_ID) return E_BAD_TYPE; if (set) *f = v->id; else v->id = *f; return OK; }
+
+static U32 clip_field(Clip *k, U32 pid, int set, Val *v)
+{
+    U32 st = (k->growing ? 0x11 : 0x02) | (k->protect ? 0 : 0x04), mach = k->id.mach;
+    switch (pid) {
+    case 2001: return f_u32(set, v, &st, 1);
+    case 2002: return f_str(set, v, k->name, sizeof k->name);
+    case 2012: return f_str(set, v, k->kw, sizeof k->kw);
+    case 2017: return f_id(set, v, &k->id);
+    case 2025: return f_u32(set, v, &mach, 1);
+    case 2026: return f_tc(set, v, &k->in);
+    case 2027: return f_tc(set, v, &k->out);
+    case 2042: { U32 p = k->protect; U32 r = f_u32(set, v, &p, 0); k->protect = p != 0; return r; }
+    case 2051: case 2052: case 2053: return f_u32(set, v, &k->ess[pid - 2051], 0);
+    case 2082: return f_u32(set, v, &k->archive, 0);
+    case 2006:
+        if (v->type != T_U64) return E_BAD_TYPE;
+        if (set) k->userbits = v->u64; else v->u64 = k->userbits;
+        return OK;
+    }
+    return E_INVALID_PROPERTY;
+}
+static U32 pls_field(Playlist *p, U32 pid, int set, Val *v)
+{
+    switch (pid) {
+    case 3000: if (set) return E_READONLY; return f_id(0, v, &p->id);
+    case 3003: return f_str(set, v, p->name, sizeof p->name);
+    case 3004: return f_u32(set, v, &p->nel, 1);
+    case 3016: return f_u32(set, v, &p->archive, 0);
+    }
+    return E_INVALID_PROPERTY;
+}
+static U32 elem_field(Elem *e, U32 pid, int set, Val *v)
+{
+    switch (pid) {
+    case 4000: return f_id(set, v, &e->clip);
+    case 4001: return f_tc(set, v, &e->in);
+    case 4002: return f_tc(set, v, &e->out);
+    case 4003: return f_u32(set, v, &e->speed, 0);
+    case 4010: return f_str(set, v, e->name, sizeof e->name);
+    case 4012: return f_u32(set, v, &e->ntag, 1);
+    }
+    return E_INVALID_PROPERTY;
+}
+static U32 machine_field(Server *m, U32 pid, int set, Val *v)
+{
+    SINFO i; server_info(m, &i);
+    if (set) return E_READONLY;
+    switch (pid) {
+    case 5000: return f_str(0, v, i.name, sizeof i.name);
+    case 5002: return f_u32(0, v, &i.serial, 1);
+    case 5004: if (v->type != T_IP) return E_BAD_TYPE; v->ip = i.ip[0]; return OK;
+    }
+    return E_INVALID_PROPERTY;
+}
+
+/* table DATABASE and the PLAYLIST/MACHINE database tables read the current record of a physical
+ * channel (set only inside an update transaction); PLAYLIST_HEADER and PLAYLIST_ELEM work on a
+ * playlist handle (its header, and the element buffer that ManagePlaylistElement uses) */
+static U32 table(void *h, int set, U32 tab, U32 pid, Val *v)
+{
+    Handle *p = hget(h, H_PLS);
+    if (p && tab == 4) return pls_field(&p->s->pls[p->port], pid, set, v);
+    if (p && tab == 5) return elem_field(&p->el, pid, set, v);
+    Handle *c = chan(h);
+    if (!c) return E_INVALID_HANDLE;
+    if (c->rec < 0) return E_INVALID_STATE;
+    if (tab == 1 && c->db == DB_CLIP) {
+        if (set && !c->txn) return E_NOTRANSACTION;
+        return clip_field(c->txn ? &c->pend : &c->s->clip[c->rec], pid, set, v);
+    }
+    if (tab == 16 && c->db == DB_PLS) return pls_field(&c->s->pls[c->rec], pid, set, v);
+    if (tab == 22 && c->db == DB_MACHINE) return machine_field(&S[c->rec], pid, set, v);
+    return E_NOT_SUPPORTED;
+}
+static U32 table_out(void *h, int set, U32 tab, U32 pid, Val *v, U32 *n, char *txt)
+{
+    char t[200];
+    LK; U32 r = table(h, set, tab, pid, v); ul(0);
+    if (r || !n || !txt) return r;
+    switch (v->type) {
+    case T_U32: snprintf(t, sizeof t, "%u", v->u32); break;
+    case T_U64: snprintf(t, sizeof t, "%llu", (unsigned long long)v->u64); break;
+    case T_STR: snprintf(t, sizeof t, "%s", v->str); break;
+    case T_TC: tc_text(&v->tc, 1, 1, 0, t, sizeof t); break;
+    case T_ID: id_text(&v->id, t, sizeof t); break;
+    default: snprintf(t, sizeof t, "%u.%u.%u.%u:%u", v->ip.ip[0], v->ip.ip[1], v->ip.ip[2], v->ip.ip[3], v->ip.port);
+    }
+    return outs(n, txt, t);
+}
+
+U32 LINX_AccessTableLongIntegerParam(void *h, int32_t set, U32 tab, U32 pid, uint64_t *val, U32 *n, char *txt)
+{
+    Val v = { T_U64 };
+    if (!val) return E_INVALID_PARAM;
+    v.u64 = *val;
+    U32 r = table_out(h, set, tab, pid, &v, n, txt);
+    if (!r) *val = v.u64;
+    return r;
+}
+U32 LINX_AccessTableIntegerParam(void *h, int32_t set, U32 tab, U32 pid, U32 *val, U32 *n, char *txt)
+{
+    Val v = { T_U32 };
+    if (!val) return E_INVALID_PARAM;
+    v.u32 = *val;
+    U32 r = table_out(h, set, tab, pid, &v, n, txt);
+    if (!r) *val = v.u32;
+    return r;
+}
+U32 LINX_AccessTableStringParam(void *h, int32_t set, U32 tab, U32 pid, U32 *wide, char *val, U32 *n, char *txt)
+{
+    Val v = { T_STR };
+    if (!val || !wide) return E_INVALID_PARAM;
+    snprintf(v.str, sizeof v.str, "%s", val);
+    U32 r = table_out(h, set, tab, pid, &v, n, txt);
+    if (!r && !set) strcpy(val, v.str);
+    *wide = 0;
+    return r;
+}
+U32 LINX_AccessTableStringParamUni(void *h, int32_t set, U32 tab, U32 pid, U32 *wide, uint16_t *val, U32 *n, char *txt)
+{
+    Val v = { T_STR };
+    int i = 0;
+    if (!val || !wide) return E_INVALID_PARAM;
+    for (; val[i] && i < 129; i++) v.str[i] = val[i] < 0x80 ? (char)val[i] : '?';
+    v.str[i] = 0;
+    U32 r = table_out(h, set, tab, pid, &v, n, txt);
+    if (!r && !set) { for (i = 0; v.str[i]; i++) val[i] = (U8)v.str[i]; val[i] = 0; }
+    *wide = 0;
+    return r;
+}
+U32 LINX_AccessTableTimecodeParam(void *h, int32_t set, U32 tab, U32 pid, LTC *val, U32 *n, char *txt)
+{
+    Val v = { T_TC };
+    if (!val) return E_INVALID_PARAM;
+    v.tc = *val;
+    U32 r = table_out(h, set, tab, pid, &v, n, txt);
+    if (!r) *val = v.tc;
+    return r;
+}
+U32 LINX_AccessTableIdParam(void *h, int32_t set, U32 tab, U32 pid, U32 *wide, LID *val, U32 *n, char *txt)
+{
+    Val v = { T_ID };
+    if (!val) return E_INVALID_PARAM;
+    v.id = *val;
+    U32 r = table_out(h, set, tab, pid, &v, n, txt);
+    if (!r) *val = v.id;
+    if (wide) *wide = 0;
+    return r;
+}
+U32 LINX_AccessTableIpAddressParam(void *h, int32_t set, U32 tab, U32 pid, LIP *val, U32 *n, char *txt)
+{
+    Val v = { T_IP };
+    if (!val) return E_INVALID_PARAM;
+    v.ip = *val;
+    U32 r = table_out(h, set, tab, pid, &v, n, txt);
+    if (!r) *val = v.ip;
+    return r;
+}
+
+/* ---- configuration ------------------------------------------------------------------------------ */
+static const CFG Cfgs[4] = {
+    { 0, "4 OUT 2 IN HD", 1, 100, 2, 4, 8, 1, 0 }, { 1, "2 OUT 4 IN HD", 1, 100, 4, 2, 8, 1, 0 },
+    { 2, "6 OUT HD", 1, 100, 0, 6, 8, 1, 0 }, { 3, "3 OUT 3 IN 4K", 2, 400, 3, 3, 16, 2, 0 },
+};
+U32 LINX_GetListOfConfig(void *h, U32 *n, CFG *list)
+{
+    if (!n || (*n && !list)) return E_INVALID_PARAM;
+    CHAN(h);
+    U32 k = *n < 4 ? *n : 4;
+    memcpy(list, Cfgs, k * sizeof *list); *n = k; RET(OK);
+}
+U32 LINX_GetCurrentConfig(void *h, U32 *i) { if (!i) return E_INVALID_PARAM; CHAN(h); *i = s->cfgCur; RET(OK); }
+U32 LINX_DefineDefaultConfig(void *h, const CFG *cfg)
+{
+    if (!cfg) return E_INVALID_PARAM;
+    CHAN(h);
+    if (cfg->id >= 4) RET(NACK(0x26));
+    s->cfgDef = cfg->id; RET(OK);
+}
+U32 LINX_ApplyDefaultConfig(void *h)
+{
+    CHAN(h);
+    s->cfgCur = s->cfgDef;
+    SPARAM p; server_param(s, &p);
+    EVT e; memset(&e, 0, sizeof e); e.id = 53; memcpy(e.cclip, p.right, sizeof p.right); post(s, &e);
+    RET(OK);
+}
+U32 LINX_GetCurrentConfigEx(void *h, CFGEX *x)
+{
+    if (!x) return E_INVALID_PARAM;
+    CHAN(h);
+    const CFG *c0 = &Cfgs[s->cfgCur];
+    memset(x, 0, sizeof *x);
+    x->id = c0->id; memcpy(x->name, c0->name, 32); x->ins = c0->ins; x->outs = c0->outs; x->monos = c0->monos;
+    x->std = c0->std; x->type = 4; x->nbRemote = 6; x->intraCodec = c0->codec; x->intraRate = c0->bitrate;
+    x->playBmp = (1u << c0->outs) - 1; x->recBmp = ((1u << c0->ins) - 1) << c0->outs; x->chBmp = x->playBmp | x->recBmp;
+    RET(OK);
+}
+
+/* ---- logical channels and internal counters ----------------------------------------------------- */
+static void lch_event(Server *s, U32 ch)
+{
+    EVT e; infoplay_event(s, ch, &e); post(s, &e);
+    memset(&e, 0, sizeof e); e.id = 32; e.chanSrc = (U8)lidx(ch); e.chanStatus[0] = (U8)s->lch[lidx(ch)].state; post(s, &e);
+}
+U32 LINX_OpenLogicalChannel(void *h, U32 ch, U32 mode, void **out)
+{
+    if (!out) return E_INVALID_PARAM;
+    CHAN(h);
+    if (lidx(ch) < 0) RET(NACK(0x09));
+    Handle *l = hnew(H_LOG, s, ch);
+    if (!l) RET(E_NOMORE_CONNECTION);
+    l->parent = c;
+    if (!s->lch[lidx(ch)].speed) s->lch[lidx(ch)].speed = 100;
+    *out = l; RET(OK);
+}
+#define LOGI(h) LK; Handle *lh = hget(h, H_LOG); if (!lh) RET(E_INVALID_HANDLE); Server *s = lh->s; Lch *l = &s->lch[lidx(lh->port)]
+U32 LINX_CloseLogicalChannel(void *h) { LOGI(h); (void)l; hclose(lh); RET(OK); }
+
+U32 LINX_GetLogicalChannelState(void *h, LSTATE *st)
+{
+    if (!st) return E_INVALID_PARAM;
+    LOGI(h);
+    int64_t p = lch_pos(l);
+    memset(st, 0, sizeof *st);
+    st->player = lh->port < 0x1000; st->status = (U8)(l->state == 2); st->state = (U8)l->state; st->speed = (uint16_t)l->speed;
+    tc_now(&st->usr); st->ltc = l->loaded ? tc_at(&l->in, p) : st->usr;
+    st->left = l->loaded && !tc_null(&l->out) ? (U32)(frames(&l->out) - p) : 0;
+    if (l->loaded) st->clip = l->clip;
+    RET(OK);
+}
+U32 LINX_GetLogicalChannelStateEx(void *h, LSTATEEX *x)
+{
+    if (!x) return E_INVALID_PARAM;
+    LOGI(h);
+    LSTATE st; LINX_GetLogicalChannelState(h, &st);
+    memset(x, 0, sizeof *x);
+    x->chan = lh->port; x->status = st.status; x->ltc = st.ltc; x->usr = st.usr; x->state = st.state; x->speed = st.speed;
+    x->left = st.left; x->clip[l->clip.type == ID_LSM ? 1 : l->clip.type == ID_VAR ? 2 : 0] = st.clip; x->pls[0] = l->pls;
+    x->posNext = 0xFFFF; x->loopId = 0xFFFFFFFF;
+    RET(OK);
+}
+static U32 lch_load(Server *s, Lch *l, const LID *id, const LTC *in, const LTC *out)
+{
+    Clip *k = id ? clip_find(s, id) : NULL;
+    if (!k) return NACK(0x01);
+    l->loaded = 1; l->clip = *id; l->in = in && !tc_null(in) ? *in : k->in; l->out = out && !tc_null(out) ? *out : k->out;
+    l->base = frames(&l->in); l->state = 1;
+    return OK;
+}
+U32 LINX_PreloadClip(void *h, const LID *id, const LTC *in, const LTC *out)
+{
+    LOGI(h);
+    U32 r = lch_load(s, l, id, in, out);
+    if (!r) lch_event(s, lh->port);
+    RET(r);
+}
+U32 LINX_ManageLogicalChannel(void *h, U32 op, CTRLPARAM *p)
+{
+    LOGI(h);
+    if (!p) RET(E_INVALID_PARAM);
+    int64_t pos = lch_pos(l);
+    switch (op) {
+    case 0: l->base = pos; l->state = l->loaded ? 1 : 0; break;                          /* STOP */
+    case 1: if (!l->loaded) RET(NACK(0x13)); l->base = pos; l->t0 = now_s(); l->state = 2; break;  /* START */
+    case 2: l->base = pos; l->state = 3; break;                                          /* PAUSE */
+    case 3: l->state = 4; l->loaded = 0; break;                                          /* LIVE */
+    case 4:                                                                              /* GOTOTIMECODE */
+        if (!l->loaded) RET(NACK(0x13));
+        if (frames(&p->tc) < frames(&l->in) || (!tc_null(&l->out) && frames(&p->tc) > frames(&l->out))) RET(NACK(0x3D));
+        if (l->lim && (frames(&p->tc) < frames(&l->limIn) || frames(&p->tc) > frames(&l->limOut))) RET(NACK(0x3D));
+        l->base = frames(&p->tc); l->t0 = now_s(); break;
+    case 7: if (!p->arg[0]) RET(NACK(0x05)); l->base = pos; l->t0 = now_s(); l->speed = p->arg[0]; break; /* CHANGESPEED */
+    case 15: snprintf(l->name, sizeof l->name, "%s", p->argc); break;                    /* SETNAME */
+    case 16: snprintf(p->argc, sizeof p->argc, "%s", l->name); break;                    /* GETNAME */
+    default: RET(E_NOT_SUPPORTED);
+    }
+    lch_event(s, lh->port);
+    RET(OK);
+}
+static int64_t counter_now(Lch *l) { return l->counter + (l->counting ? (int64_t)((now_s() - l->c0) * 25) : 0); }
+static LTC counter_tc(int64_t n) { LTC z = { 0, 2, 1, 1, 1970 }; return tc_at(&z, n); }
+U32 LINX_InitInternalCounter(void *h, U32 v) { LOGI(h); l->counter = v; l->counting = 0; RET(OK); }
+U32 LINX_StartInternalCounter(void *h, LTC *t)
+{
+    if (!t) return E_INVALID_PARAM;
+    LOGI(h);
+    if (!l->counting) { l->c0 = now_s(); l->counting = 1; tc_now(&l->cStart); }
+    *t = counter_tc(counter_now(l)); RET(OK);
+}
+U32 LINX_StopInternalCounter(void *h, LTC *t)
+{
+    if (!t) return E_INVALID_PARAM;
+    LOGI(h);
+    l->counter = counter_now(l); l->counting = 0; *t = counter_tc(l->counter); RET(OK);
+}
+/* the counter value that the running counter had (or will have) when the server LTC reads tcStart */
+U32 LINX_GetInternalCounterForTcStart(void *h, const LTC *start, LTC *out)
+{
+    if (!start || !out) return E_INVALID_PARAM;
+    LOGI(h);
+    if (!l->counting) RET(E_INVALID_STATE);
+    LTC now; tc_now(&now);
+    *out = counter_tc(counter_now(l) + frames(start) - frames(&now)); RET(OK);
+}
+
+/* ---- playlists and tags ------------------------------------------------------------------------- */
+U32 LINX_OpenPlaylist(void *h, const LID *id, const PLSOPEN *op, void **out)
+{
+    if (!id || !op || !out) return E_INVALID_PARAM;
+    CHAN(h);
+    int r = record_of(s, DB_PLS, id);
+    if (r < 0 && op->mode == 1) RET(NACK(0x25));
+    if (r >= 0 && op->mode == 2 && s->pls[r].nel) RET(NACK(0x54));
+    for (int i = 0; r < 0 && i < NPLS; i++) if (!s->pls[i].used) r = i;
+    if (r < 0) RET(NACK(0x0A));
+    Playlist *p = &s->pls[r];
+    if (!p->used || op->mode == 0) { memset(p, 0, sizeof *p); p->used = 1; p->id = *id; }
+    if (op->name[0]) snprintf(p->name, sizeof p->name, "%.32s", op->name);
+    Handle *ph = hnew(H_PLS, s, (U32)r);
+    if (!ph) RET(E_NOMORE_CONNECTION);
+    ph->parent = c; *out = ph;
+    EVT e; memset(&e, 0, sizeof e); e.id = 41; e.clip2 = *id; post(s, &e);
+    RET(OK);
+}
+#define PLS(h) LK; Handle *ph = hget(h, H_PLS); if (!ph) RET(E_INVALID_HANDLE); Server *s = ph->s; Playlist *p = &s->pls[ph->port]; if (!p->used) RET(NACK(0x25))
+U32 LINX_ManagePlaylistElement(void *h, U32 op, ELEMOP *a)
+{
+    if (!a) return E_INVALID_PARAM;
+    PLS(h);
+    U32 i = a->start;
+    switch (op) {
+    case 0: /* NEW: insert the element buffer at StartPosition (or at the end) */
+        if (p->nel == 16) RET(NACK(0x0A));
+        if (!clip_find(s, &ph->el.clip)) RET(NACK(0x01));
+        if (i > p->nel) i = p->nel;
+        memmove(&p->el[i + 1], &p->el[i], (p->nel - i) * sizeof(Elem)); p->el[i] = ph->el; p->nel++;
+        break;
+    case 1: if (i >= p->nel) RET(NACK(0x0C)); ph->el = p->el[i]; break;                          /* GET */
+    case 2: if (i >= p->nel) RET(NACK(0x0C)); p->el[i] = ph->el; break;                          /* SET */
+    case 3: if (i >= p->nel) RET(NACK(0x0C)); memmove(&p->el[i], &p->el[i + 1], (--p->nel - i) * sizeof(Elem)); break;
+    case 4: p->nel = 0; break;                                                                    /* CLEARALL */
+    case 5: /* MASSREMOVE: the listed positions */
+        for (U32 k = 0; k < a->nbMass && k < 1024; k++) if (a->massPos[k] >= p->nel) RET(NACK(0x0C));
+        for (int k = (int)p->nel - 1; k >= 0; k--)
+            for (U32 m = 0; m < a->nbMass && m < 1024; m++)
+                if (a->massPos[m] == (U32)k) { memmove(&p->el[k], &p->el[k + 1], (--p->nel - k) * sizeof(Elem)); break; }
+        break;
+    default: RET(E_NOT_SUPPORTED);
+    }
+    EVT e; memset(&e, 0, sizeof e); e.id = op == 0 ? 38 : op == 4 ? 37 : op >= 3 ? 43 : 39; e.clip2 = p->id; e.user[0] = i;
+    if (op != 1) post(s, &e);
+    RET(OK);
+}
+U32 LINX_ClosePlaylist(void *h) { LK; Handle *ph = hget(h, H_PLS); if (!ph) RET(E_INVALID_HANDLE); hclose(ph); RET(OK); }
+U32 LINX_DeletePlaylist(void *h)
+{
+    PLS(h);
+    p->used = 0; hclose(ph);
+    EVT e; memset(&e, 0, sizeof e); e.id = 37; e.clip2 = p->id; post(s, &e);
+    RET(OK);
+}
+U32 LINX_PreloadPlaylist(void *h, const PLSPRELOAD *a)
+{
+    if (!a) return E_INVALID_PARAM;
+    LOGI(h);
+    int r = record_of(s, DB_PLS, &a->id);
+    if (r < 0) RET(NACK(0x25));
+    Playlist *p = &s->pls[r];
+    if (!p->nel) RET(NACK(0x50));
+    if (a->elem >= p->nel) RET(NACK(0x0C));
+    Elem *e = &p->el[a->elem];
+    U32 x = lch_load(s, l, &e->clip, &e->in, &e->out);
+    if (x) RET(x);
+    l->pls = a->id; lch_event(s, lh->port); RET(OK);
+}
+
+/* tags live in the element buffer of a playlist handle */
+U32 LINX_AccessTagArray(void *h, U32 op, TAG *t, U32 *val)
+{
+    if (!t || !val) return E_INVALID_PARAM;
+    LK; Handle *ph = hget(h, H_PLS);
+    if (!ph) RET(E_INVALID_HANDLE);
+    Elem *e = &ph->el;
+    U32 i = 0;
+    switch (op) {
+    case 0: /* ADD_REPLACE: same type and timecode replaces */
+        for (; i < e->ntag; i++) if (e->tag[i].type == t->type && !memcmp(&e->tag[i].tc, &t->tc, sizeof(LTC))) break;
+        if (i == 4) RET(NACK(0x1B));
+        e->tag[i] = *t; if (i == e->ntag) e->ntag++;
+        *val = i; RET(OK);
+    case 1: *val = e->ntag; RET(OK);
+    case 2: if (*val >= e->ntag) RET(NACK(0x1A)); memmove(&e->tag[*val], &e->tag[*val + 1], (--e->ntag - *val) * sizeof(TAG)); RET(OK);
+    case 3: if (*val >= e->ntag) RET(NACK(0x1A)); *t = e->tag[*val]; RET(OK);
+    case 4: if (*val >= e->ntag) RET(NACK(0x1A)); e->tag[*val] = *t; RET(OK);
+    }
+    RET(E_INVALID_PARAM);
+}
+static U32 tag_set(TAG *t, U32 type, const LTC *tc)
+{
+    if (!t || !tc) return E_INVALID_PARAM;
+    memset(t, 0, sizeof *t); t->type = type; t->tc = *tc; return OK;
+}
+static U32 tag_get(const TAG *t, U32 type, LTC *tc)
+{
+    if (!t || !tc) return E_INVALID_PARAM;
+    if (t->type != type) return E_BAD_TYPE;
+    *tc = t->tc; return OK;
+}
+U32 LINX_SetTagGPI(const LTC *tc, U8 nb, U32 type, TAG *t)
+{
+    U32 r = tag_set(t, 1, tc);
+    if (!r) { t->param[0] = nb; memcpy(t->param + 1, &type, 4); }
+    return r;
+}
+U32 LINX_GetTagGPI(const TAG *t, LTC *tc, U8 *nb, U32 *type)
+{
+    U32 r = nb && type ? tag_get(t, 1, tc) : E_INVALID_PARAM;
+    if (!r) { *nb = t->param[0]; memcpy(type, t->param + 1, 4); }
+    return r;
+}
+U32 LINX_SetTagAudioSwap(const LTC *tc, const U32 *map, U32 n, uint16_t dur, TAG *t)
+{
+    if (n > 60 || (n && !map)) return E_INVALID_PARAM;
+    U32 r = tag_set(t, 2, tc);
+    if (!r) { memcpy(t->param, &dur, 2); t->param[2] = (U8)n; for (U32 i = 0; i < n; i++) t->param[3 + i] = (U8)map[i]; }
+    return r;
+}
+U32 LINX_GetTagAudioSwap(const TAG *t, LTC *tc, U32 *map, U32 *n, uint16_t *dur)
+{
+    U32 r = n && dur ? tag_get(t, 2, tc) : E_INVALID_PARAM;
+    if (r) return r;
+    if (*n < t->param[2] || !map) { *n = t->param[2]; return E_BUFFER_TOO_SMALL; }
+    *n = t->param[2]; memcpy(dur, t->param, 2);
+    for (U32 i = 0; i < *n; i++) map[i] = t->param[3 + i];
+    return OK;
+}
+U32 LINX_SetTagHide(const LTC *tc, int32_t on, TAG *t) { U32 r = tag_set(t, 3, tc); if (!r) t->param[0] = on != 0; return r; }
+U32 LINX_GetTagHide(const TAG *t, LTC *tc, int32_t *on) { U32 r = on ? tag_get(t, 3, tc) : E_INVALID_PARAM; if (!r) *on = t->param[0]; return r; }
+U32 LINX_SetTagMute(const LTC *tc, int32_t on, TAG *t) { U32 r = tag_set(t, 4, tc); if (!r) t->param[0] = on != 0; return r; }
+U32 LINX_GetTagMute(const TAG *t, LTC *tc, int32_t *on) { U32 r = on ? tag_get(t, 4, tc) : E_INVALID_PARAM; if (!r) *on = t->param[0]; return r; }
+U32 LINX_SetTagAudioInputGain(const LTC *tc, const int16_t *g, U32 n, TAG *t)
+{
+    if (n > 31 || (n && !g)) return E_INVALID_PARAM;
+    U32 r = tag_set(t, 5, tc);
+    if (!r) { t->param[0] = (U8)n; memcpy(t->param + 1, g, 2 * n); }
+    return r;
+}
+U32 LINX_GetTagAudioInputGain(const TAG *t, LTC *tc, int16_t *g, U32 *n)
+{
+    U32 r = n ? tag_get(t, 5, tc) : E_INVALID_PARAM;
+    if (r) return r;
+    if (*n < t->param[0] || !g) { *n = t->param[0]; return E_BUFFER_TOO_SMALL; }
+    *n = t->param[0]; memcpy(g, t->param + 1, 2 * *n);
+    return OK;
+}
+U32 LINX_SetTagTrigger(const LTC *tc, const U8 *id, U32 n, U8 type, TAG *t)
+{
+    if (n > 62 || (n && !id)) return E_INVALID_PARAM;
+    U32 r = tag_set(t, 6, tc);
+    if (!r) { t->param[0] = type; t->param[1] = (U8)n; memcpy(t->param + 2, id, n); }
+    return r;
+}
+U32 LINX_GetTagTrigger(const TAG *t, LTC *tc, U8 *id, U32 *n, U8 *type)
+{
+    U32 r = n && type ? tag_get(t, 6, tc) : E_INVALID_PARAM;
+    if (r) return r;
+    if (*n < t->param[1] || !id) { *n = t->param[1]; return E_BUFFER_TOO_SMALL; }
+    *n = t->param[1]; *type = t->param[0]; memcpy(id, t->param + 2, *n);
+    return OK;
+}
+
+/* ---- private API: LSM-T remote control on the panels, clip move/push, limits, config values ----- */
+#define REMOTE(h, r) CHAN(h); if ((r) >= NPANEL) RET(NACK(0x09)); Panel *pn = &s->panel[r]
+U32 LINX_LoadClipLsmt(void *h, uint16_t r, const LID *id, const LTC *tc, U32 chParam)
+{
+    REMOTE(h, r);
+    if (!id || !clip_find(s, id)) RET(NACK(0x01));
+    id_text(id, pn->loaded, sizeof pn->loaded); pn->play = pn->live = 0;
+    post_clip(s, 49, id); RET(OK);
+}
+U32 LINX_LoadPlayListLsmt(void *h, uint16_t r, const PLSPRELOAD *a, U32 chParam)
+{
+    REMOTE(h, r);
+    if (!a || record_of(s, DB_PLS, &a->id) < 0) RET(NACK(0x25));
+    id_text(&a->id, pn->loaded, sizeof pn->loaded); pn->play = pn->live = 0;
+    post_clip(s, 49, NULL); RET(OK);
+}
+U32 LINX_ChangeRemoteCtrlChannelLsmt(void *h, uint16_t r, U32 mask, U32 fx)
+{
+    REMOTE(h, r);
+    if (fx > 6) RET(NACK(0x05));
+    pn->ctrlMask = mask; pn->fx = fx; RET(OK);
+}
+U32 LINX_SelectMachineLsmt(void *h, uint16_t r, const U8 *localIp, uint16_t mach) { REMOTE(h, r); pn->machine = mach; RET(OK); }
+U32 LINX_GetInitialRemoteState(void *h, uint16_t r, LSMTSTATE *st)
+{
+    if (!st) return E_INVALID_PARAM;
+    REMOTE(h, r);
+    memset(st, 0, sizeof *st);
+    st->remote = r; st->machine = (uint16_t)pn->machine; st->page = (uint16_t)pn->page; st->bank = (uint16_t)pn->bank;
+    st->version = 0x01000000; st->fx = pn->fx;
+    for (int i = 0; i < 12; i++) st->playCtrl[i] = pn->ctrlMask >> i & 1 ? 3 : 0;
+    RET(OK);
+}
+U32 LINX_PlayLsmt(void *h, uint16_t r, U32 chParam, U8 loop)
+{
+    REMOTE(h, r);
+    if (!pn->loaded[0]) RET(NACK(0x13));
+    pn->play = 1; pn->live = 0; RET(OK);
+}
+U32 LINX_RecueLsmt(void *h, uint16_t r, U32 chParam)
+{
+    REMOTE(h, r);
+    if (!pn->loaded[0]) RET(NACK(0x13));
+    pn->play = 0; RET(OK);
+}
+U32 LINX_CopyClipLsmt(void *h, uint16_t r, const LID *src, const LID *dst, U8 copyLong) { REMOTE(h, r); (void)pn; RET(clip_copy(s, src, NULL, NULL, s, dst)); }
+U32 LINX_StartSessionLsmt(void *h, uint16_t r, U8 **localIp, const void *cfg) { REMOTE(h, r); pn->session = 1; RET(OK); }
+U32 LINX_NetMoveClip(void *h, const LID *src, const LID *dst) { CHAN(h); RET(src && dst ? clip_move(s, src, dst) : E_INVALID_PARAM); }
+U32 LINX_CopyMoveClip(void *h, const LID *src, const LID *dst, const COPYPARAM *p)
+{
+    CHAN(h);
+    if (!src || !dst || !p || p->op > 1) RET(E_INVALID_PARAM);
+    RET(p->op ? clip_move(s, src, dst) : clip_copy(s, src, NULL, NULL, s, dst));
+}
+U32 LINX_GenericPushClip(void *h, const LID *id, U32 mach, U32 *ticket)
+{
+    CHAN(h);
+    if (!id || !ticket) RET(E_INVALID_PARAM);
+    RET(push(s, id, NULL, server_no(mach), ticket));
+}
+U32 LINX_SetLimits(void *h, const LIMITS *p)
+{
+    if (!p || p->nbMulti > 12) return E_INVALID_PARAM;
+    CHAN(h);
+    for (U32 i = 0; i < p->nbMulti; i++) if (lidx(p->multi[i]) < 0) RET(NACK(0x09));
+    for (U32 i = 0; i < p->nbMulti; i++) { Lch *l = &s->lch[lidx(p->multi[i])]; l->lim = !tc_null(&p->out); l->limIn = p->in; l->limOut = p->out; }
+    RET(OK);
+}
+/* numeric parameter ids: 0 current config, 1 clips, 2 playlists, 3 machine number; text: the server name */
+U32 LINX_GetConfigParamValues(void *h, CFGPARAMS *v)
+{
+    if (!v || v->nb > 16) return E_INVALID_PARAM;
+    CHAN(h);
+    SINFO i; server_info(s, &i);
+    for (U32 k = 0; k < v->nb; k++) {
+        PARAMDATA *d = &v->data[k];
+        U32 vals[4] = { s->cfgCur, (U32)nclips(s), (U32)npls(s), s->ip[3] };
+        if (d->type == 1) snprintf((char *)d->text, sizeof d->text, "%s", i.name);
+        else if (d->param < 4) d->value = vals[d->param];
+        else RET(E_INVALID_PROPERTY);
+    }
+    RET(OK);
+}
+U32 LINX_SetPlaylistArchiveStatus(void *h, const LID *id, const U32 *st)
+{
+    CHAN(h);
+    int r = record_of(s, DB_PLS, id);
+    if (r < 0) RET(NACK(0x25));
+    if (!st) RET(E_INVALID_PARAM);
+    s->pls[r].archive = *st; RET(OK);
+}

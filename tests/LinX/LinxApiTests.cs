@@ -120,8 +120,8 @@ namespace VGAViewer.Tests.LinX
             LINX_SetIpAddress(10, 1, 2, 3, 0, ref far);
             Assert.Equal(BOFERR_CONNECT, LINX_IpConnect(ref far, ref none));
 
-            uint n = 4;
-            var found = new LINX_SERVERINFO[4];
+            uint n = 64;
+            var found = new LINX_SERVERINFO[64];
             found[0] = new LINX_SERVERINFO(0);
             Assert.Equal(0u, LINX_DiscoverServer(ref n, ref found));
             Assert.Contains(found.Take((int)n), s => s.pName_c.EndsWith("127.0.0.1"));
