@@ -36,6 +36,16 @@
  * Timecodes: frames per second 25 (PAL) or 30 (NTSC, drop-frame counting for NTSC_DROP unless a
  * NODROP operation). ADDFIELD/SUBFIELD/SUB add or subtract the argument's time as a duration;
  * comparisons copy the input to the output and set its UserArg_U64 to 1 (true) or 0 (false).
+ *
+ * Server model (part 2): each server keeps clips, playlists (elements and their tags), 36 logical
+ * channels (12 players, 12 mix players, 12 recorders), configuration and push tickets. Changes post
+ * LINX_EVENTs to every physical channel opened with a callback; the callbacks (and the database
+ * synchronisation callback) run on the stand-in's own thread. Table parameters: DATABASE and the
+ * PLAYLIST/MACHINE database tables read the record that GetFirst/GetNext/LookForRecord selected on a
+ * physical channel (set only inside Begin/CommitUpdateTransaction); PLAYLIST_HEADER and PLAYLIST_ELEM
+ * take a playlist handle: ManagePlaylistElement NEW/SET store its element buffer, GET loads it, and
+ * AccessTagArray works on that buffer's tags. INFOPLAY/INFOREC/INFOLTC events carry their values in
+ * Tc1/Tc2, ClipId1, ChannelStatus and UserBinary; configuration events carry the rights in CClip.
  */
 #define _GNU_SOURCE
 #include <stdint.h>
@@ -198,6 +208,7 @@ static Handle H[NHANDLE];
 static int Inited;
 static U8 InitParam[896];
 static pthread_mutex_t M = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
+static pthread_mutex_t L = PTHREAD_MUTEX_INITIALIZER; /* orders Initialize/Shutdown with the event thread's start and stop */
 
 #define LK pthread_mutex_lock(&M)
 static U32 ul(U32 r) { pthread_mutex_unlock(&M); return r; }
@@ -258,9 +269,12 @@ U32 LINX_GetVersion(U32 *v) { if (!v) return E_INVALID_PARAM; *v = 0x01000000; r
 U32 LINX_Initialize(const void *p)
 {
     if (!p) return E_INVALID_PARAM;
+    pthread_mutex_lock(&L);
     LK; memcpy(InitParam, p, sizeof InitParam);
     if (Inited++ == 0) events_start();
-    RET(OK);
+    ul(0);
+    pthread_mutex_unlock(&L);
+    return OK;
 }
 
 U32 LINX_GetInitializeParam(void *p)
@@ -272,12 +286,14 @@ U32 LINX_GetInitializeParam(void *p)
 
 U32 LINX_Shutdown(void)
 {
-    LK; if (!Inited) RET(E_INIT);
-    int last = --Inited == 0;
+    pthread_mutex_lock(&L);
+    LK;
+    int was = Inited, last = was && --Inited == 0;
     if (last) memset(H, 0, sizeof H);
     ul(0);
     if (last) events_stop();
-    return OK;
+    pthread_mutex_unlock(&L);
+    return was ? OK : E_INIT;
 }
 
 /* ---- ids ---------------------------------------------------------------------------------------- */
@@ -1416,6 +1432,8 @@ static U32 table(void *h, int set, U32 tab, U32 pid, Val *v)
     Handle *c = chan(h);
     if (!c) return E_INVALID_HANDLE;
     if (c->rec < 0) return E_INVALID_STATE;
+    if (c->db == DB_CLIP && !c->s->clip[c->rec].used) return NACK(0x01);
+    if (c->db == DB_PLS && !c->s->pls[c->rec].used) return NACK(0x25);
     if (tab == 1 && c->db == DB_CLIP) {
         if (set && !c->txn) return E_NOTRANSACTION;
         return clip_field(c->txn ? &c->pend : &c->s->clip[c->rec], pid, set, v);

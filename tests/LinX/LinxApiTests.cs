@@ -199,6 +199,10 @@ namespace VGAViewer.Tests.LinX
             n = 4096;
             Assert.Equal(0u, LINX_ReadDspPort(dsp, ref n, buf));
             Assert.Equal(0u, n);
+            n = 4096;
+            Assert.Equal(0u, LINX_MakeSpipTransaction(dsp, 0x41, 77, 0, null, IntPtr.Zero, ref n, buf));
+            Assert.Equal(0u, LINX_DecodeRemoteProtocol(dsp, n, buf, ref st, out changed, out nOut, new byte[4096]));
+            Assert.Equal(77u, st.Dial);
             Assert.Equal(0u, LINX_DisconnectDspPort(dsp));
             Assert.NotEqual(0u, LINX_WriteDspPort(dsp, 1, new byte[] { 0x47 }));
             LINX_IpDisconnect(h);
