@@ -120,8 +120,8 @@ namespace VGAViewer.Tests.LinX
             LINX_SetIpAddress(10, 1, 2, 3, 0, ref far);
             Assert.Equal(BOFERR_CONNECT, LINX_IpConnect(ref far, ref none));
 
-            uint n = 4;
-            var found = new LINX_SERVERINFO[4];
+            uint n = 64;
+            var found = new LINX_SERVERINFO[64];
             found[0] = new LINX_SERVERINFO(0);
             Assert.Equal(0u, LINX_DiscoverServer(ref n, ref found));
             Assert.Contains(found.Take((int)n), s => s.pName_c.EndsWith("127.0.0.1"));
@@ -199,6 +199,10 @@ namespace VGAViewer.Tests.LinX
             n = 4096;
             Assert.Equal(0u, LINX_ReadDspPort(dsp, ref n, buf));
             Assert.Equal(0u, n);
+            n = 4096;
+            Assert.Equal(0u, LINX_MakeSpipTransaction(dsp, 0x41, 77, 0, null, IntPtr.Zero, ref n, buf));
+            Assert.Equal(0u, LINX_DecodeRemoteProtocol(dsp, n, buf, ref st, out changed, out nOut, new byte[4096]));
+            Assert.Equal(77u, st.Dial);
             Assert.Equal(0u, LINX_DisconnectDspPort(dsp));
             Assert.NotEqual(0u, LINX_WriteDspPort(dsp, 1, new byte[] { 0x47 }));
             LINX_IpDisconnect(h);
