@@ -193,7 +193,7 @@ namespace TalraVio.Console
         {
             TalraVio.UserControl.Wpf.IRemoteConsoleWpf selectedConsole = this.ManagedConsoles.Where(console => console.IPAddress.Equals(serverIPAddress)).ToList()[0];
 
-            selectedConsole.VisibleStatus = System.Windows.Visibility.Visible;
+            selectedConsole.Display(isDisplayed);
             return selectedConsole;
         }
 
@@ -202,9 +202,9 @@ namespace TalraVio.Console
         /// </summary>
         /// <param name="index">Index of wanted Console</param>
         /// <returns>Remote Console</returns>
-        public TalraVio.UserControl.Winform.RemoteConsole GetRemote(int index)
+        public TalraVio.UserControl.Wpf.IRemoteConsoleWpf GetRemote(int index)
         {
-            return null;
+            return this.ManagedConsoles.ElementAt(index);
         }
 
         /// <summary>

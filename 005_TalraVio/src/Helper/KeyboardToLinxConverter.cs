@@ -233,7 +233,7 @@ namespace TalraVio.Helper
         // Convert Keys from WPF to the Linx's format
         public static byte[] KeyEventToConsoleKey(KeyEventArgs keyEventArgs)
         {
-            Console.WriteLine("-->" + keyEventArgs.Key.ToString());
+            System.Console.WriteLine("-->" + keyEventArgs.Key.ToString());
             Boolean process = true;
             Boolean convertKey;
             ConsoleKeyInfo consoleKey = new ConsoleKeyInfo();
@@ -253,7 +253,7 @@ namespace TalraVio.Helper
             IoCmd_t KeyDecode = new IoCmd_t();
 
             KeySystemToChar(keyEventArgs, ref KeyDecode);
-            if (KeyDecode.shift) { Console.WriteLine("test"); }
+            if (KeyDecode.shift) { System.Console.WriteLine("test"); }
 
             consoleKey = new ConsoleKeyInfo(KeyDecode.character, ConvertKeyToWinKey(KeyDecode.key), KeyDecode.shift, KeyDecode.alt, KeyDecode.ctrl);
 
@@ -363,7 +363,7 @@ namespace TalraVio.Helper
             {
                 escsen[idx++] = (byte)keyU16;        // normal key
             }
-            Console.WriteLine(escsen[0].ToString() + " " + escsen[1].ToString());
+            System.Console.WriteLine(escsen[0].ToString() + " " + escsen[1].ToString());
             return escsen;
         }
 

@@ -418,10 +418,10 @@ namespace TalraVio.PrintScreen
                 }
             }
             var percentRed = (int)Math.Round((double)(100 * totalRed) / totalCaract);
-            Console.WriteLine("Red on screen = " + percentRed +"%");
+            System.Console.WriteLine("Red on screen = " + percentRed +"%");
             if(percentRed > 10)
             {
-                Console.WriteLine("Potential bug detected !");
+                System.Console.WriteLine("Potential bug detected !");
                 return true;
             }
             else
@@ -516,11 +516,11 @@ namespace TalraVio.PrintScreen
             int width = endCol - start;
             int height = (endRow - start) / COL;
 
-            Console.WriteLine("start = " + start);
-            Console.WriteLine("endCol = " + endCol);
-            Console.WriteLine("endRow = " + endRow);
-            Console.WriteLine("width = " + width);
-            Console.WriteLine("height = " + height);
+            System.Console.WriteLine("start = " + start);
+            System.Console.WriteLine("endCol = " + endCol);
+            System.Console.WriteLine("endRow = " + endRow);
+            System.Console.WriteLine("width = " + width);
+            System.Console.WriteLine("height = " + height);
 
             List<string> lines = new List<string>();
             for (int i = 0; i < height; i++)

@@ -1,5 +1,4 @@
 using TalraVio.Tools.Helper;
-using TalraVio.Snmp;
 using System.Windows.Controls;
 using System.Windows;
 namespace TalraVio.UserControl

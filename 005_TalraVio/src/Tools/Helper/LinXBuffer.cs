@@ -1,7 +1,5 @@
 using System;
 using System.Windows;
-using TalraVio.Tools.Message;
-using TalraVio.ViewModel;
 
 namespace TalraVio.Tools.Helper
 {

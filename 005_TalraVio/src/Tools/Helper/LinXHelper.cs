@@ -3,12 +3,6 @@ using System.Net;
 using System.Runtime.InteropServices;
 using TalraVio.UserControl;
 using TalraVio.UserControl.Remote;
-using TalraVio.UserControl.Text;
-using TalraVio.Tools.Config;
-using TalraVio.Tools.Message;
-using TalraVio.Tools.Message.Resource;
-using TalraVio.UserControl.Screen;
-using TalraVio.ViewModel;
 using LinxCsApi;
 using static LinxCsApi.LinxCsApi;
 
@@ -189,6 +183,7 @@ namespace TalraVio.Tools.Helper
         private IntPtr _connectionID = IntPtr.Zero;
         private IntPtr _dspConnectionID = IntPtr.Zero;
         private LINX_IPADDRESS _linxIPaddress = new LINX_IPADDRESS( 0 );
+        private LINX_REMOTE_PROTOCOL_STATE _remoteProtocolState = new LINX_REMOTE_PROTOCOL_STATE( 0 );
 
         #endregion
 
@@ -306,21 +301,18 @@ namespace TalraVio.Tools.Helper
 
         public UserControl.Remote.RemoteState RemoteState()
         {
-            uint bufferSizeIn = 0;
-            byte[] bufferIn = new byte[ 4096 ];
+            LinXBuffer bufferIn = LinXDspRead();
 
             uint bufferSizeOut = 0;
             byte[] bufferOut = new byte[ 4096 ];
 
             uint somethingChanged = 0;
 
-            LINX_REMOTE_PROTOCOL_STATE remoteProtocolState = new LINX_REMOTE_PROTOCOL_STATE();
-
             _errorCodeLinX = LINX_DecodeRemoteProtocol(
                 _dspConnectionID,
-                bufferSizeIn,
-                bufferIn,
-                ref remoteProtocolState,
+                bufferIn.Size,
+                bufferIn.Buffer,
+                ref _remoteProtocolState,
                 out somethingChanged,
                 out bufferSizeOut,
                 bufferOut );
@@ -330,7 +322,7 @@ namespace TalraVio.Tools.Helper
                 throw new Exception( LinxCsApi.LinxCsApi.LINX_GetResCodeString( _errorCodeLinX ) );
             }
 
-            return null;
+            return UserControl.Remote.RemoteState.Parse( _remoteProtocolState );
         }
         #endregion
 

@@ -1,6 +1,5 @@
 using TalraVio.Console;
 using TalraVio.Snmp.ServerDataTool;
-using TalraVio.Snmp.SnmpTool;
 using System.ComponentModel;
 using System.Net;
 using System.Windows;

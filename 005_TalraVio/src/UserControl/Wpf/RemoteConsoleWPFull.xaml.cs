@@ -166,6 +166,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     private int ConnectionNumber { get; set; }
 
     public IPAddress IPAddress { get; set; }
+    public ServerData ServerInfo { get; set; }
     private Random rand = new();
     public bool IsSelected { get; set; }
 
@@ -331,6 +332,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         BaseWidth = remoteBaseSize.Width;
         BaseHeight = remoteBaseSize.Height;
         ReadOnly = false;
+        ServerInfo = new ServerData(serverIPAddress, Lextm.SharpSnmpLib.VersionCode.V2);
 
         // With a remote size of 1280×720, both scale factors come to 0.667, so the font becomes 30
         // × 0.667, truncated to 20 points.
@@ -458,7 +460,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     /// <summary>
     /// The enum value is used directly as the array index, so it must fall between 0 and 15.
     /// </summary>
-    public void ChangeColor(DorlavioColor baseColor, Color newColor) {
+    public void ChangeColor(MulticamColor baseColor, Color newColor) {
         brushs[(int)baseColor] = new SolidBrush(newColor);
     }
 
@@ -1049,7 +1051,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     /// The new value is read by StartDrawing on its next sleep, and it is replaced by
     /// RefreshBaseTimer at the next successful connection.
     /// </summary>
-    public void UpdateTimer(double newTimer) {
+    public void UpdateTimer(int newTimer) {
         RefreshTimer = newTimer;
     }
 

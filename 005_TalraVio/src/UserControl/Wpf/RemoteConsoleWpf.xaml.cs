@@ -250,11 +250,13 @@ namespace TalraVio.UserControl.Wpf
         }
 
         /// <summary>
-        /// Frames then arrive through LinXEngine_LinXScreenReceive for as long as the engine runs.
+        /// Frames then arrive through LinXEngine_LinXScreenReceive for as long as the engine runs,
+        /// and GetPrintScreen works from then on.
         /// </summary>
         public void StartDrawing()
         {
             LinXEngine.Start();
+            Status = ConsoleStatus.Running;
         }
 
         /// <summary>
@@ -620,7 +622,7 @@ namespace TalraVio.UserControl.Wpf
 
         public List<string> GetPrintScreenText()
         {
-            return GetPrintScreenText();
+            return LinXEngine.LinXCommunication.GetPrintScreenText();
         }
 
 

@@ -50,6 +50,8 @@ namespace TalraVio.Controls.Screen.Draw
         {
             _height = height;
             _width = width;
+            _cellWidth = width / _nbColumns;
+            _cellHeight = height / _nbLines;
         }
 
         public void ChangeColor(List<Coloration> newColors)
@@ -208,7 +210,7 @@ namespace TalraVio.Controls.Screen.Draw
             }
         }
 
-        public void ChangeColor(DorlavioColor baseColor, System.Drawing.Color newColor)
+        public void ChangeColor(MulticamColor baseColor, System.Drawing.Color newColor)
         {
         }
     }

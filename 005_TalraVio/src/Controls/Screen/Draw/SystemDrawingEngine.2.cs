@@ -8,7 +8,7 @@ using TalraVio.Console;
 
 namespace TalraVio.Controls.Screen.Draw
 {
-    public class SystemDrawingEngine : DrawingEngineBase, IDrawing
+    public partial class SystemDrawingEngine : DrawingEngineBase, IDrawing
     {
         private System.Drawing.Bitmap _bmpImage;
         private System.Drawing.SolidBrush[] brushs = BrushHelperDrawing.GetBrush();
@@ -207,7 +207,7 @@ namespace TalraVio.Controls.Screen.Draw
             }
         }
 
-        public void ChangeColor(DorlavioColor baseColor, System.Drawing.Color newColor)
+        public void ChangeColor(MulticamColor baseColor, System.Drawing.Color newColor)
         {
             brushs[(int)baseColor] = new System.Drawing.SolidBrush(newColor);
         }

@@ -1,6 +1,7 @@
 /*
- * Renders cells with GDI+. InitializeSize stores the target size, and LoadFont then measures a
- * Courier New glyph against that width to fix the cell size. DrawOneRect fills each cell with its
+ * Renders cells with GDI+ (the rest of the class is in SystemDrawingEngine.2.cs, whose
+ * InitializeSize creates the bitmap and fixes the cell size). LoadFont measures a Courier New glyph
+ * against _width to fix the cell size. DrawOneRect fills each cell with its
  * background colour and draws its character, decoded through code page 437, in the foreground
  * colour. Colours come from this engine's own copy of the BrushHelperDrawing palette. The
  * ChangeColor overloads replace that copy entry by entry, so recolouring affects only later draws.
@@ -17,7 +18,7 @@ using TalraVio.Console;
 
 namespace TalraVio.Controls.Screen.Draw
 {
-    public class SystemDrawingEngine : DrawingEngineBase, IDrawing
+    public partial class SystemDrawingEngine : DrawingEngineBase, IDrawing
     {
         #region Protected fields
 
@@ -26,12 +27,9 @@ namespace TalraVio.Controls.Screen.Draw
         /// any drawing.
         /// </summary>
         protected Font? _font;
-        protected int _cellHeight; // hauteur caractère ecran
-        protected int _cellWidth; // largeur caractère
         protected int _topMargin = 5; // marge haute des carrés de couleur (title à masquer)
         protected int _height;
         protected int _width;
-        protected uint _fontSize = 18;
 
         #endregion
 
@@ -45,55 +43,10 @@ namespace TalraVio.Controls.Screen.Draw
         /// 0x00000001 CHANGEMENT COULEUR SI CHANGEMENT D'ATTRIBUT SINON ON CONSERVE ON FAIT PLUS EFFICACE ET IL N'Y A PAS CLIGNOTEMENT
         /// </summary>
         uint _speedAlgo = 0x01010101;
-        /// <summary>
-        /// The constructor replaces this array with 80 × 25 new blank cells.
-        /// </summary>
-        ScreenCell[] _oldscreenBuffer = new ScreenCell[2000];
-        /// <summary>
-        /// A fresh array from GetBrush, so ChangeColor here never alters another engine's palette.
-        /// </summary>
-        SolidBrush[] brushs = BrushHelperDrawing.GetBrush();
-        /// <summary>
-        /// Maps each character byte to its code page 437 character, so box-drawing and other high
-        /// bytes draw as that code page defines them.
-        /// </summary>
-        System.Text.Encoding _encoding = System.Text.Encoding.GetEncoding(437);
-        LowLevel lowLevelGdi = new LowLevel();
         private TextRenderingHint _textHintLcd = TextRenderingHint.ClearTypeGridFit;
         private TextRenderingHint _textHintStandard = TextRenderingHint.AntiAliasGridFit;
         #endregion
 
-
-        public SystemDrawingEngine()
-        {
-            _oldscreenBuffer = new ScreenCell[_nbColumns * _nbLines];
-            for (int i = 0; i < _nbColumns * _nbLines; i++)
-            {
-                _oldscreenBuffer[i] = new ScreenCell();
-            }
-        }
-
-        /// <summary>
-        /// Call this before LoadFont, which reads _width to compute the cell width.
-        /// </summary>
-        public void InitializeSize(int height, int width)
-        {
-            _height = height;
-            _width = width;
-        }
-
-        /// <summary>
-        /// Recompute the data structure to be send to the DrawEngine
-        /// </summary>
-        /// <param name="newColors">A list of coloration to apply to the screen buffer data structure</param>
-        public void ChangeColor(List<Coloration> newColors)
-        {
-            // Applied in list order, so a later entry for the same base colour wins.
-            foreach (var couple in newColors)
-            {
-                this.ChangeColor(couple.Original, couple.NewColor);
-            }
-        }
 
         /// <summary>
         /// Sets the drawing font to use with the drawing engine
@@ -205,19 +158,6 @@ namespace TalraVio.Controls.Screen.Draw
             short forecolour = (short)(charAndColor & 0x000f);
 
             return (SolidBrush)brushs[forecolour];
-        }
-
-
-
-        /// <summary>
-        /// The enum value is used as the palette index, so it must lie in 0–15. The new brush
-        /// applies to every later draw that uses that index.
-        /// </summary>
-        public void ChangeColor(DorlavioColor baseColor, Color newColor)
-        {
-
-            int numcolor = (int)baseColor;
-            brushs[numcolor] = new SolidBrush(newColor);
         }
     }
 }
