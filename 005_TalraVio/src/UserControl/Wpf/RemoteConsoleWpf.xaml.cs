@@ -255,8 +255,8 @@ namespace TalraVio.UserControl.Wpf
         /// </summary>
         public void StartDrawing()
         {
-            LinXEngine.Start();
             Status = ConsoleStatus.Running;
+            LinXEngine.Start();
         }
 
         /// <summary>
