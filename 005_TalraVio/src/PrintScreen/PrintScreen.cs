@@ -109,7 +109,7 @@ namespace TalraVio.PrintScreen
 
                 retBitmap = this.TakeRemoteScreenshot();
 
-                this.LinXDisconnectDSP();
+                LinXHelper.LinXDisconnectDSP();
                 this.LinXDisconnect();
             }
             catch (Exception)
