@@ -18,7 +18,8 @@ fi
 
 log=$(mktemp)
 set +e
-dotnet test tests/Tests.csproj --no-build -nologo "$@" | tee "$log"
+# under Xvfb: the WinForms consoles (005) need an X display
+xvfb-run -a dotnet test tests/Tests.csproj --no-build -nologo "$@" | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
 # the plain closing line: N passed, N failed
