@@ -134,6 +134,8 @@ namespace TalraVio.Controls.Screen.Draw
             graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighSpeed;
 
+            _height = height;
+            _width = width;
             _cellWidth = width / _nbColumns;
             _cellHeight = height / _nbLines;
             _fontSize = _fontSizeBase;

@@ -1,7 +1,7 @@
 /*
- * Renders cells with GDI+ (the rest of the class is in SystemDrawingEngine.2.cs, whose
- * InitializeSize creates the bitmap and fixes the cell size). LoadFont measures a Courier New glyph
- * against _width to fix the cell size. DrawOneRect fills each cell with its
+ * Renders cells with GDI+ (the rest of the class is in SystemDrawingEngine.2.cs). InitializeSize
+ * stores the target size, creates the bitmap and fixes the cell size; LoadFont can then measure a
+ * Courier New glyph against that width to fix it anew. DrawOneRect fills each cell with its
  * background colour and draws its character, decoded through code page 437, in the foreground
  * colour. Colours come from this engine's own copy of the BrushHelperDrawing palette. The
  * ChangeColor overloads replace that copy entry by entry, so recolouring affects only later draws.
