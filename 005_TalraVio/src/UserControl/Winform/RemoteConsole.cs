@@ -94,12 +94,7 @@ namespace TalraVio.UserControl.Winform
         private void LinXEngine_LinXScreenReceive(object sender, ScreenEvent e)
         {
             var bitmap = _drawingEngine.CreateBitmapImage(e.screenBuffer);
-            RunOnControl(() =>
-            {
-                var previous = _screen.Image;
-                _screen.Image = bitmap;
-                previous?.Dispose();
-            });
+            RunOnControl(() => _screen.Image = bitmap);
         }
 
         /// <summary>
