@@ -36,7 +36,8 @@ for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/"$VGATEST_FTP_PORT") 2>/dev/n
 
 log=$(mktemp)
 set +e
-dotnet test tests/Tests.csproj --no-build -nologo "$@" | tee "$log"
+# under Xvfb: the WinForms consoles (005) need an X display
+xvfb-run -a dotnet test tests/Tests.csproj --no-build -nologo "$@" | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
 # the plain closing line: N passed, N failed

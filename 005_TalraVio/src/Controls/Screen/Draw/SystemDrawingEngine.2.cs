@@ -8,7 +8,7 @@ using TalraVio.Console;
 
 namespace TalraVio.Controls.Screen.Draw
 {
-    public class SystemDrawingEngine : DrawingEngineBase, IDrawing
+    public partial class SystemDrawingEngine : DrawingEngineBase, IDrawing
     {
         private System.Drawing.Bitmap _bmpImage;
         private System.Drawing.SolidBrush[] brushs = BrushHelperDrawing.GetBrush();
@@ -134,6 +134,8 @@ namespace TalraVio.Controls.Screen.Draw
             graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighSpeed;
 
+            _height = height;
+            _width = width;
             _cellWidth = width / _nbColumns;
             _cellHeight = height / _nbLines;
             _fontSize = _fontSizeBase;
@@ -207,7 +209,7 @@ namespace TalraVio.Controls.Screen.Draw
             }
         }
 
-        public void ChangeColor(DorlavioColor baseColor, System.Drawing.Color newColor)
+        public void ChangeColor(MulticamColor baseColor, System.Drawing.Color newColor)
         {
             brushs[(int)baseColor] = new System.Drawing.SolidBrush(newColor);
         }
