@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
+using TalraVio.Tools.Helper;
 using Xunit;
 using static LinxCsApi.LinxCsApi;
 
@@ -158,23 +159,6 @@ namespace VGAViewer.Tests.LinX
             LINX_IpDisconnect(h);
         }
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        public struct RemoteState
-        {
-            public bool BrakeChanged; public uint Brake; public bool ScreenChanged;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 96)] public uint[] Leds;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 320)] public byte[] Color;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 320)] public byte[] Line;
-            public bool LeverChanged; public uint Lever; public bool DialChanged; public uint Dial;
-            public bool KeyChanged; public bool Shift; public uint Key; public uint NbRect;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 320)] public byte[] Rect;
-            public bool NewMsg;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 19)] public byte[] Msg;
-        }
-
-        [DllImport("liblinxapi.so")]
-        static extern uint LINX_DecodeRemoteProtocol(IntPtr h, uint n, byte[] data, ref RemoteState state, out uint changed, out uint nOut, byte[] dataOut);
-
         [Fact]
         public void RemotePanelFollowsWhatIsWritten()
         {
@@ -187,22 +171,23 @@ namespace VGAViewer.Tests.LinX
             uint n = 4096, changed, nOut;
             Assert.Equal(0u, LINX_ReadDspPort(dsp, ref n, buf));
             Assert.True(n > 0);
-            var st = new RemoteState { Leds = new uint[96], Color = new byte[320], Line = new byte[320], Rect = new byte[320], Msg = new byte[19] };
-            Assert.Equal(0u, LINX_DecodeRemoteProtocol(dsp, n, buf, ref st, out changed, out nOut, new byte[4096]));
-            string screen = Encoding.ASCII.GetString(st.Line);
+            // Decoded through 005's own declaration of the native call and its state structure.
+            var st = new LinXHelper.LINX_REMOTE_PROTOCOL_STATE(0);
+            Assert.Equal(0u, LinXHelper.LINX_DecodeRemoteProtocol(dsp, n, buf, ref st, out changed, out nOut, new byte[4096]));
+            string screen = Encoding.ASCII.GetString(st.pDisplayLine_U8);
             Assert.Equal(1u, changed);
             Assert.StartsWith("LSM REMOTE 1  127.0.0.23", screen);
             Assert.StartsWith("BANK 2  PAGE 0", screen.Substring(40));
             Assert.StartsWith("CLIP 5", screen.Substring(80));
-            Assert.Equal(200u, st.Lever);
-            Assert.Equal(0x14u, st.Key);
+            Assert.Equal(200u, st.Lever_U32);
+            Assert.Equal(0x14u, st.Key_U32);
             n = 4096;
             Assert.Equal(0u, LINX_ReadDspPort(dsp, ref n, buf));
             Assert.Equal(0u, n);
             n = 4096;
             Assert.Equal(0u, LINX_MakeSpipTransaction(dsp, 0x41, 77, 0, null, IntPtr.Zero, ref n, buf));
-            Assert.Equal(0u, LINX_DecodeRemoteProtocol(dsp, n, buf, ref st, out changed, out nOut, new byte[4096]));
-            Assert.Equal(77u, st.Dial);
+            Assert.Equal(0u, LinXHelper.LINX_DecodeRemoteProtocol(dsp, n, buf, ref st, out changed, out nOut, new byte[4096]));
+            Assert.Equal(77u, st.Dial_U32);
             Assert.Equal(0u, LINX_DisconnectDspPort(dsp));
             Assert.NotEqual(0u, LINX_WriteDspPort(dsp, 1, new byte[] { 0x47 }));
             LINX_IpDisconnect(h);
@@ -226,7 +211,7 @@ namespace VGAViewer.Tests.LinX
             Assert.Equal(896, Marshal.SizeOf(typeof(LINX_INITIALIZE_PARAM)));
             Assert.Equal(158, Marshal.SizeOf(typeof(LINX_SERVERINFO)));
             Assert.Equal(1698, Marshal.SizeOf(typeof(LINX_SERVERPARAM)));
-            Assert.Equal(1411, Marshal.SizeOf(typeof(RemoteState)));
+            Assert.Equal(1411, Marshal.SizeOf(typeof(LinXHelper.LINX_REMOTE_PROTOCOL_STATE)));
         }
     }
 }
