@@ -114,6 +114,28 @@ namespace VGAViewer.Tests.MulticamGateway
         }
 
         [Fact]
+        public void ANewServerIsAnnouncedByANetworkEvent()
+        {
+            var address = IPAddress.Parse("127.0.0.42");
+            var events = new ConcurrentQueue<NetworkEventArgs>();
+            EventHandler<NetworkEventArgs> handler = (sender, e) => events.Enqueue(e);
+            EventNotifier.NetworkEvent += handler;
+            var manager = ServerManager.GetInstance();
+            try
+            {
+                manager.ConnectToServer(address, ConnectionOptions.SyncAll);
+                Wait(() => events.Any(e => e.Server.MtpcIpAddress == address.ToString()));
+                var announced = events.First(e => e.Server.MtpcIpAddress == address.ToString());
+                Assert.Equal(MulticamGatewayEventArgs.NotificationType.Network, announced.NotifType);
+            }
+            finally
+            {
+                EventNotifier.NetworkEvent -= handler;
+                manager.DisconnectFromServer(address);
+            }
+        }
+
+        [Fact]
         public void ServerInformationIsReadBySerialAndTimecode()
         {
             var manager = Connected();
