@@ -184,6 +184,8 @@ namespace VGAViewer.Tests.MulticamGateway
                 Assert.Equal(3, withTrains.Count);      // virtual clips are never listed
                 Assert.Equal(2, withoutTrains.Count);
                 Assert.Equal(4, view.Count);
+                int viewed = 10;
+                Assert.Equal(4, view.ReadItems<ClipDto>(0, ref viewed).Count);
             }
             using (var all = new ClipDatabase(true))
             using (var noTrains = new ClipDatabase(false))
