@@ -114,6 +114,28 @@ namespace VGAViewer.Tests.MulticamGateway
         }
 
         [Fact]
+        public void ANewServerIsAnnouncedByANetworkEvent()
+        {
+            var address = IPAddress.Parse("127.0.0.42");
+            var events = new ConcurrentQueue<NetworkEventArgs>();
+            EventHandler<NetworkEventArgs> handler = (sender, e) => events.Enqueue(e);
+            EventNotifier.NetworkEvent += handler;
+            var manager = ServerManager.GetInstance();
+            try
+            {
+                manager.ConnectToServer(address, ConnectionOptions.SyncAll);
+                Wait(() => events.Any(e => e.Server.MtpcIpAddress == address.ToString()));
+                var announced = events.First(e => e.Server.MtpcIpAddress == address.ToString());
+                Assert.Equal(MulticamGatewayEventArgs.NotificationType.Network, announced.NotifType);
+            }
+            finally
+            {
+                EventNotifier.NetworkEvent -= handler;
+                manager.DisconnectFromServer(address);
+            }
+        }
+
+        [Fact]
         public void ServerInformationIsReadBySerialAndTimecode()
         {
             var manager = Connected();
@@ -162,6 +184,8 @@ namespace VGAViewer.Tests.MulticamGateway
                 Assert.Equal(3, withTrains.Count);      // virtual clips are never listed
                 Assert.Equal(2, withoutTrains.Count);
                 Assert.Equal(4, view.Count);
+                int viewed = 10;
+                Assert.Equal(4, view.ReadItems<ClipDto>(0, ref viewed).Count);
             }
             using (var all = new ClipDatabase(true))
             using (var noTrains = new ClipDatabase(false))
