@@ -43,6 +43,7 @@ struct event { struct event *next; int kind; char *json; };
 static struct event *head, *tail;
 static pthread_t pump_thread;
 static int pump_live, pump_started;
+static long generation;        /* bumped by Terminate: a pump of an older one stops delivering */
 
 #define NOW "((julianday('now') - 2440587.5) * 86400.0)"
 #define TC(x) "(strftime('%H:%M:%S', " x ", 'unixepoch') || printf(':%02d', CAST((" x ") * 25 AS INT) % 25))"
@@ -51,7 +52,7 @@ static int pump_live, pump_started;
 
 static const char *server_columns = "ObjectId SerialNumber SDTINumber ServerName MtpcIpAddress "
     "Gbe1IpAddress Gbe2IpAddress Type NetMachineType BaseConfig Version MulticamVersion UCodeVersion VideoStandard";
-static const char *clip_columns = "ObjectId ClipName SourceName Page Bank Clip Camera ServerId SdtiNumber LsmId "
+static const char *clip_columns = "ObjectId ClipName SourceName Page Bank Clip Camera ServerId SdtiNumber "
     "UmId VarId MaterialId SourceUmId VideoFormat VideoStandard IntraVideoCompressionType "
     "IntraVideoCompressionRate IntraEssenceMetadata LongGopVideoCompressionType LongGopVideoCompressionRate "
     "LowResVideoCompressionType LowResVideoCompressionRate AudioMode AspectRatio ActiveFormatDescription "
@@ -110,11 +111,12 @@ static int begin_session(i64 session)
     return st;
 }
 
-/* Event thread: delivers the queue in order, outside the lock, and ends when it is empty. */
-static void *pump(void *unused)
+/* Event thread: delivers the queue in order, outside the lock, and ends when it is empty or
+ * the library it was started for has been terminated. */
+static void *pump(void *started)
 {
     pthread_mutex_lock(&mu);
-    while (head) {
+    while (head && (long)started == generation) {
         struct event *e = head;
         callback cb = callbacks[e->kind];
         if (!(head = e->next)) tail = NULL;
@@ -124,7 +126,7 @@ static void *pump(void *unused)
         free(e);
         pthread_mutex_lock(&mu);
     }
-    pump_live = 0;
+    if ((long)started == generation) pump_live = 0;
     pthread_mutex_unlock(&mu);
     return NULL;
 }
@@ -140,7 +142,7 @@ static void post(int kind, char *json)   /* lock held */
     tail = e;
     if (pump_live) return;
     if (pump_started) pthread_join(pump_thread, NULL);   /* it has ended or is ending */
-    pump_live = pump_started = !pthread_create(&pump_thread, NULL, pump, NULL);
+    pump_live = pump_started = !pthread_create(&pump_thread, NULL, pump, (void *)generation);
 }
 
 static void post_server_event(int kind, int type, const char *addr)
@@ -152,7 +154,9 @@ static void post_server_event(int kind, int type, const char *addr)
 
 int Initialize(const char *ipAddress, const char *logDirectory, int logLevel, int useMock)
 {
-    const char *views[][3] = { { "Server", "servers", server_columns }, { "Clip", "clips", clip_columns } };
+    const char *views[][4] = { { "Server", "servers", server_columns, "" }, { "Clip", "clips", clip_columns,
+        ", (coalesce(js ->> 'Page', 0) % 10) || (coalesce(js ->> 'Bank', 0) % 10) || (coalesce(js ->> 'Clip', 0) % 10) "
+        "|| coalesce(js ->> 'Camera', '') || '/' || coalesce(js ->> 'SdtiNumber', 0) AS LsmId" } };
     char sql[8192], *p;
     int v, n;
 
@@ -164,13 +168,13 @@ int Initialize(const char *ipAddress, const char *logDirectory, int logLevel, in
                      "CREATE TABLE clips(id INTEGER PRIMARY KEY, js TEXT);"
                      "CREATE TABLE sessions(id INTEGER PRIMARY KEY, addr TEXT);"
                      "CREATE TABLE cursors(id INTEGER PRIMARY KEY, sql TEXT);", NULL, NULL, NULL);
-    for (v = 0; v < 2; v++) {   /* a view with one column per JSON property */
+    for (v = 0; v < 2; v++) {   /* a view with one column per JSON property, and LsmId as ClipDto works it out */
         p = sql + sprintf(sql, "CREATE VIEW %s AS SELECT js", views[v][0]);
         for (const char *c = views[v][2]; *c; c += n + (c[n] == ' ')) {
             n = strcspn(c, " ");
             p += sprintf(p, ", js ->> '%.*s' AS %.*s", n, c, n, c);
         }
-        sprintf(p, " FROM %s", views[v][1]);
+        sprintf(p, "%s FROM %s", views[v][3], views[v][1]);
         sqlite3_exec(db, sql, NULL, NULL, NULL);
     }
     return end(OK);
@@ -196,6 +200,7 @@ int Terminate(void)
     join = pump_started && !pthread_equal(t, pthread_self());
     if (pump_started && !join) pthread_detach(t);
     pump_started = pump_live = 0;
+    generation++;
     end(OK);
     if (join) pthread_join(t, NULL);   /* the event being delivered, if any, is the last one */
     return OK;
@@ -265,8 +270,9 @@ int CloseServerSession(i64 sessionId)
 {
     /* no Disconnected event: finalizers close sessions, and a callback while Mono shuts down hangs */
     char *addr = begin() ? NULL : q1("DELETE FROM sessions WHERE id = ? RETURNING addr", "i", sessionId);
+    int st = addr ? OK : -1;
     free(addr);
-    return end(addr ? OK : -1);
+    return end(st);
 }
 
 char *GetVisibleServers(i64 sessionId, int *callStatus)

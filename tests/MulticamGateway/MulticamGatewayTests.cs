@@ -109,7 +109,7 @@ namespace VGAViewer.Tests.MulticamGateway
 
             var states = _statusEvents.Where(e => e.Server.MtpcIpAddress == Server.ToString())
                 .Select(e => e.ConnectStatus).ToArray();
-            Assert.Equal(new[] { ConnectionStatus.Connecting, ConnectionStatus.Synchronized }, states);
+            Assert.Equal(new[] { ConnectionStatus.Connecting, ConnectionStatus.Synchronized }, states.ToArray());
             Assert.NotNull(manager.GetVisibleServers(Server));
         }
 
@@ -118,20 +118,42 @@ namespace VGAViewer.Tests.MulticamGateway
         {
             var address = IPAddress.Parse("127.0.0.42");
             var events = new ConcurrentQueue<NetworkEventArgs>();
-            EventHandler<NetworkEventArgs> handler = (sender, e) => events.Enqueue(e);
+            var states = new ConcurrentQueue<ConnectionStatus>();
+            int busy = 0, overlaps = 0;
+            EventHandler<NetworkEventArgs> handler = (sender, e) =>
+            {
+                events.Enqueue(e);
+                if (events.Count == 1)   // the first announcement restarts the gateway and connects again
+                {
+                    ServerManager.DisposeInstance();
+                    ServerManager.GetInstance().ConnectToServer(address, ConnectionOptions.SyncAll);
+                }
+            };
+            EventHandler<ConnectionStatusEventArgs> slow = (sender, e) =>
+            {
+                if (events.IsEmpty) return;
+                if (Interlocked.Increment(ref busy) > 1) Interlocked.Increment(ref overlaps);
+                states.Enqueue(e.ConnectStatus);
+                Thread.Sleep(200);
+                Interlocked.Decrement(ref busy);
+            };
             EventNotifier.NetworkEvent += handler;
-            var manager = ServerManager.GetInstance();
+            EventNotifier.ConnectionStatusEvent += slow;
             try
             {
-                manager.ConnectToServer(address, ConnectionOptions.SyncAll);
-                Wait(() => events.Any(e => e.Server.MtpcIpAddress == address.ToString()));
-                var announced = events.First(e => e.Server.MtpcIpAddress == address.ToString());
-                Assert.Equal(MulticamGatewayEventArgs.NotificationType.Network, announced.NotifType);
+                ServerManager.GetInstance().ConnectToServer(address, ConnectionOptions.SyncAll);
+                Wait(() => events.Count == 2 && states.Count == 2 && busy == 0);
+                Assert.All(events, e => Assert.Equal(address.ToString(), e.Server.MtpcIpAddress));
+                Assert.Equal(MulticamGatewayEventArgs.NotificationType.Network, events.First().NotifType);
+                // the restarted gateway's events come one at a time, in order
+                Assert.Equal(0, overlaps);
+                Assert.Equal(new[] { ConnectionStatus.Connecting, ConnectionStatus.Synchronized }, states.ToArray());
             }
             finally
             {
                 EventNotifier.NetworkEvent -= handler;
-                manager.DisconnectFromServer(address);
+                EventNotifier.ConnectionStatusEvent -= slow;
+                ServerManager.GetInstance().DisconnectFromServer(address);
             }
         }
 
@@ -172,7 +194,7 @@ namespace VGAViewer.Tests.MulticamGateway
                 manager.CreateClip(Server, null, NewClip(tag, "50%_off", 1, 'A')),
                 manager.CreateClip(Server, null, NewClip(tag, "500 off", 2, 'B')),
                 manager.CreateClip(Server, "null", $"{{\"SourceName\":\"{tag}\",\"ClipName\":\"train\",\"TrainStatus\":1}}"),
-                manager.CreateClip(Server, "null", $"{{\"SourceName\":\"{tag}\",\"ClipName\":\"virtual\",\"ServerId\":2147483640}}"),
+                manager.CreateClip(Server, "null", $"{{\"SourceName\":\"{tag}\",\"ClipName\":\"virtual\",\"ServerId\":2147483640,\"Page\":4,\"Bank\":1,\"Clip\":1,\"Camera\":\"A\"}}"),
             };
             foreach (var ticket in tickets)
                 EventFor(ticket);
@@ -187,6 +209,12 @@ namespace VGAViewer.Tests.MulticamGateway
                 int viewed = 10;
                 Assert.Equal(4, view.ReadItems<ClipDto>(0, ref viewed).Count);
             }
+            var byLsmId = Tagged(tag);
+            var lsmId = new SQLQuery();
+            lsmId.Equals("LsmId", "411A/0");   // worked out as ClipDto.LsmId is, though the JSON above has none
+            byLsmId.And(lsmId);
+            using (var view = new ClipView(byLsmId))
+                Assert.Equal("virtual", view.ReadItem<ClipDto>(0).ClipName);
             using (var all = new ClipDatabase(true))
             using (var noTrains = new ClipDatabase(false))
                 Assert.Equal(1, all.Count - noTrains.Count);
