@@ -8,7 +8,8 @@
  * remote panels, clips...). Any other address fails with BOFERR_CONNECT. Server states outlive
  * connections and Shutdown (they are the "remote machines"); handles do not.
  * Initialize/Shutdown are counted: each Initialize needs its Shutdown; the last one closes all handles.
- * Handles are slots of a fixed table, so a null, stale or foreign handle gives an error code, never a crash.
+ * Handles are slots of a fixed table, handed out in turn (a closed slot comes back only after all the others),
+ * so a null, stale or foreign handle gives an error code, never a crash.
  * Server errors are BOFERR_NACK_CODE_RANGE | NACK_x (e.g. unknown clip 0xC009FF01).
  *
  * CONSOLEDATA (payload 8192 bytes): size 0 = poll; size 2*k = k keys (byte 0 low byte of the key
@@ -37,14 +38,15 @@
  * NODROP operation). ADDFIELD/SUBFIELD/SUB add or subtract the argument's time as a duration;
  * comparisons copy the input to the output and set its UserArg_U64 to 1 (true) or 0 (false).
  *
- * Server model (part 2): each server keeps clips, playlists (elements and their tags), 36 logical
+ * Server model: each server keeps clips, playlists (elements and their tags), 36 logical
  * channels (12 players, 12 mix players, 12 recorders), configuration and push tickets. Changes post
  * LINX_EVENTs to every physical channel opened with a callback; the callbacks (and the database
  * synchronisation callback) run on the stand-in's own thread. Table parameters: DATABASE and the
  * PLAYLIST/MACHINE database tables read the record that GetFirst/GetNext/LookForRecord selected on a
  * physical channel (set only inside Begin/CommitUpdateTransaction); PLAYLIST_HEADER and PLAYLIST_ELEM
  * take a playlist handle: ManagePlaylistElement NEW/SET store its element buffer, GET loads it, and
- * AccessTagArray works on that buffer's tags. INFOPLAY/INFOREC/INFOLTC events carry their values in
+ * AccessTagArray works on that buffer's tags; EVENT and NOTIFY, inside a physical channel's callback, read
+ * (only) the clip that the event being delivered names. INFOPLAY/INFOREC/INFOLTC events carry their values in
  * Tc1/Tc2, ClipId1, ChannelStatus and UserBinary; configuration events carry the rights in CClip.
  */
 #define _GNU_SOURCE
@@ -197,6 +199,7 @@ enum { H_FREE, H_CONN, H_DSP, H_CHAN, H_LOG, H_PLS };
 typedef struct Handle {
     int kind; Server *s; U32 port; struct Handle *parent;
     void *cb, *arg; U32 nbEvents, nbCalls;   /* physical channel: event callback and counters */
+    EVT *ev;                                 /* physical channel: the event its callback is being given */
     int db, rec, txn; Clip pend;             /* physical channel: current database record, pending update */
     Elem el;                                 /* playlist: element buffer for the PLAYLIST_ELEM table */
 } Handle;
@@ -224,8 +227,9 @@ static Handle *hget(void *p, int kind)
 
 static Handle *hnew(int kind, Server *s, U32 port)
 {
-    for (int i = 0; i < NHANDLE; i++)
-        if (H[i].kind == H_FREE) { memset(&H[i], 0, sizeof H[i]); H[i].kind = kind; H[i].s = s; H[i].port = port; return &H[i]; }
+    static unsigned next;
+    for (int k = 0, i; k < NHANDLE; k++)
+        if (H[i = next++ % NHANDLE].kind == H_FREE) { memset(&H[i], 0, sizeof H[i]); H[i].kind = kind; H[i].s = s; H[i].port = port; return &H[i]; }
     return NULL;
 }
 
@@ -511,14 +515,17 @@ U32 LINX_KeepAlive(void *h)
     RET(c ? OK : h ? E_NOT_OPENED : E_INVALID_HANDLE);
 }
 
+static const CFG Cfgs[4];
 static void server_info(Server *s, SINFO *i)
 {
+    const CFG *c = &Cfgs[s->cfgCur];
     memset(i, 0, sizeof *i);
     i->version = 0x01000000;
     snprintf(i->name, sizeof i->name, "XT %u.%u.%u.%u", s->ip[0], s->ip[1], s->ip[2], s->ip[3]);
     for (int k = 0; k < 3; k++) { memcpy(i->ip[k].ip, s->ip, 4); i->ip[k].port = 1030; }
     i->serial = 0x10000 + s->ip[3]; i->numMachineLocal = s->ip[3]; i->nbRemote = 6;
-    i->channelsBmp = 0x3F; i->playersBmp = 0x0F; i->recordersBmp = 0x30; i->configType = 4;
+    i->playersBmp = (1u << c->outs) - 1; i->recordersBmp = ((1u << c->ins) - 1) << c->outs;
+    i->channelsBmp = i->playersBmp | i->recordersBmp; i->configType = 4;
 }
 
 U32 LINX_DiscoverServer(U32 *n, SINFO *list)
@@ -538,7 +545,7 @@ static void server_param(Server *s, SPARAM *p)
     p->version = 0x01000000; server_info(s, &p->info); p->configType = 4;
     for (int k = 0; k < 8; k++) {
         p->right[k].protocol = k < 6 ? 3 : 0; /* EVSREMOTE on the six control ports */
-        p->right[k].portFlag = k < 6; p->right[k].userPlay = k < 4; p->right[k].userRec = k >= 4 && k < 6;
+        p->right[k].portFlag = k < 6; p->right[k].userPlay = p->info.playersBmp >> k & 1; p->right[k].userRec = p->info.recordersBmp >> k & 1;
     }
 }
 
@@ -825,7 +832,7 @@ static const struct { U32 code; const char *name; } Bof[] = {
 {0xC0090110u,"NO_MORE_DATA"}, {0xC0090111u,"INVALID_STATE"}, {0xC0090112u,"NOT_SUPPORTED"}, {0xC0090114u,"INVALID_FORMAT"},
 {0xC0090115u,"INVALID_PORT_NUMBER"}, {0xC0090116u,"INVALID_CHECKSUM"}, {0xC0090117u,"INVALID_FAMILY"}, {0xC0090118u,"INVALID_COMMAND"},
 {0xC0090119u,"INVALID_ANSWER"}, {0xC009011Au,"INVALID_STACK"}, {0xC009011Bu,"DB_PACKETLOST"}, {0xC009011Cu,"TRANSACTIONPENDING"},
-{0xC009011Du,"NOTRANSACTIONPENDING"}, {0xC009011Fu,"BAD_TYPE"}, {0xC0090120u,"READONLY"}, {0xC0090122u,"BADCHANNELTYPE"},
+{0xC009011Du,"NOTRANSACTIONPENDING"}, {0xC009011Eu,"VALUE_RANGE"}, {0xC009011Fu,"BAD_TYPE"}, {0xC0090120u,"READONLY"}, {0xC0090122u,"BADCHANNELTYPE"},
 {0xC0090123u,"EOF"}, {0xC0090152u,"SKT_INIT"}, {0xC0090155u,"INIT"}, {0xC0090156u,"NOMORE_CONNECTION"},
 {0xC0090157u,"TOOMANY_RETRIES"}, {0xC0090201u,"TIMEOUT"}, {0xC0090203u,"WRONG_MODE"}, {0xC0090204u,"BAD_CRC"},
 {0xC0090205u,"OVERRUN"}, {0xC0090206u,"UNDERRUN"}, {0xC0090207u,"ALREADY_OPENED"}, {0xC0090208u,"NOT_OPENED"},
@@ -899,15 +906,15 @@ U32 LINX_GetEventStringBuf(U32 ev, U32 *n, char *buf)
 }
 
 
-/* ==== part 2: the server model: events, physical channels, clips, database, logical channels, ====
+/* ==== the server model: events, physical channels, clips, database, logical channels, ==========
  * ==== playlists and tags, configuration, private API ============================================ */
 
 /* ---- events, fired from the stand-in's own thread ------------------------------------------------ */
 typedef U32 (*EVCB)(EVT *, EVPARAM *, void *);
 typedef U32 (*SYNCCB)(SYNCP *, void *);
 typedef struct { int sync; void *cb, *arg; EVT ev; EVPARAM p; SYNCP sp; } Job;
-static Job Q[64];
-static int Qh, Qn, Trun;
+static Job *Q;
+static int Qh, Qn, Qcap, Trun;
 static pthread_t T;
 static pthread_cond_t C = PTHREAD_COND_INITIALIZER;
 
@@ -916,10 +923,13 @@ static void *event_thread(void *unused)
     LK;
     while (Trun) {
         if (!Qn) { pthread_cond_wait(&C, &M); continue; }
-        Job j = Q[Qh]; Qh = (Qh + 1) % 64; Qn--;
+        Job j = Q[Qh]; Qh = (Qh + 1) % Qcap; Qn--;
+        Handle *h = j.p.chan;
+        if (h) h->ev = &j.ev;
         ul(0);
         if (j.sync) ((SYNCCB)j.cb)(&j.sp, j.arg); else ((EVCB)j.cb)(&j.ev, &j.p, j.arg);
         LK;
+        if (h) h->ev = NULL;
     }
     Qn = 0;
     return (void *)(uintptr_t)ul(0);
@@ -930,7 +940,17 @@ static void events_stop(void)
     LK; Trun = 0; pthread_cond_signal(&C); ul(0);
     if (!pthread_equal(T, pthread_self())) pthread_join(T, NULL);
 }
-static Job *job(void) { if (Qn == 64) return NULL; Job *j = &Q[(Qh + Qn++) % 64]; pthread_cond_signal(&C); return j; }
+static Job *job(void)
+{
+    if (Qn == Qcap) { /* full: a queue twice as long, in order */
+        int cap = Qcap ? 2 * Qcap : 64;
+        Job *n = malloc(cap * sizeof *n);
+        if (!n) return NULL;
+        for (int i = 0; i < Qn; i++) n[i] = Q[(Qh + i) % Qcap];
+        free(Q); Q = n; Qh = 0; Qcap = cap;
+    }
+    Job *j = &Q[(Qh + Qn++) % Qcap]; pthread_cond_signal(&C); return j;
+}
 
 static void clip_ids(EVT *e, const LID *id) { if (id) e->clip1[id->type == ID_LSM ? 1 : id->type == ID_VAR ? 2 : 0] = *id; }
 
@@ -1059,9 +1079,9 @@ U32 LINX_GetPhysicalChannelState(void *h, PHYSTATE *st)
     st->proto[0] = 1; st->server[0] = 1; st->ucode[0] = 1; st->time = (U32)time(NULL);
     st->capacity = CAPACITY - used_fields(s); st->pct = (U8)(100ull * st->capacity / CAPACITY);
     st->nbClip = nclips(s); st->port = 1; st->mach = s->ip[3];
-    st->nbPlay = 4; st->nbRec = 2;
-    for (int i = 0; i < 4; i++) st->play[i] = (U8)i;
-    for (int i = 0; i < 2; i++) st->rec[i] = (U8)i;
+    st->nbPlay = Cfgs[s->cfgCur].outs; st->nbRec = Cfgs[s->cfgCur].ins;
+    for (U32 i = 0; i < st->nbPlay; i++) st->play[i] = (U8)i;
+    for (U32 i = 0; i < st->nbRec; i++) st->rec[i] = (U8)i;
     RET(OK);
 }
 U32 LINX_GetChannelStatistics(void *h, CHSTAT *st)
@@ -1423,7 +1443,8 @@ static U32 machine_field(Server *m, U32 pid, int set, Val *v)
 
 /* table DATABASE and the PLAYLIST/MACHINE database tables read the current record of a physical
  * channel (set only inside an update transaction); PLAYLIST_HEADER and PLAYLIST_ELEM work on a
- * playlist handle (its header, and the element buffer that ManagePlaylistElement uses) */
+ * playlist handle (its header, and the element buffer that ManagePlaylistElement uses); EVENT and
+ * NOTIFY read the clip named by the event that the channel's callback is being given */
 static U32 table(void *h, int set, U32 tab, U32 pid, Val *v)
 {
     Handle *p = hget(h, H_PLS);
@@ -1431,6 +1452,11 @@ static U32 table(void *h, int set, U32 tab, U32 pid, Val *v)
     if (p && tab == 5) return elem_field(&p->el, pid, set, v);
     Handle *c = chan(h);
     if (!c) return E_INVALID_HANDLE;
+    if (tab == 2 || tab == 3) {
+        Clip *k = NULL;
+        for (int i = 0; c->ev && i < 3; i++) if (!k && c->ev->clip1[i].size) k = clip_find(c->s, &c->ev->clip1[i]);
+        return !c->ev ? E_INVALID_STATE : set ? E_READONLY : k ? clip_field(k, pid, 0, v) : NACK(0x01);
+    }
     if (c->rec < 0) return E_INVALID_STATE;
     if (c->db == DB_CLIP && !c->s->clip[c->rec].used) return NACK(0x01);
     if (c->db == DB_PLS && !c->s->pls[c->rec].used) return NACK(0x25);

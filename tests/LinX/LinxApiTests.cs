@@ -112,6 +112,7 @@ namespace VGAViewer.Tests.LinX
             Assert.Equal(0u, LINX_GetServerParameters(h, ref p));
             Assert.Contains("127.0.0.21", p.ServerInfo_X.pName_c);
             Assert.Equal(0u, LINX_IpDisconnect(h));
+            Connect(24);                                      // the next connection does not revive the closed handle
             Assert.NotEqual(0u, LINX_KeepAlive(h));
             Assert.NotEqual(0u, LINX_IpDisconnect(h));
             Assert.NotEqual(0u, LINX_IpDisconnect(IntPtr.Zero));
@@ -200,6 +201,8 @@ namespace VGAViewer.Tests.LinX
             Assert.Contains("Not found", LINX_GetResCodeString(BOFERR_NOT_FOUND));
             Assert.Contains("Idnotfound", LINX_GetResCodeString(BOFERR_NACK_CODE_RANGE | NACK_IDNOTFOUND));
             Assert.Contains("Clipadded", LINX_GetEventString(LINX_EVENTID.LINX_EVENTID_CLIPADDED));
+            foreach (var f in typeof(LinxCsApi.LinxCsApi).GetFields().Where(f => f.IsLiteral && (f.Name.StartsWith("BOFERR_") && !f.Name.EndsWith("_CODE_RANGE") || f.Name.StartsWith("NACK_"))))
+                Assert.False(LINX_GetResCodeString((f.Name[0] == 'N' ? BOFERR_NACK_CODE_RANGE : 0) | (uint)f.GetValue(null)).StartsWith("Unknown"), f.Name);
         }
 
         [Fact]

@@ -25,11 +25,11 @@ namespace VGAViewer.Tests.LinX
 
         public void Dispose() => LINX_Shutdown();
 
-        IntPtr Chan(byte server)
+        IntPtr Chan(byte server, LINX_EVENT_CALLBACK cb = null)
         {
             IntPtr conn = LinxApiTests.Connect(server), ch = IntPtr.Zero;
             var dsp = LINX_SPIPPORT.LINX_SPIP_PORT_CTRL1;
-            Assert.Equal(0u, LINX_OpenPhysicalChannel(conn, LINX_PHYSICAL_CHANNEL.LINX_PHYSICAL_CHANNEL_DATABASE, ref dsp, callback, IntPtr.Zero, ref ch));
+            Assert.Equal(0u, LINX_OpenPhysicalChannel(conn, LINX_PHYSICAL_CHANNEL.LINX_PHYSICAL_CHANNEL_DATABASE, ref dsp, cb ?? callback, IntPtr.Zero, ref ch));
             return ch;
         }
 
@@ -80,6 +80,23 @@ namespace VGAViewer.Tests.LinX
             Assert.Equal("01/01/2026 10:11:00:00 PAL", text);
             uint status = 0;
             Assert.Equal(BOFERR_BAD_TYPE, LINX_AccessTableIntegerParam(ch, false, LINX_PARAMTABLEID.LINX_PARAMTABLEID_DATABASE, LINX_PARAMID.LINX_PARAMID_CLIP_CLIPNAME, ref status, out text));
+
+            // inside the callback the EVENT table reads the clip that the event names; every event of quick creations arrives
+            var go = new ManualResetEventSlim();
+            var named = new ConcurrentQueue<string>();
+            LINX_EVENT_CALLBACK read = (ref LINX_EVENT e, ref LINX_EVENT_PARAM ep, IntPtr arg) =>
+            {
+                go.Wait(5000);
+                var clip = new LINX_ID(0);
+                named.Enqueue(LINX_AccessTableIdParam(ep.pChannelConnectionId, false, LINX_PARAMTABLEID.LINX_PARAMTABLEID_EVENT, LINX_PARAMID.LINX_PARAMID_CLIP_CLIPID, ref wide, ref clip, out string t) == 0 ? t : "");
+                return 0;
+            };
+            IntPtr[] chans = Enumerable.Range(0, 4).Select(i => Chan(47, read)).ToArray();
+            for (uint n = 200; n < 220; n++) Create(chans[0], n);
+            go.Set();
+            for (int i = 0; i < 200 && named.Count < 80; i++) Thread.Sleep(10);
+            Assert.Equal(Enumerable.Range(200, 20).SelectMany(n => Enumerable.Repeat($"LSM{n}A/01", 4)), named.OrderBy(x => x));
+            GC.KeepAlive(read);
         }
 
         [Fact]
@@ -128,6 +145,12 @@ namespace VGAViewer.Tests.LinX
             var ex = new LINX_SERVERCONFIGINFOEX(0);
             Assert.Equal(0u, LINX_GetCurrentConfigEx(ch, ref ex));
             Assert.Equal(list[2].pConfigName_c, ex.pConfigName_c);
+            var st = new LINX_PHYSICALCHANNEL_STATE(0);
+            Assert.Equal(0u, LINX_GetPhysicalChannelState(ch, ref st));
+            Assert.Equal((6u, 0u), (st.NbPlayerLogicalChannel_U32, st.NbRecorderLogicalChannel_U32));
+            var p = new LINX_SERVERPARAM(0);
+            Assert.Equal(0u, LINX_GetServerParameters(LinxApiTests.Connect(33), ref p));
+            Assert.Equal((0x3Fu, 0u, 1u), (p.ServerInfo_X.PlayersBmp_U32, p.ServerInfo_X.RecordersBmp_U32, p.pLinxPlayRecRight_X[5].UserPlay_U32));
             cfg.ConfigId_U32 = 40;
             Assert.Equal(Nack(NACK_INVALIDCONFIG), LINX_DefineDefaultConfig(ch, ref cfg));
         }
