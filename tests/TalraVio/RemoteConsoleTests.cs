@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Windows.Forms;
+using TalraVio.Controls;
 using TalraVio.Controls.Screen;
 using TalraVio.UserControl.Winform;
 using Xunit;
@@ -86,6 +87,51 @@ namespace VGAViewer.Tests.TalraVioTests
             }
             finally
             {
+                LINX_Shutdown();
+            }
+        }
+
+        // Two live consoles shown in their grid draw their frames at the same time; keys typed on
+        // the selected one reach its server only.
+        [Fact]
+        public void ManagerDrawsTwoLiveConsolesAndTheSelectedOneTakesTheKeys()
+        {
+            var manager = new RemoteConsolesManager(IPAddress.Loopback);
+            var form = new Form { ClientSize = new Size(1600, 250) };
+            var grid = new DoubleBufferedTableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
+            form.Controls.Add(grid);
+            try
+            {
+                var left = new TypingConsole("127.0.5.9");
+                var right = new TypingConsole("127.0.5.10");
+                manager.ManagedConsoles.AddRange(new RemoteConsole[] { left, right });
+                grid.Controls.AddRange(manager.ManagedConsoles.ToArray());
+                form.Show();
+                manager.ConnectAll();
+                var screens = manager.ManagedConsoles.Select(c => c.Controls.OfType<PictureBox>().Single()).ToList();
+                for (int i = 0; i < 200 && screens.Any(s => s.Image == null); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.All(screens, s => Assert.NotNull(s.Image));
+
+                right.SetFocus();
+                right.Press(Keys.H);
+                right.Press(Keys.I);
+                for (int i = 0; i < 200 && ((Bitmap)screens[1].Image).GetPixel(25, 25).R < 128; i++) // the cursor cell, col 2 row 2
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.True(((Bitmap)screens[1].Image).GetPixel(25, 25).R >= 128);
+                Assert.StartsWith("hi ", ServerRow("127.0.5.10", 2));
+                Assert.Equal("", ServerRow("127.0.5.9", 2).Trim());
+            }
+            finally
+            {
+                manager.DisconnectAll();
+                form.Dispose();
                 LINX_Shutdown();
             }
         }

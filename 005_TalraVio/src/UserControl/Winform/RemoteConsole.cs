@@ -1,8 +1,9 @@
 /*
  * The WinForms console of one server, managed by RemoteConsolesManager. Connect starts a LinXEngine
  * on a background thread; each screen it receives is drawn by a SystemDrawingEngine into the
- * picture box, and its errors show in a label over it. Keys typed on the control are mapped through
- * DebugKey and sent with their modifier flags. A selected console shows an orange border.
+ * picture box on the control's thread (once it has a handle), and its errors show in a label over
+ * it. Keys typed on the control are mapped through DebugKey and sent with their modifier flags. A
+ * selected console shows an orange border.
  */
 using System;
 using System.Drawing;
@@ -93,8 +94,7 @@ namespace TalraVio.UserControl.Winform
 
         private void LinXEngine_LinXScreenReceive(object sender, ScreenEvent e)
         {
-            var bitmap = _drawingEngine.CreateBitmapImage(e.screenBuffer);
-            RunOnControl(() => _screen.Image = bitmap);
+            RunOnControl(() => _screen.Image = _drawingEngine.CreateBitmapImage(e.screenBuffer));
         }
 
         /// <summary>
