@@ -1,8 +1,9 @@
 /*
  * The configuration dialog: monitored servers, local IP, user, grid rows and columns, auto-connect.
- * It edits copies; OK checks them through Validation (a server, every server IP, the local IP and
- * a user) and wants a grid of at least 1x1, then writes them into Configuration.Instance, saves it
- * and closes with DialogResult true. Cancel or closing the window gives false and changes nothing.
+ * It edits copies; OK checks them through Validation (a selected server, every server IP, the local
+ * IP and a user) and wants a grid of at least 1x1, then writes them into Configuration.Instance,
+ * saves it and closes with DialogResult true. Cancel or closing the window gives false and changes
+ * nothing.
  */
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -36,9 +37,9 @@ namespace VGAViewer.View
             ServerGrid.CommitEdit(System.Windows.Controls.DataGridEditingUnit.Row, true);
             var servers = _servers.Where(server => !string.IsNullOrWhiteSpace(server.IpAddress)).ToList();
             servers.ForEach(server => server.IpAddress = server.IpAddress.Trim());
-            if (servers.Count == 0 || !servers.All(server => Validation.IsIpAddress(server.IpAddress)) || !Validation.CheckAllParameter(LocalIpBox.Text.Trim(), servers[0].IpAddress, UserBox.Text))
+            if (!servers.Any(server => server.Selected) || !servers.All(server => Validation.IsIpAddress(server.IpAddress)) || !Validation.CheckAllParameter(LocalIpBox.Text.Trim(), servers[0].IpAddress, UserBox.Text))
             {
-                MessageBox.Show(this, "Give at least one server, and valid IPv4 addresses for the servers and the local IP, and a user name.", Title);
+                MessageBox.Show(this, "Give at least one selected server, and valid IPv4 addresses for the servers and the local IP, and a user name.", Title);
                 return;
             }
             if (!int.TryParse(RowsBox.Text, out int rows) || rows < 1 || !int.TryParse(ColumnsBox.Text, out int columns) || columns < 1)

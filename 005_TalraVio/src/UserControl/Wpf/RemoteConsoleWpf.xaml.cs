@@ -842,7 +842,7 @@ namespace TalraVio.UserControl.Wpf
             }
             else
             {
-                FlashBorder();
+                Dispatcher.BeginInvoke(new Action(FlashBorder));
             }
         }
 
