@@ -28,6 +28,7 @@ namespace VGAViewer.Tests.TalraVioTests
             var screen = console.Controls.OfType<PictureBox>().Single();
             for (int i = 0; i < 100 && screen.Image == null; i++)
             {
+                Application.DoEvents();
                 Thread.Sleep(50);
             }
             return (Bitmap)screen.Image;
@@ -42,14 +43,23 @@ namespace VGAViewer.Tests.TalraVioTests
             return text;
         }
 
+        // Shown in their grid, two live consoles draw their frames at the same time; keys typed on
+        // the selected one reach its server only.
         [Fact]
         public void ManagerConnectsDrawsSelectsAndDisconnectsItsConsoles()
         {
             var manager = new RemoteConsolesManager(IPAddress.Loopback);
+            var form = new Form { ClientSize = new Size(1600, 500) };
+            var grid = new DoubleBufferedTableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
+            form.Controls.Add(grid);
             try
             {
                 var near = manager.AddRemote("127.0.5.7", new Size(800, 250)); // cells of 10 x 10
                 var far = manager.AddRemote(IPAddress.Parse("10.255.0.3"), new Size(800, 250));
+                var typing = new TypingConsole("127.0.5.10");
+                manager.ManagedConsoles.Add(typing);
+                grid.Controls.AddRange(manager.ManagedConsoles.ToArray());
+                form.Show();
                 manager.ConnectAll();
 
                 var image = WaitForImage(near);
@@ -61,6 +71,7 @@ namespace VGAViewer.Tests.TalraVioTests
                 var error = far.Controls.OfType<Label>().Single();
                 for (int i = 0; i < 100 && !error.Visible; i++)
                 {
+                    Application.DoEvents();
                     Thread.Sleep(50);
                 }
                 Assert.True(error.Visible);
@@ -70,6 +81,19 @@ namespace VGAViewer.Tests.TalraVioTests
                 Assert.All(manager.ManagedConsoles, c => Assert.Equal(2, c.Padding.All));
                 manager.DeselectAll();
                 Assert.All(manager.ManagedConsoles, c => Assert.Equal(0, c.Padding.All));
+
+                Assert.NotNull(WaitForImage(typing));
+                typing.SetFocus();
+                typing.Press(Keys.H);
+                typing.Press(Keys.I);
+                for (int i = 0; i < 200 && ((Bitmap)typing.Controls.OfType<PictureBox>().Single().Image).GetPixel(25, 25).R < 128; i++) // the cursor cell, col 2 row 2
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.True(((Bitmap)typing.Controls.OfType<PictureBox>().Single().Image).GetPixel(25, 25).R >= 128);
+                Assert.StartsWith("hi ", ServerRow("127.0.5.10", 2));
+                Assert.Equal("", ServerRow("127.0.5.7", 2).Trim());
                 Assert.Same(far, manager.GetRemote(1));
                 Assert.Same(near, manager.GetRemote(IPAddress.Parse("127.0.5.7")));
                 Assert.Same(far, manager.GetRemote(IPAddress.Parse("10.255.0.3"), false));
@@ -87,50 +111,6 @@ namespace VGAViewer.Tests.TalraVioTests
             }
             finally
             {
-                LINX_Shutdown();
-            }
-        }
-
-        // Two live consoles shown in their grid draw their frames at the same time; keys typed on
-        // the selected one reach its server only.
-        [Fact]
-        public void ManagerDrawsTwoLiveConsolesAndTheSelectedOneTakesTheKeys()
-        {
-            var manager = new RemoteConsolesManager(IPAddress.Loopback);
-            var form = new Form { ClientSize = new Size(1600, 250) };
-            var grid = new DoubleBufferedTableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
-            form.Controls.Add(grid);
-            try
-            {
-                var left = new TypingConsole("127.0.5.9");
-                var right = new TypingConsole("127.0.5.10");
-                manager.ManagedConsoles.AddRange(new RemoteConsole[] { left, right });
-                grid.Controls.AddRange(manager.ManagedConsoles.ToArray());
-                form.Show();
-                manager.ConnectAll();
-                var screens = manager.ManagedConsoles.Select(c => c.Controls.OfType<PictureBox>().Single()).ToList();
-                for (int i = 0; i < 200 && screens.Any(s => s.Image == null); i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                Assert.All(screens, s => Assert.NotNull(s.Image));
-
-                right.SetFocus();
-                right.Press(Keys.H);
-                right.Press(Keys.I);
-                for (int i = 0; i < 200 && ((Bitmap)screens[1].Image).GetPixel(25, 25).R < 128; i++) // the cursor cell, col 2 row 2
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                Assert.True(((Bitmap)screens[1].Image).GetPixel(25, 25).R >= 128);
-                Assert.StartsWith("hi ", ServerRow("127.0.5.10", 2));
-                Assert.Equal("", ServerRow("127.0.5.9", 2).Trim());
-            }
-            finally
-            {
-                manager.DisconnectAll();
                 form.Dispose();
                 LINX_Shutdown();
             }
