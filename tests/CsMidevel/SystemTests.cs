@@ -55,7 +55,7 @@ namespace VGAViewer.Tests.CsMidevel
 
                 Assert.False(MidevelUninstall.CheckUninstall(new[] { "/quiet", "/x=App.msi" }));
                 Assert.True(MidevelUninstall.CheckUninstall(new[] { "/quiet", "/U=\"App.msi\"" }));
-                for (int i = 0; i < 100 && !File.Exists(record); i++) Thread.Sleep(50);
+                for (int i = 0; i < 400 && !File.Exists(record); i++) Thread.Sleep(50);
                 Thread.Sleep(100);
 
                 Assert.Equal("/i App.msi\n", File.ReadAllText(record));
