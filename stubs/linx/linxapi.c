@@ -1589,7 +1589,8 @@ U32 LINX_GetCurrentConfigEx(void *h, CFGEX *x)
     memset(x, 0, sizeof *x);
     x->id = c0->id; memcpy(x->name, c0->name, 32); x->ins = c0->ins; x->outs = c0->outs; x->monos = c0->monos;
     x->std = c0->std; x->type = 4; x->nbRemote = 6; x->intraCodec = c0->codec; x->intraRate = c0->bitrate;
-    x->playBmp = (1u << c0->outs) - 1; x->recBmp = ((1u << c0->ins) - 1) << c0->outs; x->chBmp = x->playBmp | x->recBmp;
+    SINFO i; server_info(s, &i);
+    x->playBmp = i.playersBmp; x->recBmp = i.recordersBmp; x->chBmp = i.channelsBmp;
     RET(OK);
 }
 

@@ -109,7 +109,7 @@ namespace VGAViewer.Tests.MulticamGateway
 
             var states = _statusEvents.Where(e => e.Server.MtpcIpAddress == Server.ToString())
                 .Select(e => e.ConnectStatus).ToArray();
-            Assert.Equal(new[] { ConnectionStatus.Connecting, ConnectionStatus.Synchronized }, states.ToArray());
+            Assert.Equal(new[] { ConnectionStatus.Connecting, ConnectionStatus.Synchronized }, states);
             Assert.NotNull(manager.GetVisibleServers(Server));
         }
 

@@ -83,15 +83,16 @@ namespace VGAViewer.Tests.TalraVioTests
                 Assert.All(manager.ManagedConsoles, c => Assert.Equal(0, c.Padding.All));
 
                 Assert.NotNull(WaitForImage(typing));
+                var typedScreen = typing.Controls.OfType<PictureBox>().Single();
                 typing.SetFocus();
                 typing.Press(Keys.H);
                 typing.Press(Keys.I);
-                for (int i = 0; i < 200 && ((Bitmap)typing.Controls.OfType<PictureBox>().Single().Image).GetPixel(25, 25).R < 128; i++) // the cursor cell, col 2 row 2
+                for (int i = 0; i < 200 && ((Bitmap)typedScreen.Image).GetPixel(25, 25).R < 128; i++) // the cursor cell, col 2 row 2
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
                 }
-                Assert.True(((Bitmap)typing.Controls.OfType<PictureBox>().Single().Image).GetPixel(25, 25).R >= 128);
+                Assert.True(((Bitmap)typedScreen.Image).GetPixel(25, 25).R >= 128);
                 Assert.StartsWith("hi ", ServerRow("127.0.5.10", 2));
                 Assert.Equal("", ServerRow("127.0.5.7", 2).Trim());
                 Assert.Same(far, manager.GetRemote(1));
