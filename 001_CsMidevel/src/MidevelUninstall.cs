@@ -56,6 +56,8 @@ namespace CsMidevel
                             MidevelProcess tProcess_O = new MidevelProcess();
                             if (tProcess_O.Start(tSystem32Path_c + @"\msiexec.exe", @" /i """ + tArg_c.Replace("\"", "") + @"""", ProcessWindowStyle.Normal))
                             {
+                                // The wrapper's finalizer would close the launched program.
+                                GC.SuppressFinalize(tProcess_O);
                                 tRES_B = true;
                             }
                         }

@@ -48,14 +48,22 @@ namespace VGAViewer.Tests.CsMidevel
         {
             // The system folder is empty here, so the launch goes to /msiexec.exe: a recording script.
             string record = Path.Combine(mDir, "msiexec.args");
-            File.WriteAllText("/msiexec.exe", "#!/bin/sh\necho \"$@\" > '" + record + "'\n");
+            File.WriteAllText("/msiexec.exe", "#!/bin/sh\nsleep 1\necho \"$@\" > '" + record + "'\n");
             try
             {
                 Process.Start("chmod", "+x /msiexec.exe").WaitForExit();
 
                 Assert.False(MidevelUninstall.CheckUninstall(new[] { "/quiet", "/x=App.msi" }));
-                Assert.True(MidevelUninstall.CheckUninstall(new[] { "/quiet", "/U=\"App.msi\"" }));
-                for (int i = 0; i < 400 && !File.Exists(record); i++) Thread.Sleep(50);
+                // The launched program outlives the collection of the object that launched it (the
+                // launch runs on a thread that ends, so no stack still points at that object).
+                bool launched = false;
+                var launch = new Thread(() => launched = MidevelUninstall.CheckUninstall(new[] { "/quiet", "/U=\"App.msi\"" }));
+                launch.Start();
+                launch.Join();
+                Assert.True(launched);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                for (int i = 0; i < 100 && !File.Exists(record); i++) Thread.Sleep(50);
                 Thread.Sleep(100);
 
                 Assert.Equal("/i App.msi\n", File.ReadAllText(record));
