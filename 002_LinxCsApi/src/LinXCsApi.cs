@@ -51,7 +51,7 @@ public class LinxCsApi
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return ((this.pIpAddress_U8 == null) ? 0 : BitConverter.ToInt32(this.pIpAddress_U8, 0)) ^ this.IpPort_U16;
 		}
 	}
 	[Serializable,StructLayout( LayoutKind.Sequential, Pack = 1)]

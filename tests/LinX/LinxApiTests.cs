@@ -78,6 +78,15 @@ namespace VGAViewer.Tests.LinX
             Assert.Equal(0, ((IComparable)a).CompareTo(b));
         }
 
+        [Fact]
+        public void EqualIpAddressesMatchAsKeys()
+        {
+            LINX_IPADDRESS a = new LINX_IPADDRESS(0), b = new LINX_IPADDRESS(0);
+            LINX_SetIpAddress(127, 0, 0, 1, 0, ref a);
+            LINX_SetIpAddress(127, 0, 0, 1, 0, ref b);
+            Assert.True(new System.Collections.Generic.HashSet<LINX_IPADDRESS> { a }.Contains(b));
+        }
+
         static LINX_TIMECODE Tc(LINX_TIMECODE_STANDARD std, byte h, byte m, byte s, byte f)
         {
             var t = new LINX_TIMECODE(0);
