@@ -2947,9 +2947,9 @@ public class LinxCsApi
 		[In, Out] ref LINX_PUSHCLIPINFO[] _pPushClipInfo_X)
 	{
 		if (!is64bits)
-			return LinxCsApi32.LINX_PushAllClipInfo(_pChannelConnectionId, ref _pNbInfo_U32, ref _pPushClipInfo_X);
+			return LinxCsApi32.LINX_PushAllClipInfo(_pChannelConnectionId, ref _pNbInfo_U32, _pPushClipInfo_X);
 		else
-			return LinxCsApi64.LINX_PushAllClipInfo(_pChannelConnectionId, ref _pNbInfo_U32, ref _pPushClipInfo_X);
+			return LinxCsApi64.LINX_PushAllClipInfo(_pChannelConnectionId, ref _pNbInfo_U32, _pPushClipInfo_X);
 	}
 	public static DWORD LINX_CopyClip(
 		[In] IntPtr _pChannelConnectionId,

@@ -639,7 +639,7 @@ namespace LinxCsApi
 		/// <param name="_pPushClipInfo_X">Informations to send</param>
         /// <returns>LINX result code</returns>
         [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_PushAllClipInfo", CallingConvention = CallingConvention.Cdecl)]
-		public extern static uint LINX_PushAllClipInfo(IntPtr _pChannelConnectionId, ref uint _pNbInfo_U32, ref LINX_PUSHCLIPINFO [] _pPushClipInfo_X);
+		public extern static uint LINX_PushAllClipInfo(IntPtr _pChannelConnectionId, ref uint _pNbInfo_U32, [In, Out] LINX_PUSHCLIPINFO [] _pPushClipInfo_X);
 
 		/// <summary>
 		/// Copy a Clip on local vtr to a Clip on remote vtr

@@ -134,7 +134,7 @@ namespace LinxCsApi
         [DllImport(LinXDllImportAttribute, CallingConvention = CallingConvention.Cdecl)]
         public static extern UInt32 LINX_PushClipInfo(IntPtr _pChannelConnectionId, UInt32 _Ticket_U32, ref LINX_PUSHCLIPINFO _pPushClipInfo_X);
         [DllImport(LinXDllImportAttribute, CallingConvention = CallingConvention.Cdecl)]
-        public static extern UInt32 LINX_PushAllClipInfo(IntPtr _pChannelConnectionId, ref uint _pNbInfo_U32, ref LINX_PUSHCLIPINFO[] _pPushClipInfo_X);
+        public static extern UInt32 LINX_PushAllClipInfo(IntPtr _pChannelConnectionId, ref uint _pNbInfo_U32, [In, Out] LINX_PUSHCLIPINFO[] _pPushClipInfo_X);
         [DllImport(LinXDllImportAttribute, CallingConvention = CallingConvention.Cdecl)]
         public static extern UInt32 LINX_CopyClip(IntPtr _pChannelConnectionId, ref LINX_ID _pClipIdSrc_X, ref LINX_TIMECODE _pTcInSrc_X, ref LINX_TIMECODE _pTcOutSrc_X, ref LINX_ID _pClipIdDst_X, ref LINX_TIMECODE _pTcInDst_X);
         [DllImport(LinXDllImportAttribute, CallingConvention = CallingConvention.Cdecl)]

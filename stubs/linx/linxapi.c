@@ -1221,13 +1221,13 @@ U32 LINX_PushClipInfo(void *h, U32 ticket, PUSHINFO *info)
     for (int i = 0; i < 16; i++) if (s->push[i].ticket && s->push[i].ticket == ticket) { *info = s->push[i]; RET(OK); }
     RET(E_NOT_FOUND);
 }
-/* the binding passes its array by reference: a pointer to the array pointer */
-U32 LINX_PushAllClipInfo(void *h, U32 *n, PUSHINFO **list)
+/* a null list only counts the entries */
+U32 LINX_PushAllClipInfo(void *h, U32 *n, PUSHINFO *list)
 {
     CHAN(h);
-    if (!n || !list) RET(E_INVALID_PARAM);
+    if (!n) RET(E_INVALID_PARAM);
     U32 k = 0;
-    for (int i = 0; i < 16 && k < *n; i++) if (s->push[i].ticket) { if (*list) (*list)[k] = s->push[i]; k++; }
+    for (int i = 0; i < 16 && k < *n; i++) if (s->push[i].ticket) { if (list) list[k] = s->push[i]; k++; }
     *n = k; RET(OK);
 }
 

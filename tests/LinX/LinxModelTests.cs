@@ -207,14 +207,16 @@ namespace VGAViewer.Tests.LinX
 
             var target = new LINX_IPADDRESS(0);
             LINX_SetIpAddress(127, 0, 0, 36, 0, ref target);
-            uint ticket = 0, nInfo = 4;
+            uint ticket = 0, ticket2 = 0, nInfo = 4;
             Assert.Equal(0u, LINX_PushClip(ch, ref b, ref b, ref target, false, ref ticket));
             var info = new LINX_PUSHCLIPINFO(0);
             Assert.Equal(0u, LINX_PushClipInfo(ch, ticket, ref info));
             Assert.Equal(100u, info.Percentage_U32);
+            Assert.Equal(0u, LINX_PushClip(ch, ref a, ref a, ref target, false, ref ticket2));
             var all = Enumerable.Range(0, 4).Select(k => new LINX_PUSHCLIPINFO(0)).ToArray();
             Assert.Equal(0u, LINX_PushAllClipInfo(ch, ref nInfo, ref all));
-            Assert.Equal(1u, nInfo);
+            Assert.Equal(new[] { ticket, ticket2, 0u }, all.Take(3).Select(p => p.Ticket_U32));
+            Assert.Equal(2u, nInfo);
             IntPtr other = Chan(36);
             Assert.Equal(0u, LINX_LookForRecord(other, LINX_DATABASEID.LINX_DATABASEID_CLIP, ref b, false));
 
