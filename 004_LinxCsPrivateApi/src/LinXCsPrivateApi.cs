@@ -343,8 +343,8 @@ namespace LinxCsPrivateApi
 
         public static uint LINX_StartSessionLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, ref byte[] _pLocalIpAdr_U8, ref LINX_LSMT_STARTSESSION _pLsmtConfig_X)
         {
-            if (!is64bits) return LinxCsPrivateApi32.LINX_StartSessionLsmt(_ChannelConnectionId, _NumRemote_U16, ref _pLocalIpAdr_U8, ref _pLsmtConfig_X);
-            return LinxCsPrivateApi64.LINX_StartSessionLsmt(_ChannelConnectionId, _NumRemote_U16, ref _pLocalIpAdr_U8, ref _pLsmtConfig_X);
+            if (!is64bits) return LinxCsPrivateApi32.LINX_StartSessionLsmt(_ChannelConnectionId, _NumRemote_U16, _pLocalIpAdr_U8, ref _pLsmtConfig_X);
+            return LinxCsPrivateApi64.LINX_StartSessionLsmt(_ChannelConnectionId, _NumRemote_U16, _pLocalIpAdr_U8, ref _pLsmtConfig_X);
         }
 
 
@@ -397,6 +397,6 @@ namespace LinxCsPrivateApi
         public static extern uint LINX_CopyClipLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, ref LinxCsApi.LinxCsApi.LINX_ID _SourceClip, ref LinxCsApi.LinxCsApi.LINX_ID _DestClip, byte CopyLong_B);
 
         [DllImport("LinxApi.Dll", EntryPoint = "LINX_StartSessionLsmt", CallingConvention = CallingConvention.Cdecl)]
-        public static extern uint LINX_StartSessionLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, ref byte[] _pLocalIpAdr_U8, ref LinxCsPrivateApi.LINX_LSMT_STARTSESSION _pLsmtConfig_X);
+        public static extern uint LINX_StartSessionLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, byte[] _pLocalIpAdr_U8, ref LinxCsPrivateApi.LINX_LSMT_STARTSESSION _pLsmtConfig_X);
     }
 }

@@ -54,6 +54,6 @@ namespace LinxCsPrivateApi
         public static extern UInt32 LINX_CopyClipLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, ref LINX_ID _SourceClip, ref LINX_ID _DestClip, byte CopyLong_B);
 
         [DllImport(LinXDllImportAttribute, CallingConvention = CallingConvention.Cdecl, EntryPoint = "LINX_StartSessionLsmt")]
-        public static extern UInt32 LINX_StartSessionLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, ref byte[] _pLocalIpAdr_U8, ref LINX_LSMT_STARTSESSION _pLsmtConfig_X);
+        public static extern UInt32 LINX_StartSessionLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, byte[] _pLocalIpAdr_U8, ref LINX_LSMT_STARTSESSION _pLsmtConfig_X);
     }
 }

@@ -1913,7 +1913,7 @@ U32 LINX_RecueLsmt(void *h, uint16_t r, U32 chParam)
     pn->play = 0; RET(OK);
 }
 U32 LINX_CopyClipLsmt(void *h, uint16_t r, const LID *src, const LID *dst, U8 copyLong) { REMOTE(h, r); (void)pn; RET(clip_copy(s, src, NULL, NULL, s, dst)); }
-U32 LINX_StartSessionLsmt(void *h, uint16_t r, U8 **localIp, const void *cfg) { REMOTE(h, r); pn->session = 1; RET(OK); }
+U32 LINX_StartSessionLsmt(void *h, uint16_t r, const U8 *localIp, const void *cfg) { REMOTE(h, r); pn->session = 1; RET(OK); }
 U32 LINX_NetMoveClip(void *h, const LID *src, const LID *dst) { CHAN(h); RET(src && dst ? clip_move(s, src, dst) : E_INVALID_PARAM); }
 U32 LINX_CopyMoveClip(void *h, const LID *src, const LID *dst, const COPYPARAM *p)
 {
