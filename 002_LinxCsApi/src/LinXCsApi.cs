@@ -31,8 +31,8 @@ public class LinxCsApi
 		int System.IComparable.CompareTo(System.Object _Object_O)
 		{
 			LinxCsApi.LINX_IPADDRESS ToCmp = (LinxCsApi.LINX_IPADDRESS)_Object_O;
-			UINT32 Me = BitConverter.ToUInt32(this.pIpAddress_U8, 0);
-			UINT32 ToCompare = BitConverter.ToUInt32(ToCmp.pIpAddress_U8, 0);
+			UINT32 Me = (UINT32)System.Net.IPAddress.NetworkToHostOrder(BitConverter.ToInt32(this.pIpAddress_U8, 0));
+			UINT32 ToCompare = (UINT32)System.Net.IPAddress.NetworkToHostOrder(BitConverter.ToInt32(ToCmp.pIpAddress_U8, 0));
 			if ((Me == ToCompare))
 			{
 				return 0;
