@@ -50,7 +50,8 @@ namespace TalraVio.Snmp.ServerDataTool
         public event ErrorDetected OnErrorDetected = null;
         #endregion
 
-        bool  run;
+        volatile bool  run;
+        Socket socket;
 
 
         ///<summary>
@@ -66,7 +67,8 @@ namespace TalraVio.Snmp.ServerDataTool
         public void Stop()
         {
             run = false;
-
+            if (socket != null)
+                socket.Close(); // ends the blocking receive
         }
 
         public bool IsRunning()
@@ -79,13 +81,13 @@ namespace TalraVio.Snmp.ServerDataTool
         ///</summary>
         public void Start()
         {
-           Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+           socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 
            EndPoint ep = new IPEndPoint(IPAddress.Any, 162);
            socket.Bind(ep);
 
             //
-            // Disable timeout processing. Just block until packet is received 
+            // Disable timeout processing. Just block until packet is received or Stop closes the socket
             //
             socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 0);
             run = true;
@@ -104,7 +106,7 @@ namespace TalraVio.Snmp.ServerDataTool
                 }
                 catch (Exception e)
                 {
-                    if (OnErrorDetected != null)                   
+                    if (run && OnErrorDetected != null)                   
                     {
 
                         Console.WriteLine("Exception {0}", e.Message);
@@ -117,37 +119,45 @@ namespace TalraVio.Snmp.ServerDataTool
                 }
                 if (inlen > 0)
                 {
-                    // Check protocol version
-                    int ver = SnmpPacket.GetProtocolVersion(indata, inlen);
-                    if (ver == (int)SnmpVersion.Ver1)
+                    try
                     {
-
-                        // Parse SNMP Version 1 TRAP packet 
-                        SnmpV1TrapPacket pkt = new SnmpV1TrapPacket();
-                        pkt.decode(indata, inlen);
-                        if (OnTrapV1Receive != null)
-                                OnTrapV1Receive(this, inep, pkt.Pdu);
-                        
-                         System.Console.WriteLine("** SNMP Version 1 TRAP received from {0}:", inep.ToString());
-                    }
-                    else
-                    {
-                        // Parse SNMP Version 2 TRAP packet 
-                        SnmpV2Packet pkt = new SnmpV2Packet();
-                        pkt.decode(indata, inlen);
-                        System.Console.WriteLine("** SNMP Version 2 TRAP received from {0}:", inep.ToString());
-                        if ((SnmpSharpNet.PduType)pkt.Pdu.Type != PduType.V2Trap)
+                        // Check protocol version
+                        int ver = SnmpPacket.GetProtocolVersion(indata, inlen);
+                        if (ver == (int)SnmpVersion.Ver1)
                         {
-                            if (OnErrorDetected != null)
-                                OnErrorDetected(this, "NOT an SNMPv2 trap");
-                           
+
+                            // Parse SNMP Version 1 TRAP packet 
+                            SnmpV1TrapPacket pkt = new SnmpV1TrapPacket();
+                            pkt.decode(indata, inlen);
+                            if (OnTrapV1Receive != null)
+                                    OnTrapV1Receive(this, inep, pkt.Pdu);
+                        
+                             System.Console.WriteLine("** SNMP Version 1 TRAP received from {0}:", inep.ToString());
                         }
                         else
                         {
-                            if (OnTrapV2Receive != null)
-                                    OnTrapV2Receive(this, inep, pkt.Pdu);                                                          
+                            // Parse SNMP Version 2 TRAP packet 
+                            SnmpV2Packet pkt = new SnmpV2Packet();
+                            pkt.decode(indata, inlen);
+                            System.Console.WriteLine("** SNMP Version 2 TRAP received from {0}:", inep.ToString());
+                            if ((SnmpSharpNet.PduType)pkt.Pdu.Type != PduType.V2Trap)
+                            {
+                                if (OnErrorDetected != null)
+                                    OnErrorDetected(this, "NOT an SNMPv2 trap");
+                           
+                            }
+                            else
+                            {
+                                if (OnTrapV2Receive != null)
+                                        OnTrapV2Receive(this, inep, pkt.Pdu);                                                          
 
+                            }
                         }
+                    }
+                    catch (Exception e)
+                    {
+                        if (OnErrorDetected != null)
+                            OnErrorDetected(this, e.Message);
                     }
                 }
                 else
