@@ -196,7 +196,9 @@ public class HostMgrClientResource : IDisposable
 
     public void Dispose()
     {
-        if (_client != null)
+        if (_client != null && _client.State == CommunicationState.Faulted)
+            _client.Abort();
+        else if (_client != null)
             _client.Close();
     }
 
