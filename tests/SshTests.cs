@@ -1,4 +1,5 @@
 using System;
+using System.Net.NetworkInformation;
 using Renci.SshNet.Common;
 using TalraVio.Tools.Tool;
 using Xunit;
@@ -21,6 +22,15 @@ namespace VGAViewer.Tests
         public void WrongPasswordIsRefused()
         {
             Assert.Throws<SshAuthenticationException>(() => Ssh.RunCommand("127.0.0.1", User, "wrong", "echo no"));
+        }
+
+        [Fact]
+        public void RunCommandClosesItsConnection()
+        {
+            // SSH_CONNECTION: client address, client port, server address, server port
+            int port = int.Parse(Ssh.RunCommand("127.0.0.1", User, Password, "echo $SSH_CONNECTION").Split(' ')[1]);
+            Assert.DoesNotContain(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(),
+                c => c.LocalEndPoint.Port == port && c.State == TcpState.Established);
         }
     }
 }

@@ -7,11 +7,15 @@ namespace TalraVio.Tools.Tool
     {
         public static String RunCommand(string ip, string user, string password, string command)
         {
-            SshClient sshClient = new SshClient(ip, user, password);
-            sshClient.Connect();
-            SshCommand sshCommand = sshClient.CreateCommand(command);
-            sshCommand.Execute();
-            return sshCommand.Result;
+            using (SshClient sshClient = new SshClient(ip, user, password))
+            {
+                sshClient.Connect();
+                using (SshCommand sshCommand = sshClient.CreateCommand(command))
+                {
+                    sshCommand.Execute();
+                    return sshCommand.Result;
+                }
+            }
         }
 
     }
