@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Torbetor.MulticamGateway
 {
@@ -113,7 +114,7 @@ namespace Torbetor.MulticamGateway
             }
             else
             {
-                return value.ToString();
+                return Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }
 

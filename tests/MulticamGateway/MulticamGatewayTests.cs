@@ -282,6 +282,23 @@ namespace VGAViewer.Tests.MulticamGateway
         }
 
         [Fact]
+        public void SQLQueryWritesNumbersWithAPointInAnyCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var query = new SQLQuery();
+                query.LessThan("Duration", 2.5);
+                Assert.Equal(" Duration < 2.5", query.FilterString);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ClipOperationsChangeTheClipsAndAnswerWithTheirTicket()
         {
             var manager = Connected();
