@@ -592,7 +592,7 @@ namespace Torbetor.MulticamGateway
         /// <summary>
         /// Snapshots the Disconnected sessions under the lock, then reconnects them outside it so
         /// slow opens don't block other callers. Connect moves each session to Connecting, so later
-        /// ticks skip it unless another Disconnected event arrives.
+        /// ticks skip it unless another Disconnected event arrives or the open failed.
         /// </summary>
         void OnAutoReconnectionTimer(object sender, ElapsedEventArgs e)
         {

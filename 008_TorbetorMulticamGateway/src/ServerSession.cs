@@ -31,9 +31,9 @@ namespace Torbetor.MulticamGateway
 
         /// <summary>
         /// Allowed only while Disconnected. A new session reaches this from its constructor with
-        /// its status at the initial value. Status becomes Connecting before the open call, and
-        /// each call replaces Id with the newly opened session. SDTINumber is reset to -1 so
-        /// recorder queries fail until the next Synchronized event.
+        /// its status at the initial value. Status becomes Connecting before the open call (back to
+        /// Disconnected if it throws), and each call replaces Id with the newly opened session.
+        /// SDTINumber is reset to -1 so recorder queries fail until the next Synchronized event.
         /// </summary>
         public void Connect()
         {
@@ -41,7 +41,15 @@ namespace Torbetor.MulticamGateway
                 throw new MulticamGatewayException(String.Format("Connect: invalid session state: {0}, status: {1}", MtpcAddress, ConnectStatus));
 
             ConnectStatus = ConnectionStatus.Connecting;
-            Id = MulticamGatewayCore.OpenServerSession(MtpcAddress.ToString(), ConnectOptions);
+            try
+            {
+                Id = MulticamGatewayCore.OpenServerSession(MtpcAddress.ToString(), ConnectOptions);
+            }
+            catch
+            {
+                ConnectStatus = ConnectionStatus.Disconnected;
+                throw;
+            }
             SDTINumber = -1;
         }
 
