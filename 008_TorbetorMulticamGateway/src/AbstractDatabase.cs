@@ -26,9 +26,9 @@ namespace Torbetor.MulticamGateway
          var count = 1;
          var json = Read(offset, ref count);
 
-         // Read reports through count how many records it returned, so zero means the JSON holds
-         // no item.
-         if (count == 0) {
+         // Read reports through count how many records it returned, so zero (or less) means the
+         // JSON holds no item.
+         if (count <= 0) {
             throw new MulticamGatewayException("ReadItem: no item found");
          }
 
@@ -44,7 +44,7 @@ namespace Torbetor.MulticamGateway
 
          if (readCount == 1) {
             var item = JsonConvert.DeserializeObject<T>(json);
-            return new List<T> { item };
+            return count > 0 ? new List<T> { item } : new List<T>();
          }
 
          return JsonConvert.DeserializeObject<List<T>>(json);

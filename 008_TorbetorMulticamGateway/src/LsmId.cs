@@ -102,6 +102,8 @@ namespace Torbetor.MulticamGateway
         public static LsmId Create(string input)
         {
             Match m = _lsmIdRegex.Match(input);
+            if (!m.Success)
+                throw new FormatException("Invalid LSM id: " + input);
 
             LsmId id = new LsmId();
 

@@ -34,7 +34,9 @@ namespace Torbetor.MulticamGateway
 
                 //Get app.config default values
                 _logDirectory = ConfigurationManager.AppSettings["LogDirectory"] ?? _logDirectory;
-                int.TryParse(ConfigurationManager.AppSettings["MulticamGateway_LogLevel"], out _logLevel);
+                int logLevel;
+                if (int.TryParse(ConfigurationManager.AppSettings["MulticamGateway_LogLevel"], out logLevel))
+                    _logLevel = logLevel;
                 bool.TryParse(ConfigurationManager.AppSettings["MulticamGateway_UseMock"], out _useMock);
 
                 //ensure directory with defaulted path exists
