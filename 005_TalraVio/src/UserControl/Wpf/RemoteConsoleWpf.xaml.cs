@@ -212,11 +212,15 @@ namespace TalraVio.UserControl.Wpf
         /// The bitmap and ImageSource are built on the thread that raised the event. Freeze is
         /// needed so that the image can be handed to the UI thread. Dispatcher.Invoke waits until
         /// SourceImage is set, so ScreenReadyToRefresh is raised only after the new frame is
-        /// visible.
+        /// visible. An empty frame gives no bitmap and keeps the last one on screen.
         /// </summary>
         private async void LinXEngine_LinXScreenReceive(object sender, ScreenEvent e)
         {
             var bitmap = ScreeToBitmap(e.screenBuffer);
+            if (bitmap == null)
+            {
+                return;
+            }
 
             var wpfBitmap = BitmapToImageSource(bitmap);
 
@@ -662,8 +666,8 @@ namespace TalraVio.UserControl.Wpf
         }
 
         /// <summary>
-        /// An empty cell array makes it disconnect the server and return null, which SourceImage
-        /// then ignores.
+        /// An empty cell array makes it disconnect the server and return null, for which the screen
+        /// handler keeps the last frame.
         /// </summary>
         public Bitmap ScreeToBitmap(ScreenCell[] screen)
         {
