@@ -163,11 +163,13 @@ namespace TalraVio.UserControl.Wpf
         }
 
         /// <summary>
-        /// Detaches both handlers from the old engine before replacing it, so events it raises no
-        /// longer reach this control. The new engine is not started here; StartDrawing starts it.
+        /// Stops and disconnects the old engine and detaches both handlers from it before replacing
+        /// it. The new engine is not started here; StartDrawing starts it.
         /// </summary>
         public void UpdateTimer(int timerMs)
         {
+            LinXEngine.Stop();
+            DisconnectServer();
             LinXEngine.LinXScreenReceive -= LinXEngine_LinXScreenReceive;
             LinXEngine.ErrorOccured -= LinXEngine_ErrorOccured;
             LinXEngine = new LinXEngine(IPAddress, timerMs);
