@@ -1149,9 +1149,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
 
             var ctrlPressed = debugKey.Control = Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl);
 
-            // Shift counts only when it is the sole modifier held and the key being pressed is
-            // LeftShift itself.
-            var shiftPressed = debugKey.Shift = Keyboard.Modifiers == ModifierKeys.Shift && e.Key == Key.LeftShift;
+            var shiftPressed = debugKey.Shift = Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift);
             var keyTyped = debugKey.Key;
 
             var Special = debugKey.IsSpecial;

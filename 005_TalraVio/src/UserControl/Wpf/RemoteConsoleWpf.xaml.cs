@@ -754,12 +754,10 @@ namespace TalraVio.UserControl.Wpf
             debugKey.ConsoleKey = KeyboardToLinxConverter.ConvertKeyToWinKey(key);
             debugKey = ConvertFoNumPad(debugKey);
 
-            // Alt and Ctrl count when either the left or the right key is held.
+            // Alt, Ctrl and Shift count when either the left or the right key is held.
             var ALT = debugKey.Alt = Keyboard.IsKeyDown(System.Windows.Input.Key.LeftAlt) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightAlt);
             var CTRL = debugKey.Control = Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightCtrl);
-            // Shift is set only when Shift is the sole modifier held and the event's key is Left
-            // Shift itself.
-            var SHIFT = debugKey.Shift = Keyboard.Modifiers == ModifierKeys.Shift && e.Key == Key.LeftShift;
+            var SHIFT = debugKey.Shift = Keyboard.IsKeyDown(System.Windows.Input.Key.LeftShift) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightShift);
 
             var tmpKey = debugKey.Key;
 
