@@ -802,12 +802,12 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
 
         if (buffer[column + line * _nbColumns].Character == _oldscreenBuffer[column + line * _nbColumns].Character) {
 
-            bg = GetMeTwoSolidColorBrush(_oldscreenBuffer[column + line * _nbColumns].Character, ref forecolour);
+            bg = GetMeTwoSolidColorBrush(_oldscreenBuffer[column + line * _nbColumns].Attributes, ref forecolour);
         }
 
         // Records the character now being drawn, so the next frame compares against it.
         _oldscreenBuffer[column + line * _nbColumns].Character = buffer[column + line * _nbColumns].Character;
-        var ch = Convert.ToByte(buffer[column + line * _nbColumns].Character);
+        var ch = _encoding.GetChars(new[] { Convert.ToByte(buffer[column + line * _nbColumns].Character) })[0];
 
         ushort gid = 0;
 
@@ -822,7 +822,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         var gl = new GlyphRun(gp, 0, false, _height / 2, new ushort[] { gid },
           new Point(x, y + _height / 2),
          new double[] { 9.62666666666667 }, null, null, null, null, null, null);
-        text = new GlyphRunDrawing(Brushes.White, gl);
+        text = new GlyphRunDrawing(brushWpf[forecolour], gl);
 
         // Fills and outlines the cell rectangle with the background brush, then adds the glyph on
         // top so the text is drawn over the fill.
