@@ -143,12 +143,12 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     private CHAR_INFO[] _oldscreenBuffer = new CHAR_INFO[_nbColumns * _nbLines];
     /// <summary>
     /// GDI brushes indexed by a 4-bit colour number from a cell attribute. ChangeColor replaces
-    /// entries in this array only.
+    /// entries in this array and in brushWpf alike.
     /// </summary>
     private SolidBrush[] brushs = new SolidBrush[16];
     /// <summary>
     /// WPF brushes indexed the same way. These are the brushes the drawing path actually paints
-    /// with, and ChangeColor does not touch them.
+    /// with.
     /// </summary>
     private Brush[] brushWpf = new Brush[16];
 
@@ -453,6 +453,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         if (newColors.Count == 16) {
             for (int i = 0; i < 16; i++) {
                 brushs[i] = new SolidBrush(ColorTranslator.FromHtml(newColors[i].HexaColor));
+                brushWpf[i] = new SolidColorBrush(System.Windows.Media.Color.FromArgb(brushs[i].Color.A, brushs[i].Color.R, brushs[i].Color.G, brushs[i].Color.B));
             }
         }
     }
@@ -462,6 +463,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     /// </summary>
     public void ChangeColor(MulticamColor baseColor, Color newColor) {
         brushs[(int)baseColor] = new SolidBrush(newColor);
+        brushWpf[(int)baseColor] = new SolidColorBrush(System.Windows.Media.Color.FromArgb(newColor.A, newColor.R, newColor.G, newColor.B));
     }
 
     /// <summary>
@@ -903,7 +905,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     }
     /// <summary>
     /// Same nibble split as ConvertAttributesToBrush, cast to SolidColorBrush for use in geometry
-    /// drawings. Every entry in brushWpf comes from Brushes, so the cast holds for all 16 entries.
+    /// drawings. Every entry in brushWpf is a SolidColorBrush, so the cast holds for all 16 entries.
     /// </summary>
     private SolidColorBrush GetMeTwoSolidColorBrush(short val, ref int forecolour) {
 
