@@ -264,8 +264,9 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     }
 
     /// <summary>
-    /// Delay in milliseconds between polling iterations of StartDrawing. The loop casts it to int
-    /// on every pass, so a change through UpdateTimer takes effect after the current sleep ends.
+    /// Delay in milliseconds between polling iterations of StartDrawing, which waits longer when
+    /// DrawConsole asks for more after a failure. The loop casts it to int on every pass, so a
+    /// change through UpdateTimer takes effect after the current sleep ends.
     /// </summary>
     public double RefreshTimer { get; set; }
     private Stopwatch stopwatch;
@@ -387,9 +388,9 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         Status = ConsoleStatus.Running;
 
         while (Status != ConsoleStatus.Disconnected) {
-            DrawConsole();
+            var delay = DrawConsole();
             Thread.Sleep(
-              (int)RefreshTimer
+              (int)Math.Max(delay, RefreshTimer)
             );
         }
     }
