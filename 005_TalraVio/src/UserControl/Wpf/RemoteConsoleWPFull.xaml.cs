@@ -1315,9 +1315,11 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
 
     /// <summary>
     /// A non-forced disconnect sets Status to Disconnected when it succeeds, which ends the
-    /// StartDrawing loop and stops the per-frame fetches.
+    /// StartDrawing loop and stops the per-frame fetches. The per-frame handler is detached on the
+    /// UI thread, so the static Rendering event no longer holds the control.
     /// </summary>
     public void Dispose() {
+        Dispatcher.BeginInvoke(new Action(() => CompositionTarget.Rendering -= CompositionTarget_Rendering));
         DisconnectServer(false);
     }
 
