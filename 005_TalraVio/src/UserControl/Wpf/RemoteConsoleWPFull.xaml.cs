@@ -981,12 +981,13 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     }
 
     /// <summary>
-    /// Copies the locked pixels into a 96 dpi BitmapSource that reads them as Bgr24, taking stride
-    /// × height bytes, and then releases the lock.
+    /// Locks the pixels as 24-bit RGB, whatever the bitmap's own format, copies them into a 96 dpi
+    /// BitmapSource that reads them as Bgr24, taking stride × height bytes, and then releases the
+    /// lock.
     /// </summary>
     public BitmapSource BitmapToBitmapSource(Bitmap bitmap) {
         var bitmapData = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height),
-            System.Drawing.Imaging.ImageLockMode.ReadOnly, bitmap.PixelFormat);
+            System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
         var bitmapSource = BitmapSource.Create(
             bitmapData.Width, bitmapData.Height,

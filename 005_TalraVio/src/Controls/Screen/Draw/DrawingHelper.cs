@@ -44,9 +44,9 @@ public static class DrawingHelper
 
     public static BitmapSource BitmapToBitmapSource(Drawing.Bitmap bitmap)
     {
-        // The locked pixels are read as Bgr24 whatever the bitmap's own format. The source must
-        // therefore be 24 bits per pixel for the stride and colours to match.
-        var data = bitmap.LockBits(new Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, bitmap.PixelFormat);
+        // The pixels are locked as 24-bit RGB whatever the bitmap's own format, so the stride and
+        // colours match the Bgr24 source.
+        var data = bitmap.LockBits(new Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
         var bitmapSource = BitmapSource.Create(data.Width, data.Height, bitmap.HorizontalResolution, bitmap.VerticalResolution, System.Windows.Media.PixelFormats.Bgr24, null, data.Scan0, data.Stride * data.Height, data.Stride);
 
