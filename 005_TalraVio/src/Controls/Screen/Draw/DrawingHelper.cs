@@ -60,7 +60,15 @@ public static class DrawingHelper
 
     public static WriteableBitmap BitmapToWritableBitmap(Drawing.Bitmap bitmap)
     {
-        return new WriteableBitmap(Imaging.CreateBitmapSourceFromHBitmap(bitmap.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions()));
+        IntPtr handle = bitmap.GetHbitmap();
+        try
+        {
+            return new WriteableBitmap(Imaging.CreateBitmapSourceFromHBitmap(handle, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions()));
+        }
+        finally
+        {
+            DeleteObject(handle);
+        }
     }
 
 
