@@ -135,11 +135,12 @@ namespace TalraVio.Controls.Screen.Draw
 
             byte[] myBytes = new Byte[1];
             // Convert.ToByte throws OverflowException for a Character outside 0–255.
-            byte theChar = System.Convert.ToByte(buffer[column + (line * _nbColumns)].Character);
+            myBytes[0] = System.Convert.ToByte(buffer[column + (line * _nbColumns)].Character);
+            char theChar = _encoding.GetChars(myBytes)[0];
 
             ushort glyphIndex = 0;
-            // The byte value is looked up directly as a code point. A byte with no glyph in the
-            // face draws glyph index 0.
+            // The byte is decoded through code page 437 and looked up as that character. A
+            // character with no glyph in the face draws glyph index 0.
             if (typeFace.CharacterToGlyphMap.ContainsKey(theChar))
             {
                 glyphIndex = (typeFace.CharacterToGlyphMap[theChar]);
