@@ -1,9 +1,9 @@
 /*
  * Builds a WPF DrawingImage of the 80×25 screen. Each cell becomes a rectangle filled with its
  * attribute's background colour from BrushHelperMedia, with a single Arial glyph drawn on top in
- * white. Cells are added row by row. The finished image gets caching hints so WPF can reuse the
- * rendering when it is scaled. InitializeSize supplies the target size, and both ChangeColor
- * overloads leave the palette as it is.
+ * its foreground colour. Cells are added row by row. The finished image gets caching hints so
+ * WPF can reuse the rendering when it is scaled. InitializeSize supplies the target size, and
+ * both ChangeColor overloads leave the palette as it is.
  */
 using System;
 using System.Collections.Generic;
@@ -110,7 +110,7 @@ namespace TalraVio.Controls.Screen.Draw
         /// <summary>
         /// Builds one cell: a rectangle at (column × cell width, line × cell height), filled and
         /// outlined one unit wide with the background brush so that neighbours meet without seams.
-        /// A glyph goes on top in white, whatever the foreground nibble says.
+        /// A glyph goes on top in the colour of the foreground nibble.
         /// </summary>
         private DrawingGroup DrawOneRectDG(ScreenCell[] buffer, int column, int line)
         {
@@ -163,7 +163,7 @@ namespace TalraVio.Controls.Screen.Draw
                             null,
                             null);
 
-            gRunDrawT = new GlyphRunDrawing(Brushes.White, glyphs);
+            gRunDrawT = new GlyphRunDrawing(brushs[forecolour], glyphs);
 
             var gd = new GeometryDrawing(
                 brush,
