@@ -143,12 +143,12 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     private CHAR_INFO[] _oldscreenBuffer = new CHAR_INFO[_nbColumns * _nbLines];
     /// <summary>
     /// GDI brushes indexed by a 4-bit colour number from a cell attribute. ChangeColor replaces
-    /// entries in this array only.
+    /// entries in this array and in brushWpf alike.
     /// </summary>
     private SolidBrush[] brushs = new SolidBrush[16];
     /// <summary>
     /// WPF brushes indexed the same way. These are the brushes the drawing path actually paints
-    /// with, and ChangeColor does not touch them.
+    /// with.
     /// </summary>
     private Brush[] brushWpf = new Brush[16];
 
@@ -264,8 +264,9 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     }
 
     /// <summary>
-    /// Delay in milliseconds between polling iterations of StartDrawing. The loop casts it to int
-    /// on every pass, so a change through UpdateTimer takes effect after the current sleep ends.
+    /// Delay in milliseconds between polling iterations of StartDrawing, which waits longer when
+    /// DrawConsole asks for more after a failure. The loop casts it to int on every pass, so a
+    /// change through UpdateTimer takes effect after the current sleep ends.
     /// </summary>
     public double RefreshTimer { get; set; }
     private Stopwatch stopwatch;
@@ -387,9 +388,9 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         Status = ConsoleStatus.Running;
 
         while (Status != ConsoleStatus.Disconnected) {
-            DrawConsole();
+            var delay = DrawConsole();
             Thread.Sleep(
-              (int)RefreshTimer
+              (int)Math.Max(delay, RefreshTimer)
             );
         }
     }
@@ -453,6 +454,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         if (newColors.Count == 16) {
             for (int i = 0; i < 16; i++) {
                 brushs[i] = new SolidBrush(ColorTranslator.FromHtml(newColors[i].HexaColor));
+                brushWpf[i] = new SolidColorBrush(System.Windows.Media.Color.FromArgb(brushs[i].Color.A, brushs[i].Color.R, brushs[i].Color.G, brushs[i].Color.B));
             }
         }
     }
@@ -462,6 +464,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     /// </summary>
     public void ChangeColor(MulticamColor baseColor, Color newColor) {
         brushs[(int)baseColor] = new SolidBrush(newColor);
+        brushWpf[(int)baseColor] = new SolidColorBrush(System.Windows.Media.Color.FromArgb(newColor.A, newColor.R, newColor.G, newColor.B));
     }
 
     /// <summary>
@@ -802,12 +805,12 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
 
         if (buffer[column + line * _nbColumns].Character == _oldscreenBuffer[column + line * _nbColumns].Character) {
 
-            bg = GetMeTwoSolidColorBrush(_oldscreenBuffer[column + line * _nbColumns].Character, ref forecolour);
+            bg = GetMeTwoSolidColorBrush(_oldscreenBuffer[column + line * _nbColumns].Attributes, ref forecolour);
         }
 
         // Records the character now being drawn, so the next frame compares against it.
         _oldscreenBuffer[column + line * _nbColumns].Character = buffer[column + line * _nbColumns].Character;
-        var ch = Convert.ToByte(buffer[column + line * _nbColumns].Character);
+        var ch = _encoding.GetChars(new[] { Convert.ToByte(buffer[column + line * _nbColumns].Character) })[0];
 
         ushort gid = 0;
 
@@ -822,7 +825,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         var gl = new GlyphRun(gp, 0, false, _height / 2, new ushort[] { gid },
           new Point(x, y + _height / 2),
          new double[] { 9.62666666666667 }, null, null, null, null, null, null);
-        text = new GlyphRunDrawing(Brushes.White, gl);
+        text = new GlyphRunDrawing(brushWpf[forecolour], gl);
 
         // Fills and outlines the cell rectangle with the background brush, then adds the glyph on
         // top so the text is drawn over the fill.
@@ -903,7 +906,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     }
     /// <summary>
     /// Same nibble split as ConvertAttributesToBrush, cast to SolidColorBrush for use in geometry
-    /// drawings. Every entry in brushWpf comes from Brushes, so the cast holds for all 16 entries.
+    /// drawings. Every entry in brushWpf is a SolidColorBrush, so the cast holds for all 16 entries.
     /// </summary>
     private SolidColorBrush GetMeTwoSolidColorBrush(short val, ref int forecolour) {
 
@@ -978,12 +981,13 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     }
 
     /// <summary>
-    /// Copies the locked pixels into a 96 dpi BitmapSource that reads them as Bgr24, taking stride
-    /// × height bytes, and then releases the lock.
+    /// Locks the pixels as 24-bit RGB, whatever the bitmap's own format, copies them into a 96 dpi
+    /// BitmapSource that reads them as Bgr24, taking stride × height bytes, and then releases the
+    /// lock.
     /// </summary>
     public BitmapSource BitmapToBitmapSource(Bitmap bitmap) {
         var bitmapData = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height),
-            System.Drawing.Imaging.ImageLockMode.ReadOnly, bitmap.PixelFormat);
+            System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
         var bitmapSource = BitmapSource.Create(
             bitmapData.Width, bitmapData.Height,
@@ -1149,9 +1153,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
 
             var ctrlPressed = debugKey.Control = Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl);
 
-            // Shift counts only when it is the sole modifier held and the key being pressed is
-            // LeftShift itself.
-            var shiftPressed = debugKey.Shift = Keyboard.Modifiers == ModifierKeys.Shift && e.Key == Key.LeftShift;
+            var shiftPressed = debugKey.Shift = Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift);
             var keyTyped = debugKey.Key;
 
             var Special = debugKey.IsSpecial;
@@ -1314,9 +1316,11 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
 
     /// <summary>
     /// A non-forced disconnect sets Status to Disconnected when it succeeds, which ends the
-    /// StartDrawing loop and stops the per-frame fetches.
+    /// StartDrawing loop and stops the per-frame fetches. The per-frame handler is detached on the
+    /// UI thread, so the static Rendering event no longer holds the control.
     /// </summary>
     public void Dispose() {
+        Dispatcher.BeginInvoke(new Action(() => CompositionTarget.Rendering -= CompositionTarget_Rendering));
         DisconnectServer(false);
     }
 

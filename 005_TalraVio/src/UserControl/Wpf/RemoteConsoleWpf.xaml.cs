@@ -163,11 +163,13 @@ namespace TalraVio.UserControl.Wpf
         }
 
         /// <summary>
-        /// Detaches both handlers from the old engine before replacing it, so events it raises no
-        /// longer reach this control. The new engine is not started here; StartDrawing starts it.
+        /// Stops and disconnects the old engine and detaches both handlers from it before replacing
+        /// it. The new engine is not started here; StartDrawing starts it.
         /// </summary>
         public void UpdateTimer(int timerMs)
         {
+            LinXEngine.Stop();
+            DisconnectServer();
             LinXEngine.LinXScreenReceive -= LinXEngine_LinXScreenReceive;
             LinXEngine.ErrorOccured -= LinXEngine_ErrorOccured;
             LinXEngine = new LinXEngine(IPAddress, timerMs);
@@ -212,11 +214,15 @@ namespace TalraVio.UserControl.Wpf
         /// The bitmap and ImageSource are built on the thread that raised the event. Freeze is
         /// needed so that the image can be handed to the UI thread. Dispatcher.Invoke waits until
         /// SourceImage is set, so ScreenReadyToRefresh is raised only after the new frame is
-        /// visible.
+        /// visible. An empty frame gives no bitmap and keeps the last one on screen.
         /// </summary>
         private async void LinXEngine_LinXScreenReceive(object sender, ScreenEvent e)
         {
             var bitmap = ScreeToBitmap(e.screenBuffer);
+            if (bitmap == null)
+            {
+                return;
+            }
 
             var wpfBitmap = BitmapToImageSource(bitmap);
 
@@ -662,8 +668,8 @@ namespace TalraVio.UserControl.Wpf
         }
 
         /// <summary>
-        /// An empty cell array makes it disconnect the server and return null, which SourceImage
-        /// then ignores.
+        /// An empty cell array makes it disconnect the server and return null, for which the screen
+        /// handler keeps the last frame.
         /// </summary>
         public Bitmap ScreeToBitmap(ScreenCell[] screen)
         {
@@ -748,12 +754,10 @@ namespace TalraVio.UserControl.Wpf
             debugKey.ConsoleKey = KeyboardToLinxConverter.ConvertKeyToWinKey(key);
             debugKey = ConvertFoNumPad(debugKey);
 
-            // Alt and Ctrl count when either the left or the right key is held.
+            // Alt, Ctrl and Shift count when either the left or the right key is held.
             var ALT = debugKey.Alt = Keyboard.IsKeyDown(System.Windows.Input.Key.LeftAlt) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightAlt);
             var CTRL = debugKey.Control = Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightCtrl);
-            // Shift is set only when Shift is the sole modifier held and the event's key is Left
-            // Shift itself.
-            var SHIFT = debugKey.Shift = Keyboard.Modifiers == ModifierKeys.Shift && e.Key == Key.LeftShift;
+            var SHIFT = debugKey.Shift = Keyboard.IsKeyDown(System.Windows.Input.Key.LeftShift) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightShift);
 
             var tmpKey = debugKey.Key;
 
