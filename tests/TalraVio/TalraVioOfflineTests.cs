@@ -85,6 +85,11 @@ namespace VGAViewer.Tests.TalraVioTests
             Assert.Equal(0x1B, escape.Key);
             Assert.False(escape.IsSpecial);
             Assert.Equal(0x0D, new DebugKey { ConsoleKey = ConsoleKey.Enter }.Key);
+
+            // Letters and digits of the windowing key enum give their characters.
+            Assert.Equal((byte)'a', new DebugKey().KeyByte(System.Windows.Input.Key.A));
+            Assert.Equal((byte)'Z', new DebugKey { Shift = true }.KeyByte(System.Windows.Input.Key.Z));
+            Assert.Equal((byte)'7', new DebugKey().KeyByte(System.Windows.Input.Key.D7));
         }
 
         [Fact]
@@ -94,6 +99,9 @@ namespace VGAViewer.Tests.TalraVioTests
             Assert.Equal(9, f10.Key);
             Assert.True(f10.IsSpecial);
             Assert.Equal(23, new MKey(ConsoleKey.Insert).Key);
+            var f12 = new MKey(ConsoleKey.F12);
+            Assert.Equal(11, f12.Key);
+            Assert.True(f12.IsSpecial);
 
             var d = new MKey(ConsoleKey.D);
             Assert.Equal((byte)'D', d.Key);

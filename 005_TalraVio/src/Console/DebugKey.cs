@@ -350,9 +350,13 @@ namespace TalraVio.Console
                             _special = false;
                             break;
                     }
-                    if (!_shift && !_control && !_alt && kByte >= 0x2C && kByte <= 0x45)//from , to E
+                    if (consoleKey >= System.Windows.Input.Key.A && consoleKey <= System.Windows.Input.Key.Z)//from A to Z
                     {
-                        kByte = System.Convert.ToByte((byte)(kByte + 0x20));
+                        kByte = System.Convert.ToByte(consoleKey - System.Windows.Input.Key.A + (!_shift && !_control && !_alt ? 'a' : 'A'));
+                    }
+                    else if (consoleKey >= System.Windows.Input.Key.D0 && consoleKey <= System.Windows.Input.Key.D9)//from 0 to 9
+                    {
+                        kByte = System.Convert.ToByte(consoleKey - System.Windows.Input.Key.D0 + '0');
                     }
                     return kByte;
             }

@@ -295,6 +295,10 @@ namespace TalraVio.Console
                     return K_F9;
                 case System.ConsoleKey.F10:
                     return K_F10;
+                case System.ConsoleKey.F11:
+                    return K_F11;
+                case System.ConsoleKey.F12:
+                    return K_F12;
                 case System.ConsoleKey.Escape:
                     return K_ESC;
                 case System.ConsoleKey.Delete:
