@@ -54,6 +54,17 @@ namespace VGAViewer.Tests.TalraVioTests
         }
 
         [Fact]
+        public void LoadFontKeepsTheCellsOnTheCanvas()
+        {
+            var engine = new SystemDrawingEngine();
+            engine.InitializeSize(250, 800);
+            engine.LoadFont(10);
+            var screen = Screen(0x20, 0x1F);
+            screen[79] = new ScreenCell(0x20, 0x4F); // last column of line 0
+            AssertPixel(Color.FromArgb(128, 0, 0), engine.CreateBitmapImage(screen), 795, 2);
+        }
+
+        [Fact]
         public void ChangeColorReplacesAPaletteEntry()
         {
             var byList = new SystemDrawingEngine();

@@ -55,17 +55,18 @@ namespace TalraVio.Controls.Screen.Draw
         public void LoadFont(int temp)
         {
             // The size is in pixels. The cell height is the measured glyph height. The cell width
-            // is _width / 80 (integer division) plus the truncated glyph width times 80; for
-            // example, width 800 and a measured 10.4 give 10 + 10 × 80 = 810.
+            // is _width / 80 (integer division), so the 80 columns fill the target width; for
+            // example, width 800 gives 10.
             var newFont = new Font(
                    "Courier New",
                    temp,
                    GraphicsUnit.Pixel);
 
             {
-                // The using disposes this Graphics at the end of the block. It measures on a 1×1
-                // bitmap because only the text metrics are needed.
-                using var graphics = Graphics.FromImage(new Bitmap(1, 1));
+                // The usings dispose this Graphics and its bitmap at the end of the block. It
+                // measures on a 1×1 bitmap because only the text metrics are needed.
+                using var bitmap = new Bitmap(1, 1);
+                using var graphics = Graphics.FromImage(bitmap);
                 var s = graphics.MeasureString("#", newFont);
                 float spaceWidth = s.Width;
                 float spaceHeight = s.Height;
@@ -74,7 +75,7 @@ namespace TalraVio.Controls.Screen.Draw
                 int diffmargin = (int)(_width - (_nbColumns * spaceWidth));
 
                 int marge = (int)((diffmargin + spaceWidth - ((Int32)(spaceWidth) * _nbColumns)) / _nbColumns);
-                _cellWidth = (int)((_width / _nbColumns) + ((Int32)(spaceWidth) * _nbColumns));
+                _cellWidth = (int)(_width / _nbColumns);
                 _cellHeight = (int)spaceHeight;
 
                 var previousFont = _font;
