@@ -233,6 +233,12 @@ namespace VGAViewer.Tests.TalraVioTests
                 Assert.Equal(0x1F, printScreen.GetBuffer()[0].Attributes);
                 Assert.False(printScreen.ContainsError());
                 Assert.Equal("", printScreen.GetErrorText());
+                var cells = printScreen.GetBuffer();
+                for (int i = 1200; i < 1500; i++)
+                {
+                    cells[i].Attributes = 0x4F; // red cells in the lower half only
+                }
+                Assert.True(printScreen.ContainsError());
 
                 helper.Navigate(2, Key(0x00, 0x01)); // F1: red error box
                 printScreen.GetPrintScreen();

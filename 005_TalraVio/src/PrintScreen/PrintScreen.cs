@@ -114,7 +114,12 @@ namespace TalraVio.PrintScreen
             }
             catch (Exception)
             {
-                LinXShutdown();
+                if (LinXHelper.IsRemoteConnected)
+                {
+                    LinXHelper.LinXDisconnectDSP();
+                }
+                this.LinXDisconnect();
+                throw;
             }
             return retBitmap;
         }
@@ -410,7 +415,7 @@ namespace TalraVio.PrintScreen
             int totalCaract = _screenBuffer.Length;
             int totalRed = 0;
             ;
-            for(int i = 0; i < (_screenBuffer.Length / 2); i++)
+            for(int i = 0; i < _screenBuffer.Length; i++)
             {
                 if(_screenBuffer[i].Attributes == 79)
                 {
