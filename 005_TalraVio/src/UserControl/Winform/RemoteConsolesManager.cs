@@ -91,6 +91,7 @@ namespace TalraVio.UserControl.Winform
                 task.RunSynchronously(TaskScheduler.Default);
                 
             }
+            Task.WaitAll(tasks.ToArray());
         }
         public void DisconnectAll()
         {
@@ -109,6 +110,7 @@ namespace TalraVio.UserControl.Winform
                 task.RunSynchronously(TaskScheduler.Default);
 
             }
+            Task.WaitAll(tasks.ToArray());
         }
 
         public RemoteConsole GetRemote(IPAddress serverIPAddress)
@@ -118,7 +120,10 @@ namespace TalraVio.UserControl.Winform
         public RemoteConsole GetRemote(IPAddress serverIPAddress, bool isDisplayed)
         {
             RemoteConsole RemoteConsoleSelected = this.ManagedConsoles.Find(RemoteConsole => RemoteConsole.IPAddress.Equals(serverIPAddress));
-            RemoteConsoleSelected.Displayed = isDisplayed;
+            if (RemoteConsoleSelected != null)
+            {
+                RemoteConsoleSelected.Displayed = isDisplayed;
+            }
 
             return RemoteConsoleSelected;
         }
