@@ -64,9 +64,18 @@ namespace TalraVio.Helper
             }else if ((((int)key >= 74) && ((int)key <= 83)) || (((int)key >= 34)) && ((int)key <=43))
             {
                 _valueToSend = _valueToSend + (int)ConvertFoNumPad(key) + 14;
-            }else if ((key == Key.Decimal))
+            }else if ((key == Key.Decimal) || key == Key.OemPeriod)
             {
                 _valueToSend += 46;
+            }else if (key == Key.OemComma)
+            {
+                _valueToSend += 44;
+            }else if (key == Key.Multiply)
+            {
+                _valueToSend += 42;
+            }else if (key == Key.Divide)
+            {
+                _valueToSend += 47;
             }else if (key == Key.OemPlus || key == Key.Add)
             {
                 _valueToSend += 43;
@@ -155,6 +164,9 @@ namespace TalraVio.Helper
                 case 12288:
                 case 4260:
                 case 12452:
+                case 16544: // Left Shift
+                case 16545: // Right Shift
+                case 8355: // Right Ctrl
                     return false;
                 default:
                     return true;
@@ -442,6 +454,11 @@ namespace TalraVio.Helper
                 case Key.OemPlus: keyU16 = (ushort)'+'; break;
                 case Key.Subtract:
                 case Key.OemMinus: keyU16 += (ushort)'-'; break;
+                case Key.Multiply: keyU16 = (ushort)'*'; break;
+                case Key.Divide: keyU16 = (ushort)'/'; break;
+                case Key.Decimal:
+                case Key.OemPeriod: keyU16 = (ushort)'.'; break;
+                case Key.OemComma: keyU16 = (ushort)','; break;
                 case Key.F11:
                 case Key.F12: break;
 
