@@ -139,7 +139,6 @@ namespace VGAViewer.Tests.TalraVioTests
         public void LinXHelperConnectsRunsATransactionAndOpensTheDspPort()
         {
             Assert.ThrowsAny<Exception>(() => new LinXHelper(IPAddress.Loopback, IPAddress.Parse("10.255.0.2")));
-            LINX_Shutdown();
 
             using (var helper = new LinXHelper(IPAddress.Loopback, IPAddress.Parse("127.0.5.4")))
             {

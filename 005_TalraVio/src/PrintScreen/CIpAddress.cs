@@ -20,7 +20,7 @@ namespace TalraVio.PrintScreen
                 string[] lpStringIp = _Address_s.Split('.');
                 for (int lIndex_S32 = 0; lIndex_S32 < 4 && lpStringIp.Length == 4; ++lIndex_S32)
                 {
-                    byte.TryParse(lpStringIp[lIndex_S32], out this.mpAddress_U8[lIndex_S32]);
+                    this.mpAddress_U8[lIndex_S32] = byte.Parse(lpStringIp[lIndex_S32]);
                 }
             }
             catch (Exception)
@@ -94,12 +94,12 @@ namespace TalraVio.PrintScreen
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return BitConverter.ToInt32(mpAddress_U8, 0);
         }
 
         public override bool Equals(Object obj)
         {
-            return base.Equals(obj);
+            return this == obj as CIpAddress;
         }
 
         public bool IsNull()

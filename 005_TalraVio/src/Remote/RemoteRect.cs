@@ -53,7 +53,7 @@ namespace TalraVio.Remote
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return Line << 24 | Column << 16 | Length << 8 | On << 4 ^ Type;
 		}
 	}
 }

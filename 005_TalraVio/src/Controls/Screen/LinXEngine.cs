@@ -139,9 +139,9 @@ public class LinXEngine
             // A default LinXErrorCode with code 0 tells listeners the link is back.
             ErrorOccured?.Invoke(this, new LinXErrorCode());
         }
-        // Reaching the attempt limit sets the force-stop flag, so Start's loop ends after this
-        // pass.
-        if (currentNbTentatives >= times)
+        // Reaching the attempt limit without a link sets the force-stop flag, so Start's loop
+        // ends after this pass.
+        if (currentNbTentatives >= times && !LinXCommunication.Connected)
         {
             _forceStopRequested = true;
             log.Info("Force User to restart App manually");

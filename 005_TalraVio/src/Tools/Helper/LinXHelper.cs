@@ -194,7 +194,15 @@ namespace TalraVio.Tools.Helper
             _ipaddressLocal = localIPAddress;
             _ipaddressServer = serverIPAddress;
             LinXInitialize();
-            LinXConnect();
+            try
+            {
+                LinXConnect();
+            }
+            catch
+            {
+                LinXShutdown();
+                throw;
+            }
         }
 
         public void Dispose()
