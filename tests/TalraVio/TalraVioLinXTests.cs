@@ -139,7 +139,6 @@ namespace VGAViewer.Tests.TalraVioTests
         public void LinXHelperConnectsRunsATransactionAndOpensTheDspPort()
         {
             Assert.ThrowsAny<Exception>(() => new LinXHelper(IPAddress.Loopback, IPAddress.Parse("10.255.0.2")));
-            LINX_Shutdown();
 
             using (var helper = new LinXHelper(IPAddress.Loopback, IPAddress.Parse("127.0.5.4")))
             {
@@ -233,6 +232,12 @@ namespace VGAViewer.Tests.TalraVioTests
                 Assert.Equal(0x1F, printScreen.GetBuffer()[0].Attributes);
                 Assert.False(printScreen.ContainsError());
                 Assert.Equal("", printScreen.GetErrorText());
+                var cells = printScreen.GetBuffer();
+                for (int i = 1200; i < 1500; i++)
+                {
+                    cells[i].Attributes = 0x4F; // red cells in the lower half only
+                }
+                Assert.True(printScreen.ContainsError());
 
                 helper.Navigate(2, Key(0x00, 0x01)); // F1: red error box
                 printScreen.GetPrintScreen();
