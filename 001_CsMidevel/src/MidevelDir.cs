@@ -84,11 +84,13 @@ namespace CsMidevel
             /// subfolders added. Files directly in a folder come before the files in its
             /// subfolders.
             /// </summary>
-            public int DirFileContent(DirectoryInfo _DirInfo_O, bool _Recursive_B, ref int _pIndex_i,int _NbMaxFile_i, string[] _pDir_c, string[] _pFn_c,UInt32[] pFileSize_U32)
+            public int DirFileContent(DirectoryInfo _DirInfo_O, bool _Recursive_B, ref int _pIndex_i,int _NbMaxFile_i, string[] _pDir_c, string[] _pFn_c,Int64[] pFileSize_S64)
             {
                 int tRES_i = 0;
                 int tTargetRootLen_i;
                 Int32 tOffset_i;
+                // Length of the root without a trailing separator, e.g. 2 for the drive root C:\.
+                int tRootLen_i = mpDir_c.TrimEnd('\\', '/').Length;
 
                 FileInfo[] pFile = _DirInfo_O.GetFiles();
                 foreach (FileInfo tFile_O in pFile)
@@ -99,15 +101,16 @@ namespace CsMidevel
                         // its distance past the end of the root. That distance is positive only
                         // for files inside a subfolder.
                         tOffset_i = tTargetRootLen_i = tFile_O.FullName.LastIndexOf('\\');
-                        tOffset_i -= mpDir_c.Length;
+                        tOffset_i -= tRootLen_i;
                         // With root C:\Data, the file C:\Data\Sub\a.txt has its backslash at 11
                         // and an offset of 4, so the folder is Sub and the name is a.txt.
                         // C:\Data\a.txt gives offset 0 and takes the else branch, which stores the
                         // full folder C:\Data. Starting one character past the root length skips
-                        // the separator after it.
+                        // the separator after it; a trailing one given with the root (C:\Data\)
+                        // is left out of that length.
                         if ((tOffset_i > 0) && (tTargetRootLen_i > 0) && (String.Compare(mpDir_c, 0, tFile_O.FullName, 0, mpDir_c.Length, true) == 0))
                         {
-                            _pDir_c[_pIndex_i] = tFile_O.FullName.Substring(mpDir_c.Length + 1, tOffset_i - 1);
+                            _pDir_c[_pIndex_i] = tFile_O.FullName.Substring(tRootLen_i + 1, tOffset_i - 1);
                             _pFn_c[_pIndex_i]  = tFile_O.FullName.Substring(tTargetRootLen_i + 1, tFile_O.FullName.Length - (tTargetRootLen_i + 1));
                         }
                         else
@@ -116,7 +119,7 @@ namespace CsMidevel
                             _pFn_c[_pIndex_i] = tFile_O.Name;
                         }
 
-                        pFileSize_U32[_pIndex_i] = (UInt32)tFile_O.Length;
+                        pFileSize_S64[_pIndex_i] = tFile_O.Length;
                         tRES_i++;
                         _pIndex_i++;
                     }
@@ -133,7 +136,7 @@ namespace CsMidevel
                     DirectoryInfo[] pDir = _DirInfo_O.GetDirectories();
                     foreach (DirectoryInfo tDir_O in pDir)
                     {
-                        tRES_i += DirFileContent(tDir_O, _Recursive_B, ref _pIndex_i, _NbMaxFile_i, _pDir_c, _pFn_c , pFileSize_U32);
+                        tRES_i += DirFileContent(tDir_O, _Recursive_B, ref _pIndex_i, _NbMaxFile_i, _pDir_c, _pFn_c , pFileSize_S64);
                     }
                 }
 
@@ -149,6 +152,8 @@ namespace CsMidevel
             {
                 int tRES_i = 0;
                 int tOffset_i;
+                // Length of the root without a trailing separator, as in DirFileContent.
+                int tRootLen_i = mpDir_c.TrimEnd('\\', '/').Length;
 
                 DirectoryInfo[] pDir = _DirInfo_O.GetDirectories();
                 foreach (DirectoryInfo tDir_O in pDir)
@@ -156,12 +161,12 @@ namespace CsMidevel
                     if (_pIndex_i < _NbMaxDir_i)
                     {
                         // Example: root C:\Data and C:\Data\Sub\Deep give offset 9 and store
-                        // Sub\Deep. A path that does not start with the root, compared without
-                        // case, is stored in full.
-                        tOffset_i = tDir_O.FullName.Length - mpDir_c.Length;
+                        // Sub\Deep, and so does the root C:\Data\. A path that does not start with
+                        // the root, compared without case, is stored in full.
+                        tOffset_i = tDir_O.FullName.Length - tRootLen_i;
                         if ((tOffset_i > 0) && (String.Compare(mpDir_c, 0, tDir_O.FullName, 0, mpDir_c.Length, true) == 0))
                         {
-                            _pDirTree_c[_pIndex_i] = tDir_O.FullName.Substring(mpDir_c.Length + 1, tOffset_i - 1);
+                            _pDirTree_c[_pIndex_i] = tDir_O.FullName.Substring(tRootLen_i + 1, tOffset_i - 1);
                         }
                         else
                         {
@@ -219,16 +224,16 @@ namespace CsMidevel
             /// All three arrays have _NbMaxFile_i slots, and entry i in each describes the same
             /// file. Slots past the returned count stay null or zero.
             /// </summary>
-            public int GetDirFileContent(bool _Recursive_B, int _NbMaxFile_i, out string[] _pDir_c, out string[] _pFn_c, out UInt32[] pFileSize_U32)
+            public int GetDirFileContent(bool _Recursive_B, int _NbMaxFile_i, out string[] _pDir_c, out string[] _pFn_c, out Int64[] pFileSize_S64)
             {
                 int tIndex_i;
 
                 DirectoryInfo tDirInfo_O = new DirectoryInfo(mpDir_c);
                 _pDir_c = new string[_NbMaxFile_i];
                 _pFn_c = new string[_NbMaxFile_i];
-                pFileSize_U32 = new UInt32[_NbMaxFile_i];
+                pFileSize_S64 = new Int64[_NbMaxFile_i];
                 tIndex_i = 0;
-                return DirFileContent(tDirInfo_O, _Recursive_B, ref tIndex_i,_NbMaxFile_i, _pDir_c, _pFn_c,pFileSize_U32);
+                return DirFileContent(tDirInfo_O, _Recursive_B, ref tIndex_i,_NbMaxFile_i, _pDir_c, _pFn_c,pFileSize_S64);
             }
 
             /// <summary>

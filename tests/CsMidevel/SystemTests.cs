@@ -118,11 +118,32 @@ namespace VGAViewer.Tests.CsMidevel
             Assert.Equal(new[] { "sub", Path.Combine("sub", "deep"), null, null, null }, tree);
 
             string[] folders, names;
-            uint[] sizes;
+            long[] sizes;
             Assert.Equal(3, dir.GetDirFileContent(true, 5, out folders, out names, out sizes));
             var entries = Enumerable.Range(0, 3).Select(i => Path.Combine(folders[i], names[i]) + "=" + sizes[i]).OrderBy(e => e, StringComparer.Ordinal);
             Assert.Equal(new[] { Path.Combine(mDir, "a.txt") + "=3", Path.Combine(mDir, "noext") + "=5", Path.Combine(mDir, "sub", "c.dat") + "=7" }, entries);
             Assert.Equal(1, dir.GetDirFileContent(true, 1, out folders, out names, out sizes));
+        }
+
+        [Fact]
+        public void ARootGivenWithATrailingSeparatorListsWholeFolderNames()
+        {
+            MakeTree();
+            string[] tree;
+
+            Assert.Equal(2, new MidevelDir(mDir + Path.DirectorySeparatorChar).GetDirTreeContent(true, 2, out tree));
+            Assert.Equal(new[] { "sub", Path.Combine("sub", "deep") }, tree);
+        }
+
+        [Fact]
+        public void AFileOfFourGigabytesOrMoreIsListedWithItsSize()
+        {
+            // A sparse file: its length takes no disk space.
+            using (FileStream file = File.Create(Path.Combine(mDir, "huge.bin"))) file.SetLength(0x100000003);
+            string[] folders, names;
+
+            Assert.Equal(1, new MidevelDir(mDir).GetDirFileContent(false, 1, out folders, out names, out var sizes));
+            Assert.Equal(0x100000003L, (long)sizes[0]);
         }
 
         [Fact]
