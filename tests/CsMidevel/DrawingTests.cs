@@ -52,6 +52,45 @@ namespace VGAViewer.Tests.CsMidevel
             Assert.False(new MidevelBitmap(file, 3).Show(null, 0, 0));
         }
 
+        private static MidevelBitmap LoadA24BitImage(string file)
+        {
+            using (var image = new Bitmap(30, 10, PixelFormat.Format24bppRgb)) image.Save(file, ImageFormat.Bmp);
+            return new MidevelBitmap(file, 1);
+        }
+
+        [Fact]
+        public void LockingAnImageOfAnotherPixelFormatLeavesItUnlocked()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "csmidevel-24-" + Guid.NewGuid().ToString("N") + ".bmp");
+            MidevelBitmap bitmap = LoadA24BitImage(file);
+            try
+            {
+                Assert.Equal(IntPtr.Zero, bitmap.LockBitmapData32());
+                bitmap.mBitmap_O.UnlockBits(bitmap.mBitmap_O.LockBits(bitmap.mRect_O, ImageLockMode.ReadOnly, bitmap.mBitmap_O.PixelFormat));
+            }
+            finally
+            {
+                bitmap.Delete();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CenterRotateReleasesTheImagesItNoLongerShows()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "csmidevel-dial-" + Guid.NewGuid().ToString("N") + ".bmp");
+            MidevelBitmap bitmap = LoadA24BitImage(file);
+            File.Delete(file);
+            Bitmap original = bitmap.mBitmap_O;
+            bitmap.CenterRotate(0);
+            Bitmap rotated = bitmap.mBitmap_O;
+
+            bitmap.CenterRotate(1);
+            Assert.Throws<ArgumentException>(() => rotated.Width);
+            bitmap.Delete();
+            Assert.Throws<ArgumentException>(() => original.Width);
+        }
+
         [Fact]
         public void DrawStringPaintsOneCellPerCharacter()
         {

@@ -46,7 +46,7 @@ namespace CsMidevel.MidevelBitmap
 
         /// <summary>
         /// The image as first seen by CenterRotate, which each call redraws from so the dots don't
-        /// pile up.
+        /// pile up; Delete disposes it.
         /// </summary>
         Bitmap SimpleDial = null;
 
@@ -97,6 +97,11 @@ namespace CsMidevel.MidevelBitmap
                 {
                     mBitmap_O.Dispose();
                     mBitmap_O = null;
+                }
+                if (SimpleDial != null)
+                {
+                    SimpleDial.Dispose();
+                    SimpleDial = null;
                 }
                 mRect_O = Rectangle.Empty;
                 mBitmapData_O = null;
@@ -151,13 +156,21 @@ namespace CsMidevel.MidevelBitmap
                 y_i = (Int32)(Math.Cos(_Angle_f/5) * DialRadius);
 
                 MyGrap.FillEllipse(BlackBrush, x_i + mWidth_i / 2 - BlackCircleRadius, y_i + mHeight_i / 2 - BlackCircleRadius,2* BlackCircleRadius,2* BlackCircleRadius);
+                MyGrap.Dispose();
+                BlackBrush.Dispose();
+                // The copy drawn by the previous call is released; the first image stays for the
+                // next calls.
+                if (mBitmap_O != SimpleDial)
+                {
+                    mBitmap_O.Dispose();
+                }
                 mBitmap_O = AlphaEstimator;
             }
         }
 
         public void DrawString(MidevelMonoSpacedFont.MidevelMonoSpacedFont _Font_O,Int32 _x_i,Int32 _y_i,String _pText_c)
         {
-            _Font_O.DrawString(Graphics.FromImage(mBitmap_O),_x_i, _y_i, _pText_c);
+            using (Graphics AnyGraphics_O = Graphics.FromImage(mBitmap_O)) _Font_O.DrawString(AnyGraphics_O,_x_i, _y_i, _pText_c);
         }
 
         /// <summary>
@@ -175,11 +188,11 @@ namespace CsMidevel.MidevelBitmap
                 if (_FillColor_O != Color.Transparent)
                 {
                     AnyBrush_O = new SolidBrush(_FillColor_O);
-                    Graphics.FromImage(mBitmap_O).FillRectangle(AnyBrush_O, _x_i, _y_i, _Width_i, _Height_i);
+                    using (Graphics AnyGraphics_O = Graphics.FromImage(mBitmap_O)) AnyGraphics_O.FillRectangle(AnyBrush_O, _x_i, _y_i, _Width_i, _Height_i);
                     AnyBrush_O.Dispose();
                 }
                 AnyPen_O = new Pen(_PenColor_O, _PenWidth_i);
-                Graphics.FromImage(mBitmap_O).DrawRectangle(AnyPen_O, _x_i, _y_i, _Width_i, _Height_i);
+                using (Graphics AnyGraphics_O = Graphics.FromImage(mBitmap_O)) AnyGraphics_O.DrawRectangle(AnyPen_O, _x_i, _y_i, _Width_i, _Height_i);
                 AnyPen_O.Dispose();
 
             }
@@ -207,7 +220,8 @@ namespace CsMidevel.MidevelBitmap
                     }
                     else
                     {
-                        UnlockBitmapData32();
+                        mBitmap_O.UnlockBits(mBitmapData_O);
+                        mBitmapData_O = null;
                     }
                 }
                 catch
