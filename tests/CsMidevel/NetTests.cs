@@ -111,6 +111,25 @@ namespace VGAViewer.Tests.CsMidevel
 
             Assert.Equal(IPStatus.Success, ping.PingStatus);
             Assert.Equal(32, ping.PingReply.Buffer.Length);
+
+            // The ping checks share this one test: a ping run before would make the loopback reply
+            // come fast enough to beat the refused second request above.
+            // A caller woken by the event can send the next request at once.
+            for (int i = 0; i < 400; i++)
+            {
+                ping.PingEvent.Reset();
+                Assert.True(ping.SendPingRequest("127.0.0.1", 3000), "request " + i + " refused");
+                Assert.True(ping.PingEvent.WaitOne(10000));
+            }
+
+            // A request that fails to start (the name cannot resolve) leaves none pending.
+            Assert.False(ping.SendPingRequest("no-such-host.invalid", 3000));
+            ping.PingEvent.Reset();
+            // The largest timeout wraps to a negative one: the request fails, and its status is
+            // not the earlier success.
+            Assert.True(ping.SendPingRequest("127.0.0.1", uint.MaxValue));
+            Assert.True(ping.PingEvent.WaitOne(10000));
+            Assert.NotEqual(IPStatus.Success, ping.PingStatus);
         }
     }
 }

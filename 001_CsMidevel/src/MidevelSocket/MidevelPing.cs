@@ -2,7 +2,7 @@
  * Sends one asynchronous ICMP echo at a time through a single Ping object and reports the outcome
  * through a ManualResetEvent and read-only properties. SendPingRequest refuses to start while a
  * request is pending. The completion callback stores the reply and status, builds a text summary,
- * sets the event and clears the pending flag.
+ * clears the pending flag and sets the event.
  */
 using System;
 using System.Net.NetworkInformation;
@@ -45,7 +45,7 @@ public class MidevelPing
             // zero-filled buffer of the requested size.
             mPingOption_O                    = new PingOptions(64, true);
             mpPingReply_c                    = "";
-            // Stays TimedOut until a completion with a reply overwrites it.
+            // Stays TimedOut until the first completion overwrites it.
             mPingStatus_E                    = IPStatus.TimedOut;
             mPingReply_O                     = null;
         }
@@ -112,14 +112,16 @@ public class MidevelPing
         }
         catch
         {
+            // No request was started, so none is pending.
+            mPingPending_B         = false;
         }
         return _Ret_B;
     }
 
     public void PingCompletedCallback(System.Object _Sender_O, PingCompletedEventArgs _e_O)
     {
-        // Reply is null when the request failed or was cancelled. The status and text then keep
-        // their previous values.
+        // Reply is null when the request failed or was cancelled. The status then becomes Unknown
+        // and the text keeps its previous value.
         mPingReply_O           = _e_O.Reply;
 
         if (mPingReply_O != null)
@@ -127,15 +129,21 @@ public class MidevelPing
             mPingStatus_E      = mPingReply_O.Status;
             if (mPingStatus_E == IPStatus.Success)
             {
-                mpPingReply_c    = String.Format("Address: {0}\r\nRoundTrip time: {1}\r\nTime to live: {2}\r\nDon't fragment: {3}\r\nBuffer size: {4}\r\n", mPingReply_O.Address.ToString(), mPingReply_O.RoundtripTime, mPingReply_O.Options.Ttl, mPingReply_O.Options.DontFragment, mPingReply_O.Buffer.Length);
+                // An IPv6 reply has no options, which leaves its TTL and don't-fragment blank.
+                mpPingReply_c    = String.Format("Address: {0}\r\nRoundTrip time: {1}\r\nTime to live: {2}\r\nDon't fragment: {3}\r\nBuffer size: {4}\r\n", mPingReply_O.Address.ToString(), mPingReply_O.RoundtripTime, mPingReply_O.Options?.Ttl, mPingReply_O.Options?.DontFragment, mPingReply_O.Buffer.Length);
             }
             else
             {
                 mpPingReply_c    = mPingReply_O.Status.ToString();
             }
         }
-        ((ManualResetEvent)_e_O.UserState).Set();
+        else
+        {
+            mPingStatus_E      = IPStatus.Unknown;
+        }
+        // Cleared before the event is set, so a caller woken by it can send the next request.
         mPingPending_B           = false;
+        ((ManualResetEvent)_e_O.UserState).Set();
     }
 }
 }
