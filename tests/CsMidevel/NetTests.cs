@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using CsMidevel.MidevelSocket;
 using Xunit;
 
@@ -60,6 +61,99 @@ namespace VGAViewer.Tests.CsMidevel
                 socket.Delete();
                 server.Delete();
             }
+        }
+
+        // A TCP server on 127.0.0.1 whose received data, as text, goes to the collection.
+        private static MidevelSocket Serve(int port, int maxClients, BlockingCollection<string> received, OnClientConnectCallback onConnect)
+        {
+            var server = new MidevelSocket(maxClients, "127.0.0.1", port, true, true);
+            Assert.True(server.Listen(4, 256, onConnect, (uint n, ref byte[] data) => { received.Add(Encoding.ASCII.GetString(data, 0, (int)n)); return true; }));
+            return server;
+        }
+
+        [Fact]
+        public void APeerClosingItsConnectionEndsTheReceivesOnIt()
+        {
+            int port = FreePort(true);
+            var atServer = new BlockingCollection<string>();
+            MidevelSocket server = Serve(port, 2, atServer, (client, count) => true);
+
+            using (var client = new TcpClient("127.0.0.1", port)) client.GetStream().Write(new byte[] { 65 }, 0, 1);
+            Assert.Equal("A", Next(atServer));
+            Assert.Equal("", Next(atServer));
+            Thread.Sleep(500);
+            Assert.Empty(atServer);
+            server.Delete();
+        }
+
+        [Fact]
+        public void AServerAtItsClientLimitClosesNewcomersAndServesAgainOnceAClientLeaves()
+        {
+            int port = FreePort(true);
+            var atServer = new BlockingCollection<string>();
+            MidevelSocket server = Serve(port, 1, atServer, (client, count) => true);
+            try
+            {
+                var first = new TcpClient("127.0.0.1", port);
+                first.GetStream().Write(new byte[] { 65 }, 0, 1);
+                Assert.Equal("A", Next(atServer));
+                using (var refused = new TcpClient("127.0.0.1", port))
+                {
+                    refused.ReceiveTimeout = 10000;
+                    Assert.Equal(0, refused.GetStream().Read(new byte[1], 0, 1));
+                }
+
+                first.Close();
+                Assert.Equal("", Next(atServer));
+                Thread.Sleep(200);
+                using (var next = new TcpClient("127.0.0.1", port)) next.GetStream().Write(new byte[] { 66 }, 0, 1);
+                Assert.Equal("B", Next(atServer));
+            }
+            finally
+            {
+                server.Delete();
+            }
+        }
+
+        [Fact]
+        public void AConnectCallbackThatThrowsDoesNotStopTheServerAccepting()
+        {
+            int port = FreePort(true);
+            var atServer = new BlockingCollection<string>();
+            int calls = 0;
+            MidevelSocket server = Serve(port, 2, atServer, (client, count) =>
+            {
+                if (Interlocked.Increment(ref calls) == 1) throw new InvalidOperationException("first client");
+                return true;
+            });
+
+            using (var first = new TcpClient("127.0.0.1", port))
+            using (var second = new TcpClient("127.0.0.1", port))
+            {
+                second.GetStream().Write(new byte[] { 66 }, 0, 1);
+                Assert.Equal("B", Next(atServer));
+            }
+            server.Delete();
+        }
+
+        [Fact]
+        public void AnAcceptedClientStaysConnectedWhenTheCallbackKeepsNoWrapper()
+        {
+            int port = FreePort(true);
+            var atServer = new BlockingCollection<string>();
+            var accepted = new ManualResetEvent(false);
+            MidevelSocket server = Serve(port, 2, atServer, (client, count) => accepted.Set());
+
+            using (var client = new TcpClient("127.0.0.1", port))
+            {
+                Assert.True(accepted.WaitOne(10000));
+                Thread.Sleep(300);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                client.GetStream().Write(new byte[] { 67 }, 0, 1);
+                Assert.Equal("C", Next(atServer));
+            }
+            server.Delete();
         }
 
         [Fact]

@@ -4,8 +4,9 @@
  * around a socket the server accepted. Listen starts an accept loop in which OnClientConnect
  * stores each new socket, wraps it, asks the connect callback whether to keep it, and starts
  * receiving on it. Connect and WaitForData start asynchronous receives. Their completions go to
- * OnDataReceived, which hands the buffer to the data callback and rearms the receive. Only
- * non-server instances can send. Static helpers convert IPv4 addresses between strings, 32-bit
+ * OnDataReceived, which hands the buffer to the data callback and rearms the receive until the
+ * TCP peer closes the connection; a server then frees that client's slot. Only non-server
+ * instances can send. Static helpers convert IPv4 addresses between strings, 32-bit
  * integers and 4-byte arrays. Failures are written to the debugger log and reported as false.
  */
 using System;
@@ -180,8 +181,8 @@ public class MidevelSocket
                 mSocket_O.Close();
                 mSocket_O = null;
             }
-            // Only indexes below mNbClient_i are visited. The slot of a rejected client is
-            // overwritten by the next accept, not cleared.
+            // Only indexes below mNbClient_i are visited; a freed slot is cleared and the last
+            // client moved into it.
             for (int _CurClient = 0; _CurClient < mNbClient_i; _CurClient++)
             {
                 if (mpWorkerSocket_O[_CurClient] != null)
@@ -358,12 +359,14 @@ public class MidevelSocket
             {
                 mpWorkerCallBack        = new AsyncCallback(OnDataReceived);
             }
-            // Create buffer to receive data
-            mMidevelSocketDataPacket_O  = new MidevelSocketDataPacket(_Socket_O, _MaxSize_U32);
+            // Create buffer to receive data; the request uses its own, as receives of other
+            // clients replace the field meanwhile.
+            MidevelSocketDataPacket _CurDataPacket_O = new MidevelSocketDataPacket(_Socket_O, _MaxSize_U32);
+            mMidevelSocketDataPacket_O  = _CurDataPacket_O;
             // Start receiving any data sent by the remote device.
             if (_Socket_O.SocketType == SocketType.Stream)
             {
-                _Socket_O.BeginReceive(mMidevelSocketDataPacket_O.mpDataBuffer_U8, 0, mMidevelSocketDataPacket_O.mpDataBuffer_U8.Length, 0, mpWorkerCallBack, mMidevelSocketDataPacket_O);
+                _Socket_O.BeginReceive(_CurDataPacket_O.mpDataBuffer_U8, 0, _CurDataPacket_O.mpDataBuffer_U8.Length, 0, mpWorkerCallBack, _CurDataPacket_O);
             }
             else
             {
@@ -376,7 +379,7 @@ public class MidevelSocket
                 }
 
                 // Udp
-                _Socket_O.BeginReceiveFrom(mMidevelSocketDataPacket_O.mpDataBuffer_U8, 0, mMidevelSocketDataPacket_O.mpDataBuffer_U8.Length, 0, ref mUdpEndPoint_O, mpWorkerCallBack, mMidevelSocketDataPacket_O);
+                _Socket_O.BeginReceiveFrom(_CurDataPacket_O.mpDataBuffer_U8, 0, _CurDataPacket_O.mpDataBuffer_U8.Length, 0, ref mUdpEndPoint_O, mpWorkerCallBack, _CurDataPacket_O);
             }
         }
         catch (Exception _e_O)
@@ -459,27 +462,43 @@ public class MidevelSocket
                 Socket _CurClientSocket_O           = mSocket_O.EndAccept(_AsyncResult_O);
                 IPEndPoint _CurIP_O                 = (IPEndPoint)_CurClientSocket_O.RemoteEndPoint;
 
-                // Add worker and inc nb worker
-                mpWorkerSocket_O[mNbClient_i]       = _CurClientSocket_O;
-                mNbClient_i++;
+                // Add worker and inc nb worker, locked against FreeClient
+                lock (mpWorkerSocket_O)
+                {
+                    mpWorkerSocket_O[mNbClient_i]   = _CurClientSocket_O;
+                    mNbClient_i++;
+                }
 
-                // Send connect callback
+                // Send connect callback. The server closes the client's socket itself, so the
+                // wrapper's finalizer must not.
                 MidevelSocket _CurClientSocket_C        = new MidevelSocket(_CurClientSocket_O, _CurParam_O.mNoDelay_B, mOnDataReadCallback);
+                GC.SuppressFinalize(_CurClientSocket_C);
                 if (mOnClientConnectCallback((MidevelSocket)_CurClientSocket_C, mNbClient_i))
                 {
                     WaitForData(_CurClientSocket_O, _CurParam_O.mMaxSize_U32);
                 }
                 else
                 {
-                    // A rejected client is shut down and closed, and the count drops back so its
-                    // slot is reused. The count is decremented nowhere else, so clients that
-                    // disconnect keep their slots.
+                    // A rejected client is shut down and closed, and its slot is freed for reuse,
+                    // as is the slot of a client that disconnects (OnDataReceived).
                     _CurClientSocket_C.Close();
                     _CurClientSocket_C  = null;
-                    mNbClient_i--;
+                    FreeClient(_CurClientSocket_O);
                 }
             }
-            // Relaunch connection
+            else
+            {
+                // Over max client: the pending connection is accepted and closed at once
+                mSocket_O.EndAccept(_AsyncResult_O).Close();
+            }
+        }
+        catch (Exception _e_O)
+        {
+            System.Diagnostics.Debugger.Log(0, "1", String.Format("OnClientConnect: {0}\r\n", _e_O.Message));
+        }
+        try
+        {
+            // Relaunch connection, also after a failure with one client
             mSocket_O.BeginAccept(new AsyncCallback(OnClientConnect), _AsyncResult_O.AsyncState);
         }
         catch (Exception _e_O)
@@ -488,12 +507,34 @@ public class MidevelSocket
         }
     }
 
+    /// <summary>
+    /// Closes an accepted client's socket and frees its slot, moving the last client into it;
+    /// a socket that is not in the table is left as it is.
+    /// </summary>
+    void FreeClient(Socket _Socket_O)
+    {
+        if (mpWorkerSocket_O != null)
+        {
+            lock (mpWorkerSocket_O)
+            {
+                int _CurClient = Array.IndexOf(mpWorkerSocket_O, _Socket_O, 0, mNbClient_i);
+                if (_CurClient >= 0)
+                {
+                    _Socket_O.Close();
+                    mNbClient_i--;
+                    mpWorkerSocket_O[_CurClient]    = mpWorkerSocket_O[mNbClient_i];
+                    mpWorkerSocket_O[mNbClient_i]   = null;
+                }
+            }
+        }
+    }
+
     void OnDataReceived(IAsyncResult _AsyncResult_O)
     {
+        MidevelSocketDataPacket _CurDataPacket_O        = (MidevelSocketDataPacket)_AsyncResult_O.AsyncState;
         try
         {
             UInt32 _BufferRead_U32                      = 0;
-            MidevelSocketDataPacket _CurDataPacket_O        = (MidevelSocketDataPacket)_AsyncResult_O.AsyncState;
 
             // TCP
             if (_CurDataPacket_O.mSocket_O.SocketType == SocketType.Stream)
@@ -523,12 +564,21 @@ public class MidevelSocket
             // Send callback(data)
             mOnDataReadCallback(_BufferRead_U32, ref _CurDataPacket_O.mpDataBuffer_U8);
 
-            // Relaunch receiving
-            WaitForData(_CurDataPacket_O.mSocket_O, (UInt32)_CurDataPacket_O.mpDataBuffer_U8.Length);
+            // Relaunch receiving, unless a TCP peer closed the connection (zero bytes read)
+            if ((_BufferRead_U32 != 0) || (_CurDataPacket_O.mSocket_O.SocketType != SocketType.Stream))
+            {
+                WaitForData(_CurDataPacket_O.mSocket_O, (UInt32)_CurDataPacket_O.mpDataBuffer_U8.Length);
+            }
+            else
+            {
+                FreeClient(_CurDataPacket_O.mSocket_O);
+            }
         }
         catch (Exception _e_O)
         {
             System.Diagnostics.Debugger.Log(0, "1", String.Format("OnDataReceived: {0}\r\n", _e_O.Message));
+            // The connection failed (e.g. reset): an accepted client's slot is freed.
+            FreeClient(_CurDataPacket_O.mSocket_O);
         }
     }
 }
