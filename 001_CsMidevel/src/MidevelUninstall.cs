@@ -42,9 +42,8 @@ namespace CsMidevel
 
                 foreach (var arg in _pArg_c)
 	            {
-                        // Split cuts at every '=', so only the text between the first and second
-                        // '=' becomes the package.
-                        pArg = arg.Split('=');
+                        // Split cuts at the first '=' only, so the package keeps any '=' of its own.
+                        pArg = arg.Split(new[] { '=' }, 2);
                         if (pArg[0].ToLower() == "/u")
                         {
                             // An argument that is exactly /u has no second part. The index error

@@ -1,7 +1,7 @@
 /*
  * Converts marshalable structures to and from raw bytes by marshalling them into a temporary
- * global-heap block and copying between that block and a managed array. The block is freed before
- * each method returns.
+ * global-heap block and copying between that block and a managed array. The block, with what
+ * marshalling allocated for its fields, is freed before each method returns.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -18,6 +18,7 @@ namespace CsMidevel.MidevelSerializator
             Marshal.StructureToPtr(AnyThing_O, pRawData_U8, false);
             byte[] RawDatas_U8 = new byte[RawSize_i];
             Marshal.Copy(pRawData_U8, RawDatas_U8, 0, RawSize_i);
+            Marshal.DestroyStructure(pRawData_U8, AnyThing_O.GetType());
             Marshal.FreeHGlobal(pRawData_U8);
             return RawDatas_U8;
         }
@@ -32,13 +33,14 @@ namespace CsMidevel.MidevelSerializator
             IntPtr pRawData_U8 = Marshal.AllocHGlobal(RawSize_i);
             Marshal.StructureToPtr(AnyThing_O, pRawData_U8, false);
             Marshal.Copy(pRawData_U8, _pRawData_U8, 0, RawSize_i);
+            Marshal.DestroyStructure(pRawData_U8, AnyThing_O.GetType());
             Marshal.FreeHGlobal(pRawData_U8);
         }
 
         /// <summary>
         /// Returns null when Offset_SL + Length_SL runs past the array; otherwise it copies at most
         /// the structure's marshalled size from that offset and marshals the result into an
-        /// instance of AnyType_O.
+        /// instance of AnyType_O; fields past a shorter length are zero.
         /// </summary>
         public static object Decode(byte[] pRawData_U8, int Offset_SL, int Length_SL, Type AnyType_O)
         {
@@ -56,6 +58,8 @@ namespace CsMidevel.MidevelSerializator
                 }
 
                 IntPtr pRawData_U8_Decoded = Marshal.AllocHGlobal(RawSize_i);
+                // Zeroes first, so fields past a shorter length decode as zero.
+                Marshal.Copy(new byte[RawSize_i], 0, pRawData_U8_Decoded, RawSize_i);
                 Marshal.Copy(pRawData_U8, Offset_SL, pRawData_U8_Decoded, Length_SL);
                 AnyThing_O = Marshal.PtrToStructure(pRawData_U8_Decoded, AnyType_O);
                 Marshal.FreeHGlobal(pRawData_U8_Decoded);
