@@ -79,7 +79,12 @@ namespace CsMidevel.MidevelCircularBuffer
         /// High-water mark of mNbElementInBuffer_U32 since construction or the last Reset.
         /// </summary>
         uint mLevelMax_U32;
-        MidevelWin32.CRITICAL_SECTION mCs_X;
+        /// <summary>
+        /// The critical section lives in unmanaged memory, since Windows forbids moving one and the
+        /// garbage collector moves this object; mCs_X refers to it.
+        /// </summary>
+        unsafe MidevelWin32.CRITICAL_SECTION* mpCs_X;
+        unsafe ref MidevelWin32.CRITICAL_SECTION mCs_X => ref *mpCs_X;
         byte mByteStreamDelimiter_U8;
 
         /// <summary>
@@ -141,6 +146,7 @@ namespace CsMidevel.MidevelCircularBuffer
             mLevelMax_U32 = 0;
             if (mMultiThreadAware_B)
             {
+                mpCs_X = (MidevelWin32.CRITICAL_SECTION*)Marshal.AllocHGlobal(sizeof(MidevelWin32.CRITICAL_SECTION));
                 MidevelWin32.InitializeCriticalSection(ref mCs_X);
             }
             if (_pCircularBufferParam_X.pData != (void*)0)
@@ -169,15 +175,16 @@ namespace CsMidevel.MidevelCircularBuffer
         }
 
         /// <summary>
-        /// Releases the critical section and, only when the storage was allocated here, the
-        /// unmanaged block; it also removes the object from finalization so the destructor does not
-        /// repeat the work.
+        /// Releases the critical section with its memory and, only when the storage was allocated
+        /// here, the unmanaged block; it also removes the object from finalization so the
+        /// destructor does not repeat the work.
         /// </summary>
         public unsafe void Delete()
         {
             if (mMultiThreadAware_B)
             {
                 MidevelWin32.DeleteCriticalSection(ref mCs_X);
+                Marshal.FreeHGlobal((IntPtr)mpCs_X);
             }
             if (mDataPreAllocated_B == false)
             {
