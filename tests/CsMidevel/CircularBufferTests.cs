@@ -80,6 +80,20 @@ namespace VGAViewer.Tests.CsMidevel
         }
 
         [Fact]
+        public void ABatchFillsTheFreeSpaceToTheLastSlot()
+        {
+            MidevelCircularBuffer buffer = NewBuffer(4);
+            Push(buffer, 1);
+            int[] more = { 2, 3, 4, 5 };
+            uint count = 4;
+
+            fixed (int* p = more) Assert.Equal(MidevelCircularBuffer.BOFERR_NO_ERROR, buffer.PushBuffer(ref count, (byte*)p));
+            Assert.Equal(3u, count);
+            Assert.Equal(new[] { 1, 2, 3, 4 }, new[] { Pop(buffer), Pop(buffer), Pop(buffer), Pop(buffer) });
+            buffer.Delete();
+        }
+
+        [Fact]
         public void SnapshotReadsCycleWithoutRemovingAndReSyncRepositions()
         {
             MidevelCircularBuffer buffer = NewBuffer(4, snapshot: true);

@@ -451,10 +451,10 @@ namespace CsMidevel.MidevelCircularBuffer
                 NbMax_U32 = mBufferCapacity_U32 - mNbElementInBuffer_U32;
                 mOverflow_B = true;
             }
-            // The batch is stored only when overwrite is on, or when count plus batch stays
-            // strictly below the capacity; for example, capacity 10 with 5 held and 3 requested
-            // stores all 3. Otherwise nothing is copied.
-            if (((mOverwrite_B == false) && ((mNbElementInBuffer_U32 + NbMax_U32) < mBufferCapacity_U32)) || (mOverwrite_B == true))
+            // The batch, clamped above to the free space, is stored when overwrite is on or when
+            // the buffer has room left; for example, capacity 10 with 5 held stores all 3 of 3
+            // requested and 5 of 8 requested. A full buffer copies nothing.
+            if (((mOverwrite_B == false) && (mNbElementInBuffer_U32 < mBufferCapacity_U32)) || (mOverwrite_B == true))
 
             {
                 for (i_U32 = 0; i_U32 < NbMax_U32; i_U32++)
