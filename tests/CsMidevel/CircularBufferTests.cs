@@ -7,11 +7,11 @@ namespace VGAViewer.Tests.CsMidevel
     // The ring buffer of 4-byte elements; the lock is the kernel32 stand-in's critical section.
     public unsafe class CircularBufferTests
     {
-        private static MidevelCircularBuffer NewBuffer(uint capacity, bool snapshot = false, bool multiThread = true)
+        private static MidevelCircularBuffer NewBuffer(uint capacity, bool snapshot = false, bool multiThread = true, bool overwrite = false)
         {
             var param = new MidevelCircularBuffer.BOFCIRCULARBUFFERPARAM(0)
             {
-                NbMaxElement_U32 = capacity, ElementSize_U32 = 4, SnapshotMode_B = snapshot, MultiThreadAware_B = multiThread
+                NbMaxElement_U32 = capacity, ElementSize_U32 = 4, SnapshotMode_B = snapshot, MultiThreadAware_B = multiThread, Overwrite_B = overwrite
             };
             var buffer = new MidevelCircularBuffer(ref param);
             Assert.Equal(MidevelCircularBuffer.BOFERR_NO_ERROR, param.ErrorCode_U32);
@@ -90,6 +90,16 @@ namespace VGAViewer.Tests.CsMidevel
             fixed (int* p = more) Assert.Equal(MidevelCircularBuffer.BOFERR_NO_ERROR, buffer.PushBuffer(ref count, (byte*)p));
             Assert.Equal(3u, count);
             Assert.Equal(new[] { 1, 2, 3, 4 }, new[] { Pop(buffer), Pop(buffer), Pop(buffer), Pop(buffer) });
+            buffer.Delete();
+        }
+
+        [Fact]
+        public void AnOverwritingPushDropsTheOldestElement()
+        {
+            MidevelCircularBuffer buffer = NewBuffer(3, overwrite: true);
+            Push(buffer, 1); Push(buffer, 2); Push(buffer, 3); Push(buffer, 4);
+
+            Assert.Equal(new[] { 2, 3, 4 }, new[] { Pop(buffer), Pop(buffer), Pop(buffer) });
             buffer.Delete();
         }
 

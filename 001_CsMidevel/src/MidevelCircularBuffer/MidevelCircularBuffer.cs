@@ -243,9 +243,10 @@ namespace CsMidevel.MidevelCircularBuffer
 
         /// <summary>
         /// Copies one element of mElementSize_U32 bytes from _pData into the push slot. Example
-        /// with capacity 4 holding 4 elements in overwrite mode: the slot is overwritten, the count
-        /// goes to 5 and is clamped back to 4, and the overflow flag is set. Without overwrite, the
-        /// same call returns BOFERR_FULL and copies nothing.
+        /// with capacity 4 holding 4 elements in overwrite mode: the oldest slot is overwritten, the
+        /// count goes to 5 and is clamped back to 4, the pop index moves on to the new oldest
+        /// element, and the overflow flag is set. Without overwrite, the same call returns
+        /// BOFERR_FULL and copies nothing.
         /// </summary>
         public unsafe uint Push(Byte* _pData)
         {
@@ -270,6 +271,7 @@ namespace CsMidevel.MidevelCircularBuffer
                 if (mNbElementInBuffer_U32 > mBufferCapacity_U32)
                 {
                     mNbElementInBuffer_U32 = mBufferCapacity_U32;
+                    mPopIndex_U32 = mPushIndex_U32;
                     mOverflow_B = true;
                 }
                 if (mNbElementInBuffer_U32 > mLevelMax_U32)
@@ -472,10 +474,12 @@ namespace CsMidevel.MidevelCircularBuffer
                 }
 
                 // In overwrite mode the loop can count past the capacity; clamping here keeps the
-                // count within range and records the overflow.
+                // count within range, moves the pop index to the oldest element left (the next slot
+                // to write, as the buffer is full) and records the overflow.
                 if (mNbElementInBuffer_U32 > mBufferCapacity_U32)
                 {
                     mNbElementInBuffer_U32 = mBufferCapacity_U32;
+                    mPopIndex_U32 = mPushIndex_U32;
                     mOverflow_B = true;
                 }
                 if (mNbElementInBuffer_U32 > mLevelMax_U32)
