@@ -79,7 +79,12 @@ namespace CsMidevel.MidevelCircularBuffer
         /// High-water mark of mNbElementInBuffer_U32 since construction or the last Reset.
         /// </summary>
         uint mLevelMax_U32;
-        MidevelWin32.CRITICAL_SECTION mCs_X;
+        /// <summary>
+        /// The critical section lives in unmanaged memory, since Windows forbids moving one and the
+        /// garbage collector moves this object; mCs_X refers to it.
+        /// </summary>
+        unsafe MidevelWin32.CRITICAL_SECTION* mpCs_X;
+        unsafe ref MidevelWin32.CRITICAL_SECTION mCs_X => ref *mpCs_X;
         byte mByteStreamDelimiter_U8;
 
         /// <summary>
@@ -141,6 +146,7 @@ namespace CsMidevel.MidevelCircularBuffer
             mLevelMax_U32 = 0;
             if (mMultiThreadAware_B)
             {
+                mpCs_X = (MidevelWin32.CRITICAL_SECTION*)Marshal.AllocHGlobal(sizeof(MidevelWin32.CRITICAL_SECTION));
                 MidevelWin32.InitializeCriticalSection(ref mCs_X);
             }
             if (_pCircularBufferParam_X.pData != (void*)0)
@@ -169,15 +175,16 @@ namespace CsMidevel.MidevelCircularBuffer
         }
 
         /// <summary>
-        /// Releases the critical section and, only when the storage was allocated here, the
-        /// unmanaged block; it also removes the object from finalization so the destructor does not
-        /// repeat the work.
+        /// Releases the critical section with its memory and, only when the storage was allocated
+        /// here, the unmanaged block; it also removes the object from finalization so the
+        /// destructor does not repeat the work.
         /// </summary>
         public unsafe void Delete()
         {
             if (mMultiThreadAware_B)
             {
                 MidevelWin32.DeleteCriticalSection(ref mCs_X);
+                Marshal.FreeHGlobal((IntPtr)mpCs_X);
             }
             if (mDataPreAllocated_B == false)
             {
@@ -236,9 +243,10 @@ namespace CsMidevel.MidevelCircularBuffer
 
         /// <summary>
         /// Copies one element of mElementSize_U32 bytes from _pData into the push slot. Example
-        /// with capacity 4 holding 4 elements in overwrite mode: the slot is overwritten, the count
-        /// goes to 5 and is clamped back to 4, and the overflow flag is set. Without overwrite, the
-        /// same call returns BOFERR_FULL and copies nothing.
+        /// with capacity 4 holding 4 elements in overwrite mode: the oldest slot is overwritten, the
+        /// count goes to 5 and is clamped back to 4, the pop index moves on to the new oldest
+        /// element, and the overflow flag is set. Without overwrite, the same call returns
+        /// BOFERR_FULL and copies nothing.
         /// </summary>
         public unsafe uint Push(Byte* _pData)
         {
@@ -263,6 +271,7 @@ namespace CsMidevel.MidevelCircularBuffer
                 if (mNbElementInBuffer_U32 > mBufferCapacity_U32)
                 {
                     mNbElementInBuffer_U32 = mBufferCapacity_U32;
+                    mPopIndex_U32 = mPushIndex_U32;
                     mOverflow_B = true;
                 }
                 if (mNbElementInBuffer_U32 > mLevelMax_U32)
@@ -444,10 +453,10 @@ namespace CsMidevel.MidevelCircularBuffer
                 NbMax_U32 = mBufferCapacity_U32 - mNbElementInBuffer_U32;
                 mOverflow_B = true;
             }
-            // The batch is stored only when overwrite is on, or when count plus batch stays
-            // strictly below the capacity; for example, capacity 10 with 5 held and 3 requested
-            // stores all 3. Otherwise nothing is copied.
-            if (((mOverwrite_B == false) && ((mNbElementInBuffer_U32 + NbMax_U32) < mBufferCapacity_U32)) || (mOverwrite_B == true))
+            // The batch, clamped above to the free space, is stored when overwrite is on or when
+            // the buffer has room left; for example, capacity 10 with 5 held stores all 3 of 3
+            // requested and 5 of 8 requested. A full buffer copies nothing.
+            if (((mOverwrite_B == false) && (mNbElementInBuffer_U32 < mBufferCapacity_U32)) || (mOverwrite_B == true))
 
             {
                 for (i_U32 = 0; i_U32 < NbMax_U32; i_U32++)
@@ -465,10 +474,12 @@ namespace CsMidevel.MidevelCircularBuffer
                 }
 
                 // In overwrite mode the loop can count past the capacity; clamping here keeps the
-                // count within range and records the overflow.
+                // count within range, moves the pop index to the oldest element left (the next slot
+                // to write, as the buffer is full) and records the overflow.
                 if (mNbElementInBuffer_U32 > mBufferCapacity_U32)
                 {
                     mNbElementInBuffer_U32 = mBufferCapacity_U32;
+                    mPopIndex_U32 = mPushIndex_U32;
                     mOverflow_B = true;
                 }
                 if (mNbElementInBuffer_U32 > mLevelMax_U32)
