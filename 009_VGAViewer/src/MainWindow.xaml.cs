@@ -242,7 +242,7 @@ namespace VGAViewer
                     // close or restart the application.
                     var fileTxt = userEngine.ReadLockFile(IpXTs[i]);
                     Log.Debug($"XT is locked by another user");
-                    ManageMachineAlreadyLocked(IpXTs[i], fileTxt.Username);
+                    if (!ManageMachineAlreadyLocked(IpXTs[i], fileTxt.Username)) return;
                 }
                 else
                 {
@@ -256,7 +256,7 @@ namespace VGAViewer
             {
                 // The title uses the facility name of the most recently added console and the
                 // first IP, prefixed with [Admin] in admin mode.
-                labTitle.Content = $"{(Admin ? "[Admin]" : "")}{RemoteConsoleManager.ManagedConsoles.Last().ServerInfo.FacilityName} ({IpXTs[0]})";
+                labTitle.Content = $"{(Admin ? "[Admin]" : "")}{RemoteConsoleManager.ManagedConsoles.LastOrDefault()?.ServerInfo.FacilityName} ({IpXTs.FirstOrDefault()})";
             }
             // Starts with the info overlay hidden, matching InfoVisible = Hidden above.
             RemoteConsoleManager.HideInfo();
@@ -285,8 +285,10 @@ namespace VGAViewer
                 if(args[start].Contains("--"))
                 {
                     key = args[start].Replace("--", "");
-                    joinedArgs.Add(key, args[start + 1]);
-                    start = start + 2;
+                    // A dashed switch last, or before another dashed switch, has no value.
+                    bool hasValue = start + 1 < args.Length && !args[start + 1].Contains("--");
+                    joinedArgs.Add(key, hasValue ? args[start + 1] : "");
+                    start = start + (hasValue ? 2 : 1);
                 }
                 else
                 {
@@ -323,9 +325,9 @@ namespace VGAViewer
         /// <summary>
         /// Asks what to do about a server whose lock names another user. Cancel goes back to
         /// configuration. Force takes over the lock (non-admin only) and adds the console. ReadOnly
-        /// adds the console without touching the lock.
+        /// adds the console without touching the lock. Returns false when the viewer was closed.
         /// </summary>
-        private void ManageMachineAlreadyLocked(string ip, string currentConnectedUser)
+        private bool ManageMachineAlreadyLocked(string ip, string currentConnectedUser)
         {
             TorbetorMessageBox MessBox = new TorbetorMessageBox($"XT {ip} is already used by user {currentConnectedUser}.\nDo you want to force this connection ?");
             MessBox.ShowDialog();
@@ -339,6 +341,7 @@ namespace VGAViewer
                     if (OpenConfigWindows() == false)
                     {
                         CloseXtViewer();
+                        return false;
                     }
                     else
                     {
@@ -356,6 +359,7 @@ namespace VGAViewer
                     AddMonitoredRemote(ip, true);
                     break;
             }
+            return true;
         }
 
         /// <summary>
@@ -449,7 +453,7 @@ namespace VGAViewer
         private void TimerOnTick(Object sender, EventArgs eventArgs)
         {
             UpdateTimer.Stop();
-            var userFile = userEngine.ReadLockFile(IpXTs[0]);
+            var userFile = IpXTs.Count > 0 ? userEngine.ReadLockFile(IpXTs[0]) : null;
             if (UserMessageLock == false && userFile != null && userFile.Username != Configuration.Instance.User && !Admin)
             {
                 UserMessageLock = true;
@@ -807,6 +811,8 @@ namespace VGAViewer
                 if (_currentIndex == completeList.Count)
                 {
                     _currentIndex = 0;
+                    // A short last page lowered _maxByPage; a new round shows full pages again.
+                    _maxByPage = Configuration.Instance.Rows * Configuration.Instance.Columns;
                     nbrElement = _maxByPage;
                 }
                 else if (nbrElement >= _maxByPage)
