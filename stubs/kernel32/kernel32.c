@@ -1,5 +1,5 @@
 /*
- * Stand-in for the few kernel32 calls that CsMidevel (001_CsMidevel/src/MidevelWin32.cs) declares,
+ * Stand-in for the few kernel32 calls that CsMidevel (CsMidevel/src/MidevelWin32.cs) declares,
  * for Mono on Linux, where CsMidevel.dll.config maps kernel32.dll to this library. Linux calls do
  * the work: a recursive pthread mutex behind CRITICAL_SECTION, memmove for RtlMoveMemory,
  * opendir/readdir for FindFirstFile/FindNextFile, and POSIX shared memory (shm_open/mmap) for
