@@ -2,7 +2,7 @@
  * Stand-in for the native LinX library (LinXApi.dll / LinXApi64.dll, private part LinxApi.Dll /
  * LinxApi64.Dll) and for the video servers it talks to. The real library and servers cannot be had;
  * this plain C library plays both ends in memory so that the bindings LinxCsApi and
- * LinxCsPrivateApi (and 005_TalraVio) run. Built as liblinxapi.so, found by Mono via <dllmap>.
+ * LinxCsPrivateApi (and TalraVio) run. Built as liblinxapi.so, found by Mono via <dllmap>.
  *
  * Servers: only addresses in 127.0.0.0/8 exist; each address has its own server state (console,
  * remote panels, clips...). Any other address fails with BOFERR_CONNECT. Server states outlive
