@@ -8,7 +8,7 @@ export MONO_IOMAP=all
 make -s -C stubs
 dotnet build VGAViewer.sln -nologo -v q
 
-# SSH host for 007: a test user with a password, sshd on 127.0.0.1:22
+# SSH host for TalraVio.Tools.Tool: a test user with a password, sshd on 127.0.0.1:22
 id vgatest >/dev/null 2>&1 || useradd -m vgatest
 echo 'vgatest:vgatest-pw' | chpasswd
 if ! (exec 3<>/dev/tcp/127.0.0.1/22) 2>/dev/null; then
@@ -16,13 +16,13 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/22) 2>/dev/null; then
   /usr/sbin/sshd -o ListenAddress=127.0.0.1 -o Port=22 -o PasswordAuthentication=yes -o KbdInteractiveAuthentication=yes -o UsePAM=yes
 fi
 
-# SNMP agent for 006 (ServerData): Debian snmpd on 127.0.0.1:161 serving stubs/snmpd/snmpd.conf
+# SNMP agent for torbetor (ServerData): Debian snmpd on 127.0.0.1:161 serving stubs/snmpd/snmpd.conf
 if ! snmpget -m '' -v2c -c public -t 1 -r 0 127.0.0.1 1.3.6.1.4.1.5353.3.2.2.1.4.0 2>/dev/null | grep -q 'Studio Test Facility'; then
   snmpd -C -c "$PWD/stubs/snmpd/snmpd.conf" -Lf /dev/null -p /tmp/vgatest-snmpd.pid udp:127.0.0.1:161
 fi
 # (the SNMP trap tests bind UDP 162 themselves and send their traps with snmptrap)
 
-# FTP host for 006 (CFTP): Debian vsftpd on 127.0.0.1, a free port given to the tests in
+# FTP host for torbetor (CFTP): Debian vsftpd on 127.0.0.1, a free port given to the tests in
 # VGATEST_FTP_PORT, the user vgaftp logging in to its home folder; stopped when this script ends
 id vgaftp >/dev/null 2>&1 || useradd -m vgaftp
 echo 'vgaftp:vgaftp-pw' | chpasswd
@@ -36,7 +36,7 @@ for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/"$VGATEST_FTP_PORT") 2>/dev/n
 
 log=$(mktemp)
 set +e
-# under Xvfb: the WinForms consoles (005) need an X display
+# under Xvfb: the WinForms consoles (TalraVio) need an X display
 xvfb-run -a dotnet test tests/Tests.csproj --no-build -nologo "$@" | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e

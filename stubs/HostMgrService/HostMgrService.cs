@@ -1,5 +1,5 @@
 // STAND-IN: a plain replacement for the host-manager (XNetMonitor) service, which is a server that
-// monitors other machines and cannot be had here. It implements 006's IHostMgr over SOAP 1.1
+// monitors other machines and cannot be had here. It implements torbetor's IHostMgr over SOAP 1.1
 // (BasicHttpBinding at http://IP:PORT/Services/XNetMonitor/XNetMonitorID) and keeps in memory the
 // hosts added, the polling parameters set and the states of its processes (discovery, trap
 // configuration, install, log extraction, keyword file upload), answering from them. It polls,

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the native library MulticamGateway.ExtC, which the managed gateway (008) calls
+ * Stand-in for the native library MulticamGateway.ExtC, which the managed gateway (Torbetor.MulticamGateway) calls
  * through NativeMethods.cs. It is not the real gateway: it serves one simulated video server at
  * each loopback address 127.x.y.z (serial number x*65536+y*256+z, SDTI number z, four recorders
  * that have been recording since the first session to it opened) and keeps servers, recorders,

@@ -181,7 +181,7 @@ namespace VGAViewer.Tests.LinX
             uint n = 4096, changed, nOut;
             Assert.Equal(0u, LINX_ReadDspPort(dsp, ref n, buf));
             Assert.True(n > 0);
-            // Decoded through 005's own declaration of the native call and its state structure.
+            // Decoded through TalraVio's own declaration of the native call and its state structure.
             var st = new LinXHelper.LINX_REMOTE_PROTOCOL_STATE(0);
             Assert.Equal(0u, LinXHelper.LINX_DecodeRemoteProtocol(dsp, n, buf, ref st, out changed, out nOut, new byte[4096]));
             string screen = Encoding.ASCII.GetString(st.pDisplayLine_U8);

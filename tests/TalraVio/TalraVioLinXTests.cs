@@ -16,7 +16,7 @@ using static LinxCsApi.LinxCsApi;
 
 namespace VGAViewer.Tests.TalraVioTests
 {
-    // 005's console, panel and print-screen jobs on the LinX stand-in (stubs/linx): each test has
+    // TalraVio's console, panel and print-screen jobs on the LinX stand-in (stubs/linx): each test has
     // its own 127.0.5.x server, whose console shows a title with its address on row 0, typed text
     // from row 2, a red box on F1 and a green one on F2 (Esc closes them).
     [Collection("LinX")]

@@ -14,7 +14,7 @@ using static TalraVio.Tools.Helper.LinXHelper;
 
 namespace VGAViewer.Tests.TalraVioTests
 {
-    // The jobs of 005 that need no server: drawing, key mapping, debug-screen files, the remote
+    // The jobs of TalraVio that need no server: drawing, key mapping, debug-screen files, the remote
     // state model and the IP helper.
     public class TalraVioOfflineTests
     {
