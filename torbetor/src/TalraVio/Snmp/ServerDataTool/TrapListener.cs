@@ -140,7 +140,7 @@ namespace TalraVio.Snmp.ServerDataTool
                             SnmpV2Packet pkt = new SnmpV2Packet();
                             pkt.decode(indata, inlen);
                             System.Console.WriteLine("** SNMP Version 2 TRAP received from {0}:", inep.ToString());
-                            if ((SnmpSharpNet.PduType)pkt.Pdu.Type != PduType.V2Trap)
+                            if (pkt.Pdu.Type != PduType.V2Trap)
                             {
                                 if (OnErrorDetected != null)
                                     OnErrorDetected(this, "NOT an SNMPv2 trap");
