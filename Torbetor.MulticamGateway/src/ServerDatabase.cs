@@ -23,8 +23,7 @@ namespace Torbetor.MulticamGateway
         {
             ValidateReadArgs(offset, count);
             
-            string value = MulticamGatewayCore.ReadServerCursor(Cursor.Cursor, offset, ref count, true);
-            return value;
+            return MulticamGatewayCore.ReadServerCursor(Cursor.Cursor, offset, ref count, true);
         }
     }
 }
