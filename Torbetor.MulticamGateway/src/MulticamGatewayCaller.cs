@@ -587,11 +587,11 @@ namespace Torbetor.MulticamGateway
         {
             try
             {
-                var inTimecode = NativeMethods.GetRecordingRangeCollection(sessionId, recorderNumber, usrTc, out int status);
+                var jsonRecordingRanges = NativeMethods.GetRecordingRangeCollection(sessionId, recorderNumber, usrTc, out int status);
 
                 HandleCallStatus(status);
 
-                return inTimecode;
+                return jsonRecordingRanges;
             }
             catch (DllNotFoundException ex)
             {
