@@ -2074,7 +2074,7 @@ public class LinxCsApi
 	public const UInt32 NACK_INVALIDDELAYVALUE = 0x21;
 	public const UInt32 NACK_TARGETALREADYEXIST = 0x22;
 	public const UInt32 NACK_FORMATERROR = 0x23;
-	public const UInt32 NACK_GROWINGCLIP_NOref = 0x24;
+	public const UInt32 NACK_GROWINGCLIP_NOOUT = 0x24;
 	public const UInt32 NACK_PLAYLISTNOTFOUND = 0x25;
 	public const UInt32 NACK_INVALIDCONFIG = 0x26;
 	public const UInt32 NACK_NOMAPPARAMETER = 0x27;
@@ -2101,7 +2101,7 @@ public class LinxCsApi
 	public const UInt32 NACK_TL_ELEM_NOTFOUND = 0x3C;
 	public const UInt32 NACK_BAD_RANGE = 0x3D;
 	public const UInt32 NACK_BAD_RANGE_IN = 0x3E;
-	public const UInt32 NACK_BAD_RANGE_ref = 0x3F;
+	public const UInt32 NACK_BAD_RANGE_OUT = 0x3F;
 	public const UInt32 NACK_UPDATE_ERROR = 0x40;
 	public const UInt32 NACK_TL_ALREADY_EXIST = 0x41;
 	public const UInt32 NACK_TL_NOT_COMPATIBLE = 0x42;
