@@ -574,8 +574,7 @@ public class LinxCsApi
 		}
 		public override string ToString()
 		{
-			string Tmp = System.String.Format("Event {0} on IdLsm {1} Umid {2} Var {3} Tc {4}", this.EventId_E, this.pClipId1_X[1], this.pClipId1_X[0], this.pClipId1_X[2], this.Tc1_X );
-			return Tmp;
+			return System.String.Format("Event {0} on IdLsm {1} Umid {2} Var {3} Tc {4}", this.EventId_E, this.pClipId1_X[1], this.pClipId1_X[0], this.pClipId1_X[2], this.Tc1_X );
 		}
 	}
 	[Serializable,StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -1079,8 +1078,7 @@ public class LinxCsApi
 		}
 		public override string ToString()
 		{
-			string Tmp = string.Format("EventParam Ticket {0} Flag 0x{1:X8} Dsp {2}", Ticket_U32, Flag_U32, DspId_E);
-			return Tmp;
+			return string.Format("EventParam Ticket {0} Flag 0x{1:X8} Dsp {2}", Ticket_U32, Flag_U32, DspId_E);
 		}
 	}
 	[Serializable,StructLayout(LayoutKind.Sequential, Pack = 1)]
