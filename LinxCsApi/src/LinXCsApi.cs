@@ -915,9 +915,9 @@ public class LinxCsApi
 		public const UInt32 cNbParallelChannels_U32 = 8;						// Max parallel Channels
 		public const UInt32 cNbMaxChannels_U32 = 32;							// Max Ports
 		public LinxCsApi.LINX_CHANNEL_FUNC Function_E ;
-		[MarshalAs(UnmanagedType.ByValArray,SizeConst=8/*cNbParallelChannels_U32*/)]
+		[MarshalAs(UnmanagedType.ByValArray,SizeConst=(int)cNbParallelChannels_U32)]
 		public LinxCsApi.LINX_SPIPPROTOCOL[] pProtocol_E ;
-		[MarshalAs(UnmanagedType.ByValArray,SizeConst=8/*cNbParallelChannels_U32*/)]
+		[MarshalAs(UnmanagedType.ByValArray,SizeConst=(int)cNbParallelChannels_U32)]
 		public UInt32[] pDsp_U32 ;
 		public LINX_CHANNELS_CONFIG(int _Unused_i)
 		{
@@ -984,7 +984,7 @@ public class LinxCsApi
 	public struct LINX_SERVERCONFIGINFO
 	{
 		public UInt32 ConfigId_U32 ;
-		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=32)]
+		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=(int)LINX_SERVERCONFIGINFO_MAX_NAME_LEN)]
 		public string pConfigName_c ;
 		public UInt32 CodecType_U32 ;
 		public UInt32 BitRate_U32 ;
@@ -1010,7 +1010,7 @@ public class LinxCsApi
 	public struct LINX_SERVERCONFIGINFOEX
 	{
 		public UInt32 ConfigId_U32 ;
-		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=32)]
+		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=(int)LINX_SERVERCONFIGINFO_MAX_NAME_LEN)]
 		public string pConfigName_c ;
 		public UInt32 NbIns_U32 ;
 		public UInt32 NbOuts_U32 ;
