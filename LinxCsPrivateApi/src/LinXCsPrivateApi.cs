@@ -354,49 +354,49 @@ namespace LinxCsPrivateApi
     {
         public const string LinXDllImportAttribute = "LinxApi.Dll";
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_LoadClipLsmt", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_LoadClipLsmt", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_LoadClipLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, ref LinxCsApi.LinxCsApi.LINX_ID _pId_X, ref LinxCsApi.LinxCsApi.LINX_TIMECODE _Timecode_X, uint _ChannelParam_U32);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_LoadPlayListLsmt", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_LoadPlayListLsmt", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_LoadPlayListLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, ref LinxCsApi.LinxCsApi.LINX_PLAYLISTPRELOADPARAM _pPreloadParam_X, uint _ChannelParam_U32);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_ChangeRemoteCtrlChannelLsmt", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_ChangeRemoteCtrlChannelLsmt", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_ChangeRemoteCtrlChannelLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, uint _ChannelMask_U32, uint _FxMode_U32);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_SelectMachineLsmt", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_SelectMachineLsmt", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_SelectMachineLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, byte[] _LocalIpAdr, UInt16 _NumMachine_U16);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_GetInitialRemoteState", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_GetInitialRemoteState", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_GetInitialRemoteState(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, ref LinxCsPrivateApi.LINX_LSMT_REMOTESTATE _pLsmtRemoteState_X);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_NetMoveClip", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_NetMoveClip", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_NetMoveClip(IntPtr _ChannelConnectionId, ref LinxCsApi.LinxCsApi.LINX_ID _pClipIdSrc_X, ref LinxCsApi.LinxCsApi.LINX_ID _pClipIdDst_X);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_CopyMoveClip", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_CopyMoveClip", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_CopyMoveClip(IntPtr _ChannelConnectionId, ref LinxCsApi.LinxCsApi.LINX_ID _pClipIdSrc_X, ref LinxCsApi.LinxCsApi.LINX_ID _pClipIdDst_X, ref LinxCsPrivateApi.LINX_COPY_CLIP_PARAM _pCopyClipParam_X);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_GenericPushClip", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_GenericPushClip", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_GenericPushClip(IntPtr _ChannelConnectionId, ref LinxCsApi.LinxCsApi.LINX_ID _pId_X, uint _MachineIdDest_U32, ref uint _pTicket_U32);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_SetLimits", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_SetLimits", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_SetLimits(IntPtr _ChannelConnectionId, ref LinxCsPrivateApi.LINX_SETLIMITS_PARAM _pParams_X);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_GetConfigParamValues", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_GetConfigParamValues", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_GetConfigParamValues(IntPtr _ChannelConnectionId, ref LinxCsPrivateApi.LINX_CONFIG_PARAM_VALUES _pConfigParamValues_X);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_SetPlaylistArchiveStatus", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_SetPlaylistArchiveStatus", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_SetPlaylistArchiveStatus(IntPtr _ChannelConnectionId, ref LinxCsApi.LinxCsApi.LINX_ID _pPlaylistId_X, ref LinxCsPrivateApi.LINX_PLAYLIST_ARCHIVE_VALUES _pArchiveValues_X);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_PlayLsmt", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_PlayLsmt", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_PlayLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, uint _ChannelParam_U32, byte _LoopMode_U8);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_RecueLsmt", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_RecueLsmt", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_RecueLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, uint _ChannelParam_U32);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_CopyClipLsmt", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_CopyClipLsmt", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_CopyClipLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, ref LinxCsApi.LinxCsApi.LINX_ID _SourceClip, ref LinxCsApi.LinxCsApi.LINX_ID _DestClip, byte CopyLong_B);
 
-        [DllImport("LinxApi.Dll", EntryPoint = "LINX_StartSessionLsmt", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(LinXDllImportAttribute, EntryPoint = "LINX_StartSessionLsmt", CallingConvention = CallingConvention.Cdecl)]
         public static extern uint LINX_StartSessionLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, byte[] _pLocalIpAdr_U8, ref LinxCsPrivateApi.LINX_LSMT_STARTSESSION _pLsmtConfig_X);
     }
 }
