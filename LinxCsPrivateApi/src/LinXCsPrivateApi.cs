@@ -59,7 +59,7 @@ namespace LinxCsPrivateApi
             public LinxCsApi.LinxCsApi.LINX_TIMECODE LimitIn_X;												// logcal timecode limits in
             public LinxCsApi.LinxCsApi.LINX_TIMECODE LimitOut_X;												// logcal timecode limits out
             public uint NbMultiChannel_U32;														// number of logical channels
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = LinxCsApi.LinxCsApi.LINX_LOGICAL_CHANNEL_SIZE)]
             public LinxCsApi.LinxCsApi.LINX_LOGICAL_CHANNEL[] pMultiChannel_E;					// logical channels
 
             // Default constructor
@@ -68,7 +68,7 @@ namespace LinxCsPrivateApi
                 LimitIn_X = new LinxCsApi.LinxCsApi.LINX_TIMECODE(0);
                 LimitOut_X = new LinxCsApi.LinxCsApi.LINX_TIMECODE(0);
                 NbMultiChannel_U32 = 0;
-                pMultiChannel_E = new LinxCsApi.LinxCsApi.LINX_LOGICAL_CHANNEL[12];
+                pMultiChannel_E = new LinxCsApi.LinxCsApi.LINX_LOGICAL_CHANNEL[LinxCsApi.LinxCsApi.LINX_LOGICAL_CHANNEL_SIZE];
 
             }
         }
