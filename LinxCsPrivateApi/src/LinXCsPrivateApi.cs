@@ -268,7 +268,7 @@ namespace LinxCsPrivateApi
         #endregion
 
 
-        #region foo
+        #region Api Access
 
         public static uint LINX_LoadClipLsmt(IntPtr _ChannelConnectionId, UInt16 _NumRemote_U16, ref LinxCsApi.LinxCsApi.LINX_ID _pId_X, ref LinxCsApi.LinxCsApi.LINX_TIMECODE _Timecode_X, uint _ChannelParam_U32)
         {
