@@ -574,8 +574,7 @@ public class LinxCsApi
 		}
 		public override string ToString()
 		{
-			string Tmp = System.String.Format("Event {0} on IdLsm {1} Umid {2} Var {3} Tc {4}", this.EventId_E, this.pClipId1_X[1], this.pClipId1_X[0], this.pClipId1_X[2], this.Tc1_X );
-			return Tmp;
+			return System.String.Format("Event {0} on IdLsm {1} Umid {2} Var {3} Tc {4}", this.EventId_E, this.pClipId1_X[1], this.pClipId1_X[0], this.pClipId1_X[2], this.Tc1_X );
 		}
 	}
 	[Serializable,StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -916,9 +915,9 @@ public class LinxCsApi
 		public const UInt32 cNbParallelChannels_U32 = 8;						// Max parallel Channels
 		public const UInt32 cNbMaxChannels_U32 = 32;							// Max Ports
 		public LinxCsApi.LINX_CHANNEL_FUNC Function_E ;
-		[MarshalAs(UnmanagedType.ByValArray,SizeConst=8/*cNbParallelChannels_U32*/)]
+		[MarshalAs(UnmanagedType.ByValArray,SizeConst=(int)cNbParallelChannels_U32)]
 		public LinxCsApi.LINX_SPIPPROTOCOL[] pProtocol_E ;
-		[MarshalAs(UnmanagedType.ByValArray,SizeConst=8/*cNbParallelChannels_U32*/)]
+		[MarshalAs(UnmanagedType.ByValArray,SizeConst=(int)cNbParallelChannels_U32)]
 		public UInt32[] pDsp_U32 ;
 		public LINX_CHANNELS_CONFIG(int _Unused_i)
 		{
@@ -985,7 +984,7 @@ public class LinxCsApi
 	public struct LINX_SERVERCONFIGINFO
 	{
 		public UInt32 ConfigId_U32 ;
-		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=32)]
+		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=(int)LINX_SERVERCONFIGINFO_MAX_NAME_LEN)]
 		public string pConfigName_c ;
 		public UInt32 CodecType_U32 ;
 		public UInt32 BitRate_U32 ;
@@ -1011,7 +1010,7 @@ public class LinxCsApi
 	public struct LINX_SERVERCONFIGINFOEX
 	{
 		public UInt32 ConfigId_U32 ;
-		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=32)]
+		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=(int)LINX_SERVERCONFIGINFO_MAX_NAME_LEN)]
 		public string pConfigName_c ;
 		public UInt32 NbIns_U32 ;
 		public UInt32 NbOuts_U32 ;
@@ -1079,8 +1078,7 @@ public class LinxCsApi
 		}
 		public override string ToString()
 		{
-			string Tmp = string.Format("EventParam Ticket {0} Flag 0x{1:X8} Dsp {2}", Ticket_U32, Flag_U32, DspId_E);
-			return Tmp;
+			return string.Format("EventParam Ticket {0} Flag 0x{1:X8} Dsp {2}", Ticket_U32, Flag_U32, DspId_E);
 		}
 	}
 	[Serializable,StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -2074,7 +2072,7 @@ public class LinxCsApi
 	public const UInt32 NACK_INVALIDDELAYVALUE = 0x21;
 	public const UInt32 NACK_TARGETALREADYEXIST = 0x22;
 	public const UInt32 NACK_FORMATERROR = 0x23;
-	public const UInt32 NACK_GROWINGCLIP_NOref = 0x24;
+	public const UInt32 NACK_GROWINGCLIP_NOOUT = 0x24;
 	public const UInt32 NACK_PLAYLISTNOTFOUND = 0x25;
 	public const UInt32 NACK_INVALIDCONFIG = 0x26;
 	public const UInt32 NACK_NOMAPPARAMETER = 0x27;
@@ -2101,7 +2099,7 @@ public class LinxCsApi
 	public const UInt32 NACK_TL_ELEM_NOTFOUND = 0x3C;
 	public const UInt32 NACK_BAD_RANGE = 0x3D;
 	public const UInt32 NACK_BAD_RANGE_IN = 0x3E;
-	public const UInt32 NACK_BAD_RANGE_ref = 0x3F;
+	public const UInt32 NACK_BAD_RANGE_OUT = 0x3F;
 	public const UInt32 NACK_UPDATE_ERROR = 0x40;
 	public const UInt32 NACK_TL_ALREADY_EXIST = 0x41;
 	public const UInt32 NACK_TL_NOT_COMPATIBLE = 0x42;
