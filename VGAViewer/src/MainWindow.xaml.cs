@@ -913,16 +913,16 @@ namespace VGAViewer
             if (selectedConsole.Length != 0)
             {
                 string dateFile = DateTime.Now.ToString("yyyyMMdd_hhmmss");
-                if (!Directory.Exists("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile))
+                if (!Directory.Exists(CustomLog.LogFolder + dateFile))
                 {
-                    Directory.CreateDirectory("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile);
+                    Directory.CreateDirectory(CustomLog.LogFolder + dateFile);
                 }
                 foreach (var console in selectedConsole)
                 {
                     PrintScreen.MakePrintScreen(console, dateFile, this.PrintScreenType);
                 }
 
-                Process.Start("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile);
+                Process.Start(CustomLog.LogFolder + dateFile);
 
             }
         }
@@ -938,16 +938,16 @@ namespace VGAViewer
             if (selectedConsole.Length != 0)
             {
                 string dateFile = DateTime.Now.ToString("yyyyMMdd_hhmmss");
-                if (!Directory.Exists("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile))
+                if (!Directory.Exists(CustomLog.LogFolder + dateFile))
                 {
-                    Directory.CreateDirectory("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile);
+                    Directory.CreateDirectory(CustomLog.LogFolder + dateFile);
                 }
                 foreach (var console in selectedConsole)
                 {
                     PrintScreen.SendPrintscreenOnftp(console, dateFile);
                 }
 
-                System.IO.Directory.Delete("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile);
+                System.IO.Directory.Delete(CustomLog.LogFolder + dateFile);
 
             }
         }
