@@ -331,9 +331,8 @@ namespace VGAViewer
         {
             TorbetorMessageBox MessBox = new TorbetorMessageBox($"XT {ip} is already used by user {currentConnectedUser}.\nDo you want to force this connection ?");
             MessBox.ShowDialog();
-            EWinStatus MBoxResult = MessBox.ResultStatus;
 
-            switch (MBoxResult)
+            switch (MessBox.ResultStatus)
             {
                 case EWinStatus.Cancel:
                     // If the dialog is cancelled the viewer closes. Otherwise the process restarts
@@ -457,8 +456,7 @@ namespace VGAViewer
             if (UserMessageLock == false && userFile != null && userFile.Username != Configuration.Instance.User && !Admin)
             {
                 UserMessageLock = true;
-                var temp = new TorbetorMessageError($"User {userFile.Username} is connected and controls this server", Brushes.WhiteSmoke);
-                temp.ShowDialog();
+                new TorbetorMessageError($"User {userFile.Username} is connected and controls this server", Brushes.WhiteSmoke).ShowDialog();
             }
 
             UpdateTimer.Start();
@@ -1248,8 +1246,7 @@ namespace VGAViewer
         public void AddAppender(string loggerName, IAppender appender)
         {
             Log = LogManager.GetLogger(loggerName);
-            Logger log = ((log4net.Repository.Hierarchy.Logger)Log.Logger);
-            log.AddAppender(appender);
+            ((Logger)Log.Logger).AddAppender(appender);
         }
 
     }
