@@ -802,7 +802,7 @@ namespace VGAViewer
 
             int nbrElement = 0;
 
-            if (completeList.ToList().Count >= _maxByPage)
+            if (completeList.Count >= _maxByPage)
             {
                 nbrElement = completeList.Count - _currentIndex;
 
@@ -822,7 +822,7 @@ namespace VGAViewer
                     _currentIndex = 0;
                 }
 
-                subList = new List<string>(completeList.ToList().GetRange(_currentIndex, nbrElement));
+                subList = completeList.GetRange(_currentIndex, nbrElement);
                 _currentIndex += nbrElement;
 
                 if (subList.Count < _maxByPage)
@@ -832,10 +832,6 @@ namespace VGAViewer
                     {
                         _maxByPage += 1;
                     }
-                }
-                else
-                {
-                    _maxByPage = _maxByPage;
                 }
             }
             // Prints the cursor after advancing and the number of items taken, not a start and end
