@@ -240,9 +240,9 @@ namespace VGAViewer
                 {
                     // Read again here to get the owner's name for the prompt. That prompt can also
                     // close or restart the application.
-                    var fileTxt = userEngine.ReadLockFile(IpXTs[i]);
+                    var userLock = userEngine.ReadLockFile(IpXTs[i]);
                     Log.Debug($"XT is locked by another user");
-                    if (!ManageMachineAlreadyLocked(IpXTs[i], fileTxt.Username)) return;
+                    if (!ManageMachineAlreadyLocked(IpXTs[i], userLock.Username)) return;
                 }
                 else
                 {
@@ -506,8 +506,8 @@ namespace VGAViewer
             if (ZommedMode)
             {
                 List<string> zoomedList = new List<string>();
-                foreach (var selected in RemoteConsoleManager.ManagedConsoles.Where(wpf => wpf.IsSelected)
-                    .Select(wpf => wpf.IPAddress.ToString()).ToList())
+                foreach (var selected in RemoteConsoleManager.ManagedConsoles.Where(console => console.IsSelected)
+                    .Select(console => console.IPAddress.ToString()).ToList())
                 {
                     zoomedList.Add(selected);
                 }
@@ -709,7 +709,7 @@ namespace VGAViewer
             System.Console.WriteLine(e);
 
             byte[] lineCode = KeyboardToLinxConverter.KeyEventToConsoleKey(e);
-            KeyboardToLinxConverter.SendUp(RemoteConsoleManager.ManagedConsoles.Where(mngt => mngt.IsSelected).ToArray(), lineCode);
+            KeyboardToLinxConverter.SendUp(RemoteConsoleManager.ManagedConsoles.Where(console => console.IsSelected).ToArray(), lineCode);
         }
 
         /// <summary>
@@ -903,7 +903,7 @@ namespace VGAViewer
         private void GetPrintscreenFromSelectedConsole()
         {
             var selectedConsole =
-                RemoteConsoleManager.ManagedConsoles.Where(mngt => mngt.IsSelected).ToArray();
+                RemoteConsoleManager.ManagedConsoles.Where(console => console.IsSelected).ToArray();
             if (selectedConsole.Length != 0)
             {
                 string dateFile = DateTime.Now.ToString("yyyyMMdd_hhmmss");
@@ -928,7 +928,7 @@ namespace VGAViewer
         private void MakeFtpPrintscreenFromSelectedConsole()
         {
             var selectedConsole =
-                RemoteConsoleManager.ManagedConsoles.Where(mngt => mngt.IsSelected).ToArray();
+                RemoteConsoleManager.ManagedConsoles.Where(console => console.IsSelected).ToArray();
             if (selectedConsole.Length != 0)
             {
                 string dateFile = DateTime.Now.ToString("yyyyMMdd_hhmmss");
@@ -996,9 +996,9 @@ namespace VGAViewer
 
         private void AboutButton_OnClick(object sender, RoutedEventArgs e)
         {
-            TorbetorAboutBox test = new TorbetorAboutBox();
-            test.Owner = this;
-            test.ShowDialog();
+            TorbetorAboutBox aboutBox = new TorbetorAboutBox();
+            aboutBox.Owner = this;
+            aboutBox.ShowDialog();
         }
 
         private void MainWindow_OnMouseWheel(object sender, MouseWheelEventArgs e)
@@ -1221,7 +1221,7 @@ namespace VGAViewer
             byte[] lineCode = KeyboardToLinxConverter.KeyEventToConsoleKey(e);
             if (!lineCode.All(singleByte => singleByte == 0x00))
             {
-                KeyboardToLinxConverter.SendUp(RemoteConsoleManager.ManagedConsoles.Where(mngt => mngt.IsSelected).ToArray(), lineCode);
+                KeyboardToLinxConverter.SendUp(RemoteConsoleManager.ManagedConsoles.Where(console => console.IsSelected).ToArray(), lineCode);
             }
         }
 
