@@ -572,10 +572,7 @@ namespace VGAViewer
         }
         
 
-        /// <summary>
-        /// Despite its name, SetFocusOnParent only advances to the next page.
-        /// </summary>
-        public ICommand NextPageCommand => new DelegateCommand(SetFocusOnParent);
+        public ICommand NextPageCommand => new DelegateCommand(ShowNextPage);
 
         public ICommand SelectAllCommand => new DelegateCommand(SelectAll);
 
@@ -765,12 +762,12 @@ namespace VGAViewer
             SelectedConsole = RemoteConsoleManager.ManagedConsoles.Count;
         }
 
-        private void SetFocusOnParent(object sender, ExecutedRoutedEventArgs e)
+        private void ShowNextPage(object sender, ExecutedRoutedEventArgs e)
         {
-            SetFocusOnParent();
+            ShowNextPage();
         }
 
-        private void SetFocusOnParent()
+        private void ShowNextPage()
         {
             NextPageWindows();
         }
