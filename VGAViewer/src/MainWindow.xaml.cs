@@ -240,9 +240,9 @@ namespace VGAViewer
                 {
                     // Read again here to get the owner's name for the prompt. That prompt can also
                     // close or restart the application.
-                    var fileTxt = userEngine.ReadLockFile(IpXTs[i]);
+                    var userLock = userEngine.ReadLockFile(IpXTs[i]);
                     Log.Debug($"XT is locked by another user");
-                    if (!ManageMachineAlreadyLocked(IpXTs[i], fileTxt.Username)) return;
+                    if (!ManageMachineAlreadyLocked(IpXTs[i], userLock.Username)) return;
                 }
                 else
                 {
@@ -331,9 +331,8 @@ namespace VGAViewer
         {
             TorbetorMessageBox MessBox = new TorbetorMessageBox($"XT {ip} is already used by user {currentConnectedUser}.\nDo you want to force this connection ?");
             MessBox.ShowDialog();
-            EWinStatus MBoxResult = MessBox.ResultStatus;
 
-            switch (MBoxResult)
+            switch (MessBox.ResultStatus)
             {
                 case EWinStatus.Cancel:
                     // If the dialog is cancelled the viewer closes. Otherwise the process restarts
@@ -457,8 +456,7 @@ namespace VGAViewer
             if (UserMessageLock == false && userFile != null && userFile.Username != Configuration.Instance.User && !Admin)
             {
                 UserMessageLock = true;
-                var temp = new TorbetorMessageError($"User {userFile.Username} is connected and controls this server", Brushes.WhiteSmoke);
-                temp.ShowDialog();
+                new TorbetorMessageError($"User {userFile.Username} is connected and controls this server", Brushes.WhiteSmoke).ShowDialog();
             }
 
             UpdateTimer.Start();
@@ -508,8 +506,8 @@ namespace VGAViewer
             if (ZommedMode)
             {
                 List<string> zoomedList = new List<string>();
-                foreach (var selected in RemoteConsoleManager.ManagedConsoles.Where(wpf => wpf.IsSelected)
-                    .Select(wpf => wpf.IPAddress.ToString()).ToList())
+                foreach (var selected in RemoteConsoleManager.ManagedConsoles.Where(console => console.IsSelected)
+                    .Select(console => console.IPAddress.ToString()).ToList())
                 {
                     zoomedList.Add(selected);
                 }
@@ -574,10 +572,7 @@ namespace VGAViewer
         }
         
 
-        /// <summary>
-        /// Despite its name, SetFocusOnParent only advances to the next page.
-        /// </summary>
-        public ICommand NextPageCommand => new DelegateCommand(SetFocusOnParent);
+        public ICommand NextPageCommand => new DelegateCommand(ShowNextPage);
 
         public ICommand SelectAllCommand => new DelegateCommand(SelectAll);
 
@@ -711,7 +706,7 @@ namespace VGAViewer
             System.Console.WriteLine(e);
 
             byte[] lineCode = KeyboardToLinxConverter.KeyEventToConsoleKey(e);
-            KeyboardToLinxConverter.SendUp(RemoteConsoleManager.ManagedConsoles.Where(mngt => mngt.IsSelected).ToArray(), lineCode);
+            KeyboardToLinxConverter.SendUp(RemoteConsoleManager.ManagedConsoles.Where(console => console.IsSelected).ToArray(), lineCode);
         }
 
         /// <summary>
@@ -767,12 +762,12 @@ namespace VGAViewer
             SelectedConsole = RemoteConsoleManager.ManagedConsoles.Count;
         }
 
-        private void SetFocusOnParent(object sender, ExecutedRoutedEventArgs e)
+        private void ShowNextPage(object sender, ExecutedRoutedEventArgs e)
         {
-            SetFocusOnParent();
+            ShowNextPage();
         }
 
-        private void SetFocusOnParent()
+        private void ShowNextPage()
         {
             NextPageWindows();
         }
@@ -804,7 +799,7 @@ namespace VGAViewer
 
             int nbrElement = 0;
 
-            if (completeList.ToList().Count >= _maxByPage)
+            if (completeList.Count >= _maxByPage)
             {
                 nbrElement = completeList.Count - _currentIndex;
 
@@ -824,7 +819,7 @@ namespace VGAViewer
                     _currentIndex = 0;
                 }
 
-                subList = new List<string>(completeList.ToList().GetRange(_currentIndex, nbrElement));
+                subList = completeList.GetRange(_currentIndex, nbrElement);
                 _currentIndex += nbrElement;
 
                 if (subList.Count < _maxByPage)
@@ -834,10 +829,6 @@ namespace VGAViewer
                     {
                         _maxByPage += 1;
                     }
-                }
-                else
-                {
-                    _maxByPage = _maxByPage;
                 }
             }
             // Prints the cursor after advancing and the number of items taken, not a start and end
@@ -909,20 +900,20 @@ namespace VGAViewer
         private void GetPrintscreenFromSelectedConsole()
         {
             var selectedConsole =
-                RemoteConsoleManager.ManagedConsoles.Where(mngt => mngt.IsSelected).ToArray();
+                RemoteConsoleManager.ManagedConsoles.Where(console => console.IsSelected).ToArray();
             if (selectedConsole.Length != 0)
             {
                 string dateFile = DateTime.Now.ToString("yyyyMMdd_hhmmss");
-                if (!Directory.Exists("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile))
+                if (!Directory.Exists(CustomLog.LogFolder + dateFile))
                 {
-                    Directory.CreateDirectory("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile);
+                    Directory.CreateDirectory(CustomLog.LogFolder + dateFile);
                 }
                 foreach (var console in selectedConsole)
                 {
                     PrintScreen.MakePrintScreen(console, dateFile, this.PrintScreenType);
                 }
 
-                Process.Start("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile);
+                Process.Start(CustomLog.LogFolder + dateFile);
 
             }
         }
@@ -934,20 +925,20 @@ namespace VGAViewer
         private void MakeFtpPrintscreenFromSelectedConsole()
         {
             var selectedConsole =
-                RemoteConsoleManager.ManagedConsoles.Where(mngt => mngt.IsSelected).ToArray();
+                RemoteConsoleManager.ManagedConsoles.Where(console => console.IsSelected).ToArray();
             if (selectedConsole.Length != 0)
             {
                 string dateFile = DateTime.Now.ToString("yyyyMMdd_hhmmss");
-                if (!Directory.Exists("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile))
+                if (!Directory.Exists(CustomLog.LogFolder + dateFile))
                 {
-                    Directory.CreateDirectory("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile);
+                    Directory.CreateDirectory(CustomLog.LogFolder + dateFile);
                 }
                 foreach (var console in selectedConsole)
                 {
                     PrintScreen.SendPrintscreenOnftp(console, dateFile);
                 }
 
-                System.IO.Directory.Delete("C:\\TORBETORLogs\\ServerTest\\XTViewer\\" + dateFile);
+                System.IO.Directory.Delete(CustomLog.LogFolder + dateFile);
 
             }
         }
@@ -1002,9 +993,9 @@ namespace VGAViewer
 
         private void AboutButton_OnClick(object sender, RoutedEventArgs e)
         {
-            TorbetorAboutBox test = new TorbetorAboutBox();
-            test.Owner = this;
-            test.ShowDialog();
+            TorbetorAboutBox aboutBox = new TorbetorAboutBox();
+            aboutBox.Owner = this;
+            aboutBox.ShowDialog();
         }
 
         private void MainWindow_OnMouseWheel(object sender, MouseWheelEventArgs e)
@@ -1227,7 +1218,7 @@ namespace VGAViewer
             byte[] lineCode = KeyboardToLinxConverter.KeyEventToConsoleKey(e);
             if (!lineCode.All(singleByte => singleByte == 0x00))
             {
-                KeyboardToLinxConverter.SendUp(RemoteConsoleManager.ManagedConsoles.Where(mngt => mngt.IsSelected).ToArray(), lineCode);
+                KeyboardToLinxConverter.SendUp(RemoteConsoleManager.ManagedConsoles.Where(console => console.IsSelected).ToArray(), lineCode);
             }
         }
 
@@ -1248,8 +1239,7 @@ namespace VGAViewer
         public void AddAppender(string loggerName, IAppender appender)
         {
             Log = LogManager.GetLogger(loggerName);
-            Logger log = ((log4net.Repository.Hierarchy.Logger)Log.Logger);
-            log.AddAppender(appender);
+            ((Logger)Log.Logger).AddAppender(appender);
         }
 
     }
