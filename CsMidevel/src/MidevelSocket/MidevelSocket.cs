@@ -373,8 +373,7 @@ public class MidevelSocket
                 // Bind to any local endpoint if not yet bound
                 if (mSocket_O.LocalEndPoint == null)
                 {
-                    IPEndPoint _CurIP_O = new IPEndPoint(IPAddress.Any, 0);
-                    mUdpEndPoint_O      = (EndPoint)_CurIP_O;
+                    mUdpEndPoint_O      = new IPEndPoint(IPAddress.Any, 0);
                     mSocket_O.Bind(mUdpEndPoint_O);
                 }
 
@@ -473,7 +472,7 @@ public class MidevelSocket
                 // wrapper's finalizer must not.
                 MidevelSocket _CurClientSocket_C        = new MidevelSocket(_CurClientSocket_O, _CurParam_O.mNoDelay_B, mOnDataReadCallback);
                 GC.SuppressFinalize(_CurClientSocket_C);
-                if (mOnClientConnectCallback((MidevelSocket)_CurClientSocket_C, mNbClient_i))
+                if (mOnClientConnectCallback(_CurClientSocket_C, mNbClient_i))
                 {
                     WaitForData(_CurClientSocket_O, _CurParam_O.mMaxSize_U32);
                 }
