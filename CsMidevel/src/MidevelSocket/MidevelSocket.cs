@@ -207,11 +207,11 @@ public class MidevelSocket
     {
         IPAddress _IPAddr = IPAddress.Parse(_pIPAddr_c);
         UInt32 _IPAddr_U32;
-        byte[] _pIPAddr_c8 = _IPAddr.GetAddressBytes();
-        _IPAddr_U32 = (UInt32)_pIPAddr_c8[3] << 24;
-        _IPAddr_U32 += (UInt32)_pIPAddr_c8[2] << 16;
-        _IPAddr_U32 += (UInt32)_pIPAddr_c8[1] << 8;
-        _IPAddr_U32 += (UInt32)_pIPAddr_c8[0];
+        byte[] _pIPAddr_U8 = _IPAddr.GetAddressBytes();
+        _IPAddr_U32 = (UInt32)_pIPAddr_U8[3] << 24;
+        _IPAddr_U32 += (UInt32)_pIPAddr_U8[2] << 16;
+        _IPAddr_U32 += (UInt32)_pIPAddr_U8[1] << 8;
+        _IPAddr_U32 += (UInt32)_pIPAddr_U8[0];
         return _IPAddr_U32;
     }
     /// <summary>
