@@ -200,8 +200,7 @@ public class MidevelSocket
 
     public static string LongToIPAddress(UInt32 _IPAddr_U32)
     {
-        IPAddress _IPAddr = new IPAddress(_IPAddr_U32);
-        return _IPAddr.ToString();
+        return new IPAddress(_IPAddr_U32).ToString();
     }
     public static UInt32 IPAddressToLong(string _pIPAddr_c)
     {
@@ -232,33 +231,27 @@ public class MidevelSocket
         // Each byte is promoted to int before shifting, and shifts bind tighter than |, so the
         // four octets land in separate bytes. An octet of 128 or more in [0] makes the int
         // negative, and the cast back to UInt32 keeps its bits.
-        UInt32 _IPAddr_U32 = (UInt32)(_pIPAddr_U8[3] | _pIPAddr_U8[2] << 8 | _pIPAddr_U8[1] << 16 | _pIPAddr_U8[0] << 24);
-        return _IPAddr_U32;
+        return (UInt32)(_pIPAddr_U8[3] | _pIPAddr_U8[2] << 8 | _pIPAddr_U8[1] << 16 | _pIPAddr_U8[0] << 24);
     }
     /// <summary>
     /// For an IPv6 string, GetAddressBytes returns 16 bytes, not 4.
     /// </summary>
     public static byte[] IPAddressToByte(string _pIPAddr_c)
     {
-        IPAddress _IPAddr = IPAddress.Parse(_pIPAddr_c);
-        byte[] _pIPAddr_U8 = _IPAddr.GetAddressBytes();
-        return _pIPAddr_U8;
+        return IPAddress.Parse(_pIPAddr_c).GetAddressBytes();
     }
     public static string ByteToIPAddressString(byte[] _pIPAddr_U8)
     {
-        string _IPAddrStr_c = _pIPAddr_U8[0] + "." + _pIPAddr_U8[1] + "." + _pIPAddr_U8[2] + "." + _pIPAddr_U8[3];
-        return _IPAddrStr_c;
+        return _pIPAddr_U8[0] + "." + _pIPAddr_U8[1] + "." + _pIPAddr_U8[2] + "." + _pIPAddr_U8[3];
     }
     public static string LongToIPAddressString(UInt32 _IPAddr_U32)
     {
-        string _IPAddrStr_c = ((_IPAddr_U32 >> 24) & 0xFF) + "." + ((_IPAddr_U32 >> 16) & 0xFF) + "." + ((_IPAddr_U32 >> 8) & 0xFF) + "." + (_IPAddr_U32 & 0xFF);
-        return _IPAddrStr_c;
+        return ((_IPAddr_U32 >> 24) & 0xFF) + "." + ((_IPAddr_U32 >> 16) & 0xFF) + "." + ((_IPAddr_U32 >> 8) & 0xFF) + "." + (_IPAddr_U32 & 0xFF);
     }
     public static bool IsIPAddressNull(byte[] _pIPAddr_U8)
     {
         // Throws IndexOutOfRangeException for an array shorter than four bytes.
-        bool _IPAddr_B = (_pIPAddr_U8[0] == 0) && (_pIPAddr_U8[1] == 0) && (_pIPAddr_U8[2] == 0) && (_pIPAddr_U8[3] == 0);
-        return _IPAddr_B;
+        return (_pIPAddr_U8[0] == 0) && (_pIPAddr_U8[1] == 0) && (_pIPAddr_U8[2] == 0) && (_pIPAddr_U8[3] == 0);
     }
     public static void DumpSocketBuffer(string _pTxt_c, UInt32 _Nb_U32, byte[] _pData_U8)
     {
