@@ -261,7 +261,7 @@ namespace CsMidevel.MidevelCircularBuffer
             {
                 // Byte offset is slot index times element size, e.g. push index 3 with 4-byte
                 // elements writes at offset 12.
-                MidevelWin32.CopyMemory((Byte*)(mpData_T + mPushIndex_U32 * (uint)mElementSize_U32), _pData, (uint)mElementSize_U32);
+                MidevelWin32.CopyMemory(mpData_T + mPushIndex_U32 * mElementSize_U32, _pData, mElementSize_U32);
                 mNbElementInBuffer_U32++;
                 mPushIndex_U32++;
                 if (mPushIndex_U32 >= mBufferCapacity_U32)
@@ -314,7 +314,7 @@ namespace CsMidevel.MidevelCircularBuffer
             {
                 if (mSnapshotMode_B == true)
                 {
-                    MidevelWin32.CopyMemory(_pData, (Byte*)(mpData_T + mPopSnapshotIndex_U32 * (uint)mElementSize_U32), (uint)mElementSize_U32);
+                    MidevelWin32.CopyMemory(_pData, mpData_T + mPopSnapshotIndex_U32 * mElementSize_U32, mElementSize_U32);
                     mPopSnapshotIndex_U32++;
                     if (mPopSnapshotIndex_U32 >= mNbElementInBuffer_U32)
                     {
@@ -323,7 +323,7 @@ namespace CsMidevel.MidevelCircularBuffer
                 }
                 else
                 {
-                    MidevelWin32.CopyMemory(_pData, (Byte*)(mpData_T + mPopIndex_U32 * mElementSize_U32), (uint)mElementSize_U32);
+                    MidevelWin32.CopyMemory(_pData, mpData_T + mPopIndex_U32 * mElementSize_U32, mElementSize_U32);
                     mNbElementInBuffer_U32--;
                     mPopIndex_U32++;
                     if (mPopIndex_U32 >= mBufferCapacity_U32)
@@ -367,11 +367,11 @@ namespace CsMidevel.MidevelCircularBuffer
             {
                 if (mSnapshotMode_B == true)
                 {
-                    MidevelWin32.CopyMemory(_pData, (Byte*)(mpData_T + mPopSnapshotIndex_U32 * (uint)mElementSize_U32), (uint)mElementSize_U32);
+                    MidevelWin32.CopyMemory(_pData, mpData_T + mPopSnapshotIndex_U32 * mElementSize_U32, mElementSize_U32);
                 }
                 else
                 {
-                    MidevelWin32.CopyMemory(_pData, (Byte*)(mpData_T + mPopIndex_U32 * (uint)mElementSize_U32), (uint)mElementSize_U32);
+                    MidevelWin32.CopyMemory(_pData, mpData_T + mPopIndex_U32 * mElementSize_U32, mElementSize_U32);
                 }
 
                 Error_U32 = BOFERR_NO_ERROR;
@@ -461,7 +461,7 @@ namespace CsMidevel.MidevelCircularBuffer
             {
                 for (i_U32 = 0; i_U32 < NbMax_U32; i_U32++)
                 {
-                    MidevelWin32.CopyMemory((Byte*)(mpData_T + mPushIndex_U32 * (uint)mElementSize_U32), _pData, (uint)mElementSize_U32);
+                    MidevelWin32.CopyMemory(mpData_T + mPushIndex_U32 * mElementSize_U32, _pData, mElementSize_U32);
                     mNbElementInBuffer_U32++;
                     mPushIndex_U32++;
                     if (mPushIndex_U32 >= mBufferCapacity_U32)
@@ -535,7 +535,7 @@ namespace CsMidevel.MidevelCircularBuffer
                 {
                     for (i_U32 = 0; i_U32 < NbMax_U32; i_U32++)
                     {
-                        MidevelWin32.CopyMemory(_pData, (byte*)(mpData_T + mPopSnapshotIndex_U32 * (uint)mElementSize_U32), (uint)mElementSize_U32);
+                        MidevelWin32.CopyMemory(_pData, mpData_T + mPopSnapshotIndex_U32 * mElementSize_U32, mElementSize_U32);
                         mPopSnapshotIndex_U32++;
                         if (mPopSnapshotIndex_U32 >= mNbElementInBuffer_U32)
                         {
@@ -548,7 +548,7 @@ namespace CsMidevel.MidevelCircularBuffer
                 {
                     for (i_U32 = 0; i_U32 < NbMax_U32; i_U32++)
                     {
-                        MidevelWin32.CopyMemory(_pData, (byte*)(mpData_T + mPopIndex_U32 * mElementSize_U32), (uint)mElementSize_U32);
+                        MidevelWin32.CopyMemory(_pData, mpData_T + mPopIndex_U32 * mElementSize_U32, mElementSize_U32);
                         mNbElementInBuffer_U32--;
                         mPopIndex_U32++;
                         if (mPopIndex_U32 >= mBufferCapacity_U32)
