@@ -218,9 +218,9 @@ namespace CsMidevel.MidevelCircularBuffer
         /// </summary>
         public Boolean IsBufferOverflow()
         {
-            Boolean mTmp_B = mOverflow_B;
+            Boolean Overflow_B = mOverflow_B;
             mOverflow_B = false;
-            return mTmp_B;
+            return Overflow_B;
         }
 
         public uint GetMaxLevel()
