@@ -225,8 +225,7 @@ namespace CsMidevel.MidevelCircularBuffer
 
         public uint GetMaxLevel()
         {
-            uint Tmp_U32 = mLevelMax_U32;
-            return Tmp_U32;
+            return mLevelMax_U32;
         }
 
         /// <summary>
