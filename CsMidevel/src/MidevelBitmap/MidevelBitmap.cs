@@ -117,14 +117,14 @@ namespace CsMidevel.MidevelBitmap
         /// </summary>
         public Boolean SetCrtSubBitmap(Int32 _CrtSubBitmap_i)
         {
-            Boolean Error_B = false;
+            Boolean Ok_B = false;
 
             if (_CrtSubBitmap_i < mNbSubBitmap_i)
             {
                 mCrtSubBitmap_i = _CrtSubBitmap_i;
-                Error_B = true;
+                Ok_B = true;
             }
-            return Error_B;
+            return Ok_B;
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace CsMidevel.MidevelBitmap
         /// </summary>
         public Boolean UnlockBitmapData32()
         {
-            Boolean Error_B = false;
+            Boolean Ok_B = false;
 
             if ((mBitmap_O != null) && (mpLockedDataBitmap32 != IntPtr.Zero))
             {
@@ -246,13 +246,13 @@ namespace CsMidevel.MidevelBitmap
                     mBitmap_O.UnlockBits(mBitmapData_O);
                     mpLockedDataBitmap32 = IntPtr.Zero;
                     mBitmapData_O = null;
-                    Error_B = true;
+                    Ok_B = true;
                 }
                 catch
                 {
                 }
             }
-            return Error_B;
+            return Ok_B;
         }
 
         /// <summary>
@@ -261,14 +261,14 @@ namespace CsMidevel.MidevelBitmap
         /// </summary>
         public Boolean Show(Graphics _Graphic_O, Int32 _x_i, Int32 _y_i)
         {
-            Boolean Error_B = false;
+            Boolean Ok_B = false;
 
             if ((mBitmap_O != null) && (_Graphic_O != null))
             {
                 _Graphic_O.DrawImage(mBitmap_O, new Rectangle(_x_i, _y_i, mSubBitmapWidth_i, mHeight_i), new Rectangle(mSubBitmapWidth_i * mCrtSubBitmap_i, 0, mSubBitmapWidth_i, mHeight_i), GraphicsUnit.Pixel);
-                Error_B = true;
+                Ok_B = true;
             }
-            return Error_B;
+            return Ok_B;
         }
 
     }
