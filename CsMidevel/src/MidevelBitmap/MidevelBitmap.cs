@@ -135,7 +135,7 @@ namespace CsMidevel.MidevelBitmap
         /// </summary>
         public void CenterRotate(Single _Angle_f)
         {
-            Bitmap AlphaEstimator = null;
+            Bitmap RotatedDial = null;
             Int32 x_i, y_i;
             Graphics MyGrap;
             SolidBrush BlackBrush;
@@ -147,9 +147,9 @@ namespace CsMidevel.MidevelBitmap
                     SimpleDial = mBitmap_O;
                 }
 
-                AlphaEstimator = new Bitmap(SimpleDial);
+                RotatedDial = new Bitmap(SimpleDial);
 
-                MyGrap = Graphics.FromImage(AlphaEstimator);
+                MyGrap = Graphics.FromImage(RotatedDial);
                 BlackBrush = new SolidBrush(Color.FromArgb(DialRadius, DialRadius, DialRadius));
 
                 x_i = (Int32)(Math.Sin(_Angle_f/5) * DialRadius);
@@ -164,7 +164,7 @@ namespace CsMidevel.MidevelBitmap
                 {
                     mBitmap_O.Dispose();
                 }
-                mBitmap_O = AlphaEstimator;
+                mBitmap_O = RotatedDial;
             }
         }
 
