@@ -150,7 +150,7 @@ namespace CsMidevel.MidevelBitmap
                 RotatedDial = new Bitmap(SimpleDial);
 
                 MyGrap = Graphics.FromImage(RotatedDial);
-                BlackBrush = new SolidBrush(Color.FromArgb(DialRadius, DialRadius, DialRadius));
+                BlackBrush = new SolidBrush(Color.FromArgb(60, 60, 60));
 
                 x_i = (Int32)(Math.Sin(_Angle_f/5) * DialRadius);
                 y_i = (Int32)(Math.Cos(_Angle_f/5) * DialRadius);
