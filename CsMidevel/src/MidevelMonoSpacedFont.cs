@@ -28,7 +28,7 @@ namespace CsMidevel
             /// </summary>
             public MidevelMonoSpacedFont(string _pFontName_c, int _Size_i, Color _FontForeColor_O, Color _FontBackColor_O, int _MonoCharWidth_i, int _MonoCharHeight_i,int _OffsetX_i,int _OffsetY_i)
             {
-                Font      tFont_c  = null;
+                Font      tFont_O  = null;
                 SolidBrush tBrushA = null;
                 SolidBrush tBrushB = null;
                 Graphics tGraphics = null;
@@ -42,7 +42,7 @@ namespace CsMidevel
                     mFontForeColor_O = _FontForeColor_O;
                     mFontBackColor_O = _FontBackColor_O;
 
-                    tFont_c = new Font(_pFontName_c, _Size_i);
+                    tFont_O = new Font(_pFontName_c, _Size_i);
 
                     tBrushA = new SolidBrush(mFontForeColor_O);
                     tBrushB = new SolidBrush(mFontBackColor_O);
@@ -63,13 +63,13 @@ namespace CsMidevel
                         // filled.
                         tGraphics.FillRectangle(tBrushB, i * mMonoCharWidth_i, 0, mMonoCharWidth_i, mMonoCharHeight_i);
                         // The offsets shift the glyph inside its cell to position it.
-                        tGraphics.DrawString(tString, tFont_c, tBrushA, (i * mMonoCharWidth_i) + _OffsetX_i, _OffsetY_i);
+                        tGraphics.DrawString(tString, tFont_O, tBrushA, (i * mMonoCharWidth_i) + _OffsetX_i, _OffsetY_i);
                     }
 
-                    if (tFont_c != null) 
+                    if (tFont_O != null) 
                     {
-                        tFont_c.Dispose();
-                        tFont_c = null;
+                        tFont_O.Dispose();
+                        tFont_O = null;
                     }
 
                     if (tBrushA != null) 
