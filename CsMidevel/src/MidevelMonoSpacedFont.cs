@@ -29,8 +29,8 @@ namespace CsMidevel
             public MidevelMonoSpacedFont(string _pFontName_c, int _Size_i, Color _FontForeColor_O, Color _FontBackColor_O, int _MonoCharWidth_i, int _MonoCharHeight_i,int _OffsetX_i,int _OffsetY_i)
             {
                 Font      tFont_O  = null;
-                SolidBrush tBrushA = null;
-                SolidBrush tBrushB = null;
+                SolidBrush tForeBrush = null;
+                SolidBrush tBackBrush = null;
                 Graphics tGraphics = null;
 
                 try
@@ -44,8 +44,8 @@ namespace CsMidevel
 
                     tFont_O = new Font(_pFontName_c, _Size_i);
 
-                    tBrushA = new SolidBrush(mFontForeColor_O);
-                    tBrushB = new SolidBrush(mFontBackColor_O);
+                    tForeBrush = new SolidBrush(mFontForeColor_O);
+                    tBackBrush = new SolidBrush(mFontBackColor_O);
 
                     // For now 256 chars no more
                     mAlphabetBm_O = new Bitmap(256 * mMonoCharWidth_i, mMonoCharHeight_i);
@@ -61,9 +61,9 @@ namespace CsMidevel
                         // Cells are filled left to right, so any part of a glyph that spills right
                         // into the next cell is painted over when that cell's background is
                         // filled.
-                        tGraphics.FillRectangle(tBrushB, i * mMonoCharWidth_i, 0, mMonoCharWidth_i, mMonoCharHeight_i);
+                        tGraphics.FillRectangle(tBackBrush, i * mMonoCharWidth_i, 0, mMonoCharWidth_i, mMonoCharHeight_i);
                         // The offsets shift the glyph inside its cell to position it.
-                        tGraphics.DrawString(tString, tFont_O, tBrushA, (i * mMonoCharWidth_i) + _OffsetX_i, _OffsetY_i);
+                        tGraphics.DrawString(tString, tFont_O, tForeBrush, (i * mMonoCharWidth_i) + _OffsetX_i, _OffsetY_i);
                     }
 
                     if (tFont_O != null) 
@@ -72,16 +72,16 @@ namespace CsMidevel
                         tFont_O = null;
                     }
 
-                    if (tBrushA != null) 
+                    if (tForeBrush != null) 
                     {
-                        tBrushA.Dispose();
-                        tBrushA = null;
+                        tForeBrush.Dispose();
+                        tForeBrush = null;
                     }
 
-                    if (tBrushB != null) 
+                    if (tBackBrush != null) 
                     {
-                        tBrushB.Dispose();
-                        tBrushB = null;
+                        tBackBrush.Dispose();
+                        tBackBrush = null;
                     }
                 }
                 catch{}
