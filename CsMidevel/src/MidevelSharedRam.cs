@@ -223,8 +223,8 @@ namespace CsMidevel
             /// </summary>
             public void WriteString(string _pData_c, uint _Offset_U32)
             {
-                System.Text.ASCIIEncoding tASCII_c = new System.Text.ASCIIEncoding();
-                WriteBuffer((uint)_pData_c.Length, tASCII_c.GetBytes(_pData_c),_Offset_U32);
+                System.Text.ASCIIEncoding tASCII_O = new System.Text.ASCIIEncoding();
+                WriteBuffer((uint)_pData_c.Length, tASCII_O.GetBytes(_pData_c),_Offset_U32);
             }
         }
     }
