@@ -199,15 +199,20 @@ namespace VGAViewer.Tests.CsMidevel
         {
             var ping = new MidevelPing(32);
 
+            // The completion is posted to the caller's context: held there, the first request
+            // stays pending however fast the loopback replies.
+            var previous = SynchronizationContext.Current;
+            var held = new HeldContext();
+            SynchronizationContext.SetSynchronizationContext(held);
             Assert.True(ping.SendPingRequest("127.0.0.1", 3000));
             Assert.False(ping.SendPingRequest("127.0.0.1", 3000));
+            SynchronizationContext.SetSynchronizationContext(previous);
+            held.Release();
             Assert.True(ping.PingEvent.WaitOne(10000));
 
             Assert.Equal(IPStatus.Success, ping.PingStatus);
             Assert.Equal(32, ping.PingReply.Buffer.Length);
 
-            // The ping checks share this one test: a ping run before would make the loopback reply
-            // come fast enough to beat the refused second request above.
             // A caller woken by the event can send the next request at once.
             for (int i = 0; i < 400; i++)
             {
@@ -224,6 +229,21 @@ namespace VGAViewer.Tests.CsMidevel
             Assert.True(ping.SendPingRequest("127.0.0.1", uint.MaxValue));
             Assert.True(ping.PingEvent.WaitOne(10000));
             Assert.NotEqual(IPStatus.Success, ping.PingStatus);
+        }
+
+        // Keeps what is posted to it until Release runs it on a pool thread.
+        private sealed class HeldContext : SynchronizationContext
+        {
+            private readonly BlockingCollection<Tuple<SendOrPostCallback, object>> _posted = new BlockingCollection<Tuple<SendOrPostCallback, object>>();
+
+            public override void Post(SendOrPostCallback callback, object state) => _posted.Add(Tuple.Create(callback, state));
+
+            public void Release() => ThreadPool.QueueUserWorkItem(_ =>
+            {
+                Tuple<SendOrPostCallback, object> post;
+                if (_posted.TryTake(out post, 10000))
+                    post.Item1(post.Item2);
+            });
         }
     }
 }
