@@ -1,5 +1,5 @@
 /*
- * Renders cells with GDI+ (the rest of the class is in SystemDrawingEngine.2.cs). InitializeSize
+ * Renders cells with GDI+ (the rest of the class is in SystemDrawingEngine.Bitmap.cs). InitializeSize
  * stores the target size, creates the bitmap and fixes the cell size; LoadFont can then measure a
  * Courier New glyph against that width to fix it anew. DrawOneRect fills each cell with its
  * background colour and draws its character, decoded through code page 437, in the foreground
