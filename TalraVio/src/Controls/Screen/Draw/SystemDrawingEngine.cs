@@ -134,20 +134,20 @@ namespace TalraVio.Controls.Screen.Draw
         {
             if (val > 0xff)
             {
-                forecolor = (SolidBrush)brushs[0];
+                forecolor = brushs[0];
 
-                return (SolidBrush)brushs[0];
+                return brushs[0];
             }
             try
             {
                 forecolor = GetForeColor(val);
                 int backcolour = ((val & 0x00f0) >> 4);
-                return (SolidBrush)brushs[backcolour];
+                return brushs[backcolour];
             }
             catch (Exception)
             {
 
-                return (SolidBrush)brushs[0];
+                return brushs[0];
             }
         }
 
@@ -158,7 +158,7 @@ namespace TalraVio.Controls.Screen.Draw
         {
             short forecolour = (short)(charAndColor & 0x000f);
 
-            return (SolidBrush)brushs[forecolour];
+            return brushs[forecolour];
         }
     }
 }
