@@ -51,15 +51,15 @@ namespace TalraVio.Controls.Screen.Draw
         /// <summary>
         /// Sets the drawing font to use with the drawing engine
         /// </summary>
-        /// <param name="temp">size in pixels of the new font</param>
-        public void LoadFont(int temp)
+        /// <param name="pixelSize">size in pixels of the new font</param>
+        public void LoadFont(int pixelSize)
         {
             // The size is in pixels. The cell height is the measured glyph height. The cell width
             // is _width / 80 (integer division), so the 80 columns fill the target width; for
             // example, width 800 gives 10.
             var newFont = new Font(
                    "Courier New",
-                   temp,
+                   pixelSize,
                    GraphicsUnit.Pixel);
 
             {
