@@ -65,7 +65,7 @@ public class LinXCommunication
     /// </summary>
     public uint Connect()
     {
-        uint res = 0xC0090222;
+        uint res = LinxCsApi.LinxCsApi.BOFERR_BAD_STATUS;
         LinxCsApi.LinxCsApi.LINX_IPADDRESS ip = new LinxCsApi.LinxCsApi.LINX_IPADDRESS(0);
         if (IPAddress != null)
         {
@@ -88,7 +88,7 @@ public class LinXCommunication
 
     public uint Disconnect()
     {
-        uint res = 0xC0090222;
+        uint res = LinxCsApi.LinxCsApi.BOFERR_BAD_STATUS;
         // Connected is cleared whatever the library returns, and the preset code is always
         // replaced by the disconnect result.
         res = LinxCsApi.LinxCsApi.LINX_IpDisconnect(_connectionId);
@@ -121,7 +121,7 @@ public class LinXCommunication
     /// </summary>
     public uint SendKeyWithModifier(byte key, byte modifiers)
     {
-        uint result = 0xC0090222;
+        uint result = LinxCsApi.LinxCsApi.BOFERR_BAD_STATUS;
 
         log.Debug("Send Key with modifiers " + key.ToString() + " " + modifiers.ToString() + " (connected? " + Connected.ToString() + ")");
 
@@ -148,14 +148,14 @@ public class LinXCommunication
     /// </summary>
     public uint SendKeys(byte[] keys)
     {
-        uint result = 0xC0090222;
+        uint result = LinxCsApi.LinxCsApi.BOFERR_BAD_STATUS;
 
         log.Debug("send keys " + keys[0].ToString() + " " + keys[1].ToString() + " (connected? " + Connected.ToString() + ")");
 
         if (Connected)
         {
             byte[] pDataToLinX = new byte[8192];
-            uint lgDataToLinX = (uint)2;
+            uint lgDataToLinX = 2;
             keys.CopyTo(pDataToLinX, 0);
             UInt32[] aParameters = new UInt32[10];
 
@@ -175,7 +175,7 @@ public class LinXCommunication
     /// </summary>
     public ScreenCell[] GetScreenBuffer()
     {
-        uint result = 0xC0090222;
+        uint result = LinxCsApi.LinxCsApi.BOFERR_BAD_STATUS;
         byte[] pDataToLinX = new byte[8192];
         uint lgDataToLinX = 0;
         UInt32[] aParameters = new UInt32[10];
@@ -268,7 +268,7 @@ public class LinXCommunication
     /// </summary>
     public uint KeepAlive()
     {
-        uint result = 0xC0090222;
+        uint result = LinxCsApi.LinxCsApi.BOFERR_BAD_STATUS;
 
         if (Connected)
         {
