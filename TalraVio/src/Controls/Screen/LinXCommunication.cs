@@ -235,7 +235,7 @@ public class LinXCommunication
         List<string> textScreen = new List<string>();
 
         UInt32[] aParameters = new UInt32[10];
-        int fs = 0;
+        int bufferIndex = 0;
         byte[] pDataToLinX = new byte[8192];
         uint lgDataToLinX = 0;
 
@@ -243,20 +243,20 @@ public class LinXCommunication
 
         for (int i = 0; i < LinXEngine._nbLines; i++) // 24 + 1
         {
-            String temp = "";
+            String line = "";
             for (int j = 0; j < LinXEngine._nbColumns; j++)
             {
                 Encoding myencoding = Encoding.GetEncoding(437);
                 Byte[] myBytes = new Byte[1];
-                Byte theChar = System.Convert.ToByte(pDataToLinX[fs++]);
+                Byte theChar = System.Convert.ToByte(pDataToLinX[bufferIndex++]);
 
                 myBytes[0] = theChar;
                 String tempChar = myencoding.GetString(myBytes);
-                temp += tempChar;
-                fs++;
+                line += tempChar;
+                bufferIndex++;
             }
 
-            textScreen.Add(temp);
+            textScreen.Add(line);
         }
 
         return textScreen;
