@@ -1011,7 +1011,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     public uint ConnectToServer() {
         // Preset to a non-zero code so that a null IPAddress falls straight into the error path
         // below.
-        _errorCodeLinX = 0xC0090222;
+        _errorCodeLinX = LinxCsApi.LinxCsApi.BOFERR_BAD_STATUS;
         if (IPAddress != null) {
             // Only the first four address bytes are passed to LINX_SetIpAddress, followed by 0.
             var ip = IPAddress.GetAddressBytes();
