@@ -694,17 +694,17 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
             if (_errorCodeLinX == 0) {
                 // Builds one string per screen row by decoding each cell's character byte through
                 // code page 437.
-                for (var i = 0; i < 25; i++) {
+                for (var i = 0; i < _nbLines; i++) {
                     string stringtoAdd = "";
-                    for (var j = 0; j < 80; j++) {
-                        Encoding _encoding = Encoding.GetEncoding(437);
+                    for (var j = 0; j < _nbColumns; j++) {
+                        Encoding encoding = Encoding.GetEncoding(437);
 
-                        byte[] by1 = new byte[1];
-                        byte by = Convert.ToByte(buffer[index++]);
-                        by1[0] = by;
+                        byte[] characterBytes = new byte[1];
+                        byte characterCode = Convert.ToByte(buffer[index++]);
+                        characterBytes[0] = characterCode;
 
-                        var stre = _encoding.GetString(by1);
-                        stringtoAdd += stre;
+                        var character = encoding.GetString(characterBytes);
+                        stringtoAdd += character;
 
                         // Skips the attribute byte of the cell, because this text view ignores
                         // colours.
