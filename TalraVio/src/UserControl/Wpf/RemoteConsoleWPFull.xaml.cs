@@ -481,8 +481,8 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         try {
 
             forecolour = (val & 0x0F);
-            int l = (val & 0xf0) >> 4;
-            return brushs[l];
+            int backcolour = (val & 0xf0) >> 4;
+            return brushs[backcolour];
         } catch {
             return brushs[0x00];
         }
@@ -500,8 +500,8 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         try {
 
             forecolour = (val & 0x0F);
-            int l = (val & 0xf0) >> 4;
-            return brushWpf[l];
+            int backcolour = (val & 0xf0) >> 4;
+            return brushWpf[backcolour];
         } catch {
             return brushWpf[0x00];
         }
@@ -917,8 +917,8 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         try {
 
             forecolour = (val & 0x0F);
-            int l = (val & 0xf0) >> 4;
-            return (SolidColorBrush)brushWpf[l];
+            int backcolour = (val & 0xf0) >> 4;
+            return (SolidColorBrush)brushWpf[backcolour];
         } catch {
             return (SolidColorBrush)brushWpf[0x00];
         }
