@@ -812,20 +812,20 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         _oldscreenBuffer[column + line * _nbColumns].Character = buffer[column + line * _nbColumns].Character;
         var ch = _encoding.GetChars(new[] { Convert.ToByte(buffer[column + line * _nbColumns].Character) })[0];
 
-        ushort gid = 0;
+        ushort glyphIndex = 0;
 
         // Loads the Arial glyph typeface from the Windows font folder for every cell. A character
         // missing from its glyph map falls back to glyph 0.
-        GlyphTypeface gp = new GlyphTypeface(new Uri(@"C:\WINDOWS\Fonts\Arial.TTF"));
-        if (gp.CharacterToGlyphMap.ContainsKey(ch))
-            gid = gp.CharacterToGlyphMap[ch];
+        GlyphTypeface typeFace = new GlyphTypeface(new Uri(@"C:\WINDOWS\Fonts\Arial.TTF"));
+        if (typeFace.CharacterToGlyphMap.ContainsKey(ch))
+            glyphIndex = typeFace.CharacterToGlyphMap[ch];
 
         // The em size is half the cell height, and the baseline sits halfway down the cell, using
         // a fixed advance width.
-        var gl = new GlyphRun(gp, 0, false, _height / 2, new ushort[] { gid },
+        var glyphs = new GlyphRun(typeFace, 0, false, _height / 2, new ushort[] { glyphIndex },
           new Point(x, y + _height / 2),
          new double[] { 9.62666666666667 }, null, null, null, null, null, null);
-        text = new GlyphRunDrawing(brushWpf[forecolour], gl);
+        text = new GlyphRunDrawing(brushWpf[forecolour], glyphs);
 
         // Fills and outlines the cell rectangle with the background brush, then adds the glyph on
         // top so the text is drawn over the fill.
