@@ -1136,8 +1136,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     private void RemoteConsole_PreviewKeyDown(RemoteConsoleWPFull sender, KeyEventArgs e) {
 
         if (ReadOnly == false) {
-            var tempKey = e.Key;
-            var key = (Key)Enum.Parse(typeof(Key), tempKey.ToString());
+            var key = (Key)Enum.Parse(typeof(Key), e.Key.ToString());
 
 
 
@@ -1156,15 +1155,15 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
             var shiftPressed = debugKey.Shift = Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift);
             var keyTyped = debugKey.Key;
 
-            var Special = debugKey.IsSpecial;
+            var isSpecial = debugKey.IsSpecial;
 
             // These keys are always sent without the special bit, whatever DebugKey reports for
             // them.
             if (e.Key == Key.Return || e.Key == Key.Tab || e.Key == Key.Space || e.Key == Key.OemMinus || e.Key == Key.OemPlus)
-                Special = false;
+                isSpecial = false;
 
             var isAlpha = debugKey.IsAlpha;
-            var modifier = GetModifiers(altPressed, ctrlPressed, shiftPressed, Special, isAlpha);
+            var modifier = GetModifiers(altPressed, ctrlPressed, shiftPressed, isSpecial, isAlpha);
             SendKey(keyTyped, modifier);
 
         }
