@@ -1272,15 +1272,15 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     /// </summary>
     DebugKey ConvertFoNumPad(DebugKey debugKey) {
         var dbgKey = debugKey;
-        var temp = 0;
+        var digit = 0;
         if (debugKey.ConsoleKey.ToString().Contains("NumPad")) {
-            temp = Convert.ToInt32((debugKey.ConsoleKey.ToString().Substring(6)));
-            dbgKey.ConsoleKey = (ConsoleKey)Enum.Parse(typeof(ConsoleKey), "D" + temp);
+            digit = Convert.ToInt32((debugKey.ConsoleKey.ToString().Substring(6)));
+            dbgKey.ConsoleKey = (ConsoleKey)Enum.Parse(typeof(ConsoleKey), "D" + digit);
         }
 
         if (debugKey.WindowsKey.ToString().Contains("NumPad")) {
-            temp = Convert.ToInt32((debugKey.WindowsKey.ToString().Substring(6)));
-            dbgKey.WindowsKey = (Key)Enum.Parse(typeof(Key), "D" + temp);
+            digit = Convert.ToInt32((debugKey.WindowsKey.ToString().Substring(6)));
+            dbgKey.WindowsKey = (Key)Enum.Parse(typeof(Key), "D" + digit);
         }
 
 
