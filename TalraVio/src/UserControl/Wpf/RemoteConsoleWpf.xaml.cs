@@ -746,8 +746,7 @@ namespace TalraVio.UserControl.Wpf
         /// </summary>
         private void RemoteConsole_PreviewKeyDown(RemoteConsoleWpf sender, KeyEventArgs e)
         {
-            var t = e.Key;
-            Key key = (Key)Enum.Parse(typeof(Key), t.ToString());
+            Key key = (Key)Enum.Parse(typeof(Key), e.Key.ToString());
 
             var debugKey = new DebugKey();
 
@@ -873,9 +872,9 @@ namespace TalraVio.UserControl.Wpf
         /// </summary>
         private void FlashBorder()
         {
-            var tmpBrucherConv = new System.Windows.Media.BrushConverter();
+            var brushConverter = new System.Windows.Media.BrushConverter();
 
-            this.BorderBrush = (System.Windows.Media.Brush)tmpBrucherConv.ConvertFromString("#ffff8c00");
+            this.BorderBrush = (System.Windows.Media.Brush)brushConverter.ConvertFromString("#ffff8c00");
             this.BorderThickness = new Thickness(2);
 
             DisplayInfo("Read Only", null, BorderBrush);
