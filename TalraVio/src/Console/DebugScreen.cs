@@ -213,23 +213,23 @@ namespace TalraVio.Console
         public void DebugScreenHome()
         {
             byte[] outBuffer = new byte[8192]; // size of Navigate Reply
-            const uint consoleIndex = 2;
+            const uint payloadSize = 2;
 
             outBuffer[0] = GetKey(System.ConsoleKey.D);
             outBuffer[1] = GetModifiers(true, true, false); //For Ctrl+Alt
-            LinXHelper.Navigate(consoleIndex, outBuffer);
+            LinXHelper.Navigate(payloadSize, outBuffer);
 
             outBuffer[0] = GetKey(System.ConsoleKey.Backspace);
             outBuffer[1] = GetModifiers(false, false, false); // no modifiers is Backspace
-            LinXHelper.Navigate(consoleIndex, outBuffer);
+            LinXHelper.Navigate(payloadSize, outBuffer);
 
             outBuffer[0] = GetKey(System.ConsoleKey.Backspace);
             outBuffer[1] = GetModifiers(false, false, false); // no modifiers is Backspace
-            LinXHelper.Navigate(consoleIndex, outBuffer);
+            LinXHelper.Navigate(payloadSize, outBuffer);
 
             outBuffer[0] = GetKey(System.ConsoleKey.Backspace);
             outBuffer[1] = GetModifiers(false, false, false); // no modifiers is Backspace
-            LinXHelper.Navigate(consoleIndex, outBuffer);
+            LinXHelper.Navigate(payloadSize, outBuffer);
 
         }
 
@@ -240,19 +240,19 @@ namespace TalraVio.Console
         public void DebugScreen(DebugScreen debugScreen)
         {
             byte[] outBuffer = new byte[8192]; // size of Navigate Reply
-            const uint consoleIndex = 2;
+            const uint payloadSize = 2;
 
             outBuffer[0] = GetKey(debugScreen.Level);
             outBuffer[1] = GetModifiers(false, false, false); // no modifiers
-            LinXHelper.Navigate(consoleIndex, outBuffer);
+            LinXHelper.Navigate(payloadSize, outBuffer);
 
             outBuffer[0] = GetKey(debugScreen.Category);
             outBuffer[1] = GetModifiers(false, false, false); // no modifiers
-            LinXHelper.Navigate(consoleIndex, outBuffer);
+            LinXHelper.Navigate(payloadSize, outBuffer);
 
             outBuffer[0] = GetKey(debugScreen.Screen);
             outBuffer[1] = GetModifiers(false, false, false); // no modifiers
-            LinXHelper.Navigate(consoleIndex, outBuffer);
+            LinXHelper.Navigate(payloadSize, outBuffer);
 
             if (debugScreen.Navigate.Count > 0)
             {
@@ -261,7 +261,7 @@ namespace TalraVio.Console
                     outBuffer[0] = key.Key;
 
                     outBuffer[1] = GetModifiers(key.Alt, key.Control, key.Shift, key.IsSpecial, key.IsAlpha);
-                    LinXHelper.Navigate(consoleIndex, outBuffer);
+                    LinXHelper.Navigate(payloadSize, outBuffer);
                     System.Threading.Thread.Sleep(key.Sleep); // Sleep
                 }
             }
@@ -316,7 +316,7 @@ namespace TalraVio.Console
             const UInt32 sleepTime = 200;
 
             byte[] outBuffer = new byte[8192]; // size of Navigate Reply
-            const uint consoleIndex = 2;
+            const uint payloadSize = 2;
 
             TalraVio.Console.MKey mKey = new TalraVio.Console.MKey(consoleKey);
 
@@ -325,7 +325,7 @@ namespace TalraVio.Console
 
             outBuffer[1] = GetModifiers(mKey.Alt, mKey.Control, mKey.Shift, mKey.IsSpecial, mKey.IsAlpha);
 
-            LinXHelper.Navigate(consoleIndex, outBuffer);
+            LinXHelper.Navigate(payloadSize, outBuffer);
             System.Threading.Thread.Sleep(int.Parse(sleepTime.ToString())); // Sleep
 
         }
@@ -340,7 +340,7 @@ namespace TalraVio.Console
         public void SendKey(System.Windows.Input.Key KeyPressed, bool isControl, bool isAlt, bool isShift)
         {
             byte[] outBuffer = new byte[8192]; // size of Navigate Reply
-            const uint consoleIndex = 2;
+            const uint payloadSize = 2;
 
             System.Windows.Input.Key winKey = KeyPressed;
 #pragma warning disable CA1416 // Validate platform compatibility - Wpf only
@@ -371,7 +371,7 @@ namespace TalraVio.Console
             outBuffer[0] = key;
             outBuffer[1] = modifiers;
 
-            LinXHelper.Navigate(consoleIndex, outBuffer);
+            LinXHelper.Navigate(payloadSize, outBuffer);
         }
 
         /// <summary>
