@@ -342,9 +342,8 @@ namespace TalraVio.Console
             byte[] outBuffer = new byte[8192]; // size of Navigate Reply
             const uint payloadSize = 2;
 
-            System.Windows.Input.Key winKey = KeyPressed;
 #pragma warning disable CA1416 // Validate platform compatibility - Wpf only
-            System.Windows.Input.Key winKeyConvert = (System.Windows.Input.Key)System.Enum.Parse(typeof(System.Windows.Input.Key), winKey.ToString());
+            System.Windows.Input.Key winKeyConvert = (System.Windows.Input.Key)System.Enum.Parse(typeof(System.Windows.Input.Key), KeyPressed.ToString());
 
             DebugKey dKey = new DebugKey();
             dKey.ConsoleKey = ConvertKeyToWinKey(winKeyConvert);
