@@ -94,7 +94,7 @@ namespace TalraVio.Helper
             }
             else if (key == Key.LeftAlt)
             {
-                _valueToSend += 4096;
+                _valueToSend += ALT;
             }
             // Ajout de modifier pour les fonctions 
             if (!notApressed)
@@ -158,9 +158,9 @@ namespace TalraVio.Helper
             // Ignore value if the send key is just a modifier
             switch (valueToSend)
             {
-                case 4096:
-                case 16384:
-                case 8192:
+                case ALT:
+                case SHIFT:
+                case CTRL:
                 case 12288:
                 case 4260:
                 case 12452:
@@ -213,9 +213,9 @@ namespace TalraVio.Helper
         }
         private static void AddModifiers(ModifierKeys modifiers)
         {
-            if ((modifiers & ModifierKeys.Alt) > 0) _valueToSend += 0x1000;
-            if ((modifiers & ModifierKeys.Control) > 0) _valueToSend += 0x2000;
-            if ((modifiers & ModifierKeys.Shift) > 0) _valueToSend += 0x4000;
+            if ((modifiers & ModifierKeys.Alt) > 0) _valueToSend += ALT;
+            if ((modifiers & ModifierKeys.Control) > 0) _valueToSend += CTRL;
+            if ((modifiers & ModifierKeys.Shift) > 0) _valueToSend += SHIFT;
         }
 
         public static int FindModifier()
