@@ -310,9 +310,9 @@ namespace TalraVio.Helper
                     switch (keyU16)
                     {
                         case 0x00: break;
-                        case 0x09: break;
-                        case 0x0D: break;
-                        case 0x1B: break;
+                        case K_TAB: break;
+                        case K_ENTER: break;
+                        case K_ESC: break;
                         case '\x16':
                             keyU16 = CTRL | 'V';
                             break;
@@ -414,7 +414,7 @@ namespace TalraVio.Helper
                 case Key.F8:
                 case Key.F9:
                 case Key.F10:
-                    keyU16 = (ushort)((int)0x100 + (int)key - (int)Key.F1); break;
+                    keyU16 = (ushort)(0x100 + (int)key - (int)Key.F1); break;
                 case Key.Escape: keyU16 = K_ESC; break;
                 case Key.Delete: keyU16 = K_DEL; break;
                 case Key.Up: keyU16 = K_UP; break;
@@ -466,10 +466,10 @@ namespace TalraVio.Helper
                     switch (keyU16)
                     {
                         case 0x00: keyU16 = (ushort)KeyInterop.VirtualKeyFromKey(key); if (Char.IsLetter((char)keyU16) && Keyboard.Modifiers != ModifierKeys.Shift) keyU16 += 32; break;
-                        case 0x09: break;
+                        case K_TAB: break;
                         case 0x0B: keyU16 = CTRL | 'E'; break;
                         case 0x0C: break;
-                        case 0x0D: break;
+                        case K_ENTER: break;
                         case '\x16': keyU16 = CTRL | 'V'; break; // ctrl+V => Paste
                         case '\x18': keyU16 = CTRL | 'X'; break;  // ctrl+X => Cut
                         default: break;
