@@ -166,19 +166,19 @@ namespace TalraVio.PrintScreen
                     _remoteBuffer[i].Character = _remoteProtocolState.pDisplayLine_U8[j];
                     if (_remoteProtocolState.pDisplayColor_U8[j] == 0)
                     {
-                        _remoteBuffer[i].Attributes = (short)32;
+                        _remoteBuffer[i].Attributes = 32;
 
                     }
                     else
                     {
-                        _remoteBuffer[i].Attributes = (short)2;
+                        _remoteBuffer[i].Attributes = 2;
                     }
                     j++;
                 }
                 else
                 {
-                    _remoteBuffer[i].Character = (short)0;
-                    _remoteBuffer[i].Attributes = (short)112;
+                    _remoteBuffer[i].Character = 0;
+                    _remoteBuffer[i].Attributes = 112;
                 }
             }
 
@@ -482,12 +482,12 @@ namespace TalraVio.PrintScreen
                 string toParse = ASCIIEncoding.ASCII.GetString(byteParsed);
                 if (start == 0)
                 {
-                    if (((_screenBuffer[i].Character == (short)0xC9) && (_screenBuffer[i + 1].Character == (short)0xCD)) ||
-                        ((_screenBuffer[i].Character == (short)0xDA) && (_screenBuffer[i + 1].Character == (short)0xC4)))
+                    if (((_screenBuffer[i].Character == 0xC9) && (_screenBuffer[i + 1].Character == 0xCD)) ||
+                        ((_screenBuffer[i].Character == 0xDA) && (_screenBuffer[i + 1].Character == 0xC4)))
                     {
                         if (_screenBuffer[i].Attributes == attribute)
                         {
-                            if ((_screenBuffer[i].Character == (short)0xDA) && (_screenBuffer[i + 1].Character == (short)0xC4))
+                            if ((_screenBuffer[i].Character == 0xDA) && (_screenBuffer[i + 1].Character == 0xC4))
                             {
                                 oneLineBox = true;
                             }
@@ -499,8 +499,8 @@ namespace TalraVio.PrintScreen
                 {
                     // width
                     if (((oneLineBox ?
-                        (_screenBuffer[i].Character == (short)0xBF) :
-                        (_screenBuffer[i].Character == (short)0xBB))) &&
+                        (_screenBuffer[i].Character == 0xBF) :
+                        (_screenBuffer[i].Character == 0xBB))) &&
                         (_screenBuffer[i].Attributes == attribute))
                     {
                         endCol = i + COL;
@@ -510,8 +510,8 @@ namespace TalraVio.PrintScreen
                 {
                     // height
                     if (((oneLineBox ? 
-                        _screenBuffer[i].Character == (short)0xD9 : 
-                        _screenBuffer[i].Character == (short)0xBC )) && 
+                        _screenBuffer[i].Character == 0xD9 : 
+                        _screenBuffer[i].Character == 0xBC )) && 
                         _screenBuffer[i].Attributes == attribute)
                     {
                         endRow = i;
