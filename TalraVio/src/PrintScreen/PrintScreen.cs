@@ -76,10 +76,10 @@ namespace TalraVio.PrintScreen
             List<string> content = new List<string>();
             var buffer = LinXHelper.CommandTransaction();
             int k = 0;
-            for (int j = 0; j < 25; j++)
+            for (int j = 0; j < ROW; j++)
             {
                 string line = "";
-                for (int i = 0; i < 80; i++)
+                for (int i = 0; i < COL; i++)
                 {
                     Encoding ibmcp = Encoding.GetEncoding(437);
                     Byte[] cp = new Byte[1];
