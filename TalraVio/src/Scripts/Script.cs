@@ -20,15 +20,15 @@ namespace TalraVio.Scripts
 		public string Convert()
 		{
 			
-			FileInfo _outputFile = new FileInfo(@"C:\TORBETORLogs\ServerTest\tester\scriptConverted.log");
+			FileInfo outputFile = new FileInfo(@"C:\TORBETORLogs\ServerTest\tester\scriptConverted.log");
 
             uint index = 0;
 
-			File.WriteAllText(_outputFile.FullName, "");
+			File.WriteAllText(outputFile.FullName, "");
 
 			using (StreamReader reader = new StreamReader(_scriptFromServer.OpenRead()))
 			{
-				using (StreamWriter writer = new StreamWriter(_outputFile.OpenWrite()))
+				using (StreamWriter writer = new StreamWriter(outputFile.OpenWrite()))
 				{
 					writer.WriteLine(_firstLine);
 					string line = reader.ReadLine();
@@ -67,7 +67,7 @@ namespace TalraVio.Scripts
 					
 			}
 
-			return _outputFile.FullName;
+			return outputFile.FullName;
 		}
 
 		private ScriptLine ConvertLine(string line)
