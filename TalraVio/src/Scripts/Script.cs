@@ -78,8 +78,7 @@ namespace TalraVio.Scripts
 			string combination = split[1].Substring(1, split[1].Length - 2);
 			string identifier = combination.Substring(0, 1);
 			string value = combination.Substring(1);
-			string standard = _standard;
-			ScriptLine scriptLine = new ScriptLine(irqNumber, identifier, value, standard);
+			ScriptLine scriptLine = new ScriptLine(irqNumber, identifier, value, _standard);
 
 			if (_previousScriptLine != null)
 			{
