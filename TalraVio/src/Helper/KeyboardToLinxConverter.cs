@@ -94,7 +94,7 @@ namespace TalraVio.Helper
             }
             else if (key == Key.LeftAlt)
             {
-                _valueToSend += 4096;
+                _valueToSend += ALT;
             }
             // Ajout de modifier pour les fonctions 
             if (!notApressed)
@@ -158,9 +158,9 @@ namespace TalraVio.Helper
             // Ignore value if the send key is just a modifier
             switch (valueToSend)
             {
-                case 4096:
-                case 16384:
-                case 8192:
+                case ALT:
+                case SHIFT:
+                case CTRL:
                 case 12288:
                 case 4260:
                 case 12452:
@@ -213,9 +213,9 @@ namespace TalraVio.Helper
         }
         private static void AddModifiers(ModifierKeys modifiers)
         {
-            if ((modifiers & ModifierKeys.Alt) > 0) _valueToSend += 0x1000;
-            if ((modifiers & ModifierKeys.Control) > 0) _valueToSend += 0x2000;
-            if ((modifiers & ModifierKeys.Shift) > 0) _valueToSend += 0x4000;
+            if ((modifiers & ModifierKeys.Alt) > 0) _valueToSend += ALT;
+            if ((modifiers & ModifierKeys.Control) > 0) _valueToSend += CTRL;
+            if ((modifiers & ModifierKeys.Shift) > 0) _valueToSend += SHIFT;
         }
 
         public static int FindModifier()
@@ -310,9 +310,9 @@ namespace TalraVio.Helper
                     switch (keyU16)
                     {
                         case 0x00: break;
-                        case 0x09: break;
-                        case 0x0D: break;
-                        case 0x1B: break;
+                        case K_TAB: break;
+                        case K_ENTER: break;
+                        case K_ESC: break;
                         case '\x16':
                             keyU16 = CTRL | 'V';
                             break;
@@ -414,7 +414,7 @@ namespace TalraVio.Helper
                 case Key.F8:
                 case Key.F9:
                 case Key.F10:
-                    keyU16 = (ushort)((int)0x100 + (int)key - (int)Key.F1); break;
+                    keyU16 = (ushort)(0x100 + (int)key - (int)Key.F1); break;
                 case Key.Escape: keyU16 = K_ESC; break;
                 case Key.Delete: keyU16 = K_DEL; break;
                 case Key.Up: keyU16 = K_UP; break;
@@ -466,10 +466,10 @@ namespace TalraVio.Helper
                     switch (keyU16)
                     {
                         case 0x00: keyU16 = (ushort)KeyInterop.VirtualKeyFromKey(key); if (Char.IsLetter((char)keyU16) && Keyboard.Modifiers != ModifierKeys.Shift) keyU16 += 32; break;
-                        case 0x09: break;
+                        case K_TAB: break;
                         case 0x0B: keyU16 = CTRL | 'E'; break;
                         case 0x0C: break;
-                        case 0x0D: break;
+                        case K_ENTER: break;
                         case '\x16': keyU16 = CTRL | 'V'; break; // ctrl+V => Paste
                         case '\x18': keyU16 = CTRL | 'X'; break;  // ctrl+X => Cut
                         default: break;

@@ -481,8 +481,8 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         try {
 
             forecolour = (val & 0x0F);
-            int l = (val & 0xf0) >> 4;
-            return brushs[l];
+            int backcolour = (val & 0xf0) >> 4;
+            return brushs[backcolour];
         } catch {
             return brushs[0x00];
         }
@@ -500,8 +500,8 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         try {
 
             forecolour = (val & 0x0F);
-            int l = (val & 0xf0) >> 4;
-            return brushWpf[l];
+            int backcolour = (val & 0xf0) >> 4;
+            return brushWpf[backcolour];
         } catch {
             return brushWpf[0x00];
         }
@@ -694,17 +694,17 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
             if (_errorCodeLinX == 0) {
                 // Builds one string per screen row by decoding each cell's character byte through
                 // code page 437.
-                for (var i = 0; i < 25; i++) {
+                for (var i = 0; i < _nbLines; i++) {
                     string stringtoAdd = "";
-                    for (var j = 0; j < 80; j++) {
-                        Encoding _encoding = Encoding.GetEncoding(437);
+                    for (var j = 0; j < _nbColumns; j++) {
+                        Encoding encoding = Encoding.GetEncoding(437);
 
-                        byte[] by1 = new byte[1];
-                        byte by = Convert.ToByte(buffer[index++]);
-                        by1[0] = by;
+                        byte[] characterBytes = new byte[1];
+                        byte characterCode = Convert.ToByte(buffer[index++]);
+                        characterBytes[0] = characterCode;
 
-                        var stre = _encoding.GetString(by1);
-                        stringtoAdd += stre;
+                        var character = encoding.GetString(characterBytes);
+                        stringtoAdd += character;
 
                         // Skips the attribute byte of the cell, because this text view ignores
                         // colours.
@@ -812,20 +812,20 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         _oldscreenBuffer[column + line * _nbColumns].Character = buffer[column + line * _nbColumns].Character;
         var ch = _encoding.GetChars(new[] { Convert.ToByte(buffer[column + line * _nbColumns].Character) })[0];
 
-        ushort gid = 0;
+        ushort glyphIndex = 0;
 
         // Loads the Arial glyph typeface from the Windows font folder for every cell. A character
         // missing from its glyph map falls back to glyph 0.
-        GlyphTypeface gp = new GlyphTypeface(new Uri(@"C:\WINDOWS\Fonts\Arial.TTF"));
-        if (gp.CharacterToGlyphMap.ContainsKey(ch))
-            gid = gp.CharacterToGlyphMap[ch];
+        GlyphTypeface typeFace = new GlyphTypeface(new Uri(@"C:\WINDOWS\Fonts\Arial.TTF"));
+        if (typeFace.CharacterToGlyphMap.ContainsKey(ch))
+            glyphIndex = typeFace.CharacterToGlyphMap[ch];
 
         // The em size is half the cell height, and the baseline sits halfway down the cell, using
         // a fixed advance width.
-        var gl = new GlyphRun(gp, 0, false, _height / 2, new ushort[] { gid },
+        var glyphs = new GlyphRun(typeFace, 0, false, _height / 2, new ushort[] { glyphIndex },
           new Point(x, y + _height / 2),
          new double[] { 9.62666666666667 }, null, null, null, null, null, null);
-        text = new GlyphRunDrawing(brushWpf[forecolour], gl);
+        text = new GlyphRunDrawing(brushWpf[forecolour], glyphs);
 
         // Fills and outlines the cell rectangle with the background brush, then adds the glyph on
         // top so the text is drawn over the fill.
@@ -917,8 +917,8 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         try {
 
             forecolour = (val & 0x0F);
-            int l = (val & 0xf0) >> 4;
-            return (SolidColorBrush)brushWpf[l];
+            int backcolour = (val & 0xf0) >> 4;
+            return (SolidColorBrush)brushWpf[backcolour];
         } catch {
             return (SolidColorBrush)brushWpf[0x00];
         }
@@ -1011,7 +1011,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     public uint ConnectToServer() {
         // Preset to a non-zero code so that a null IPAddress falls straight into the error path
         // below.
-        _errorCodeLinX = 0xC0090222;
+        _errorCodeLinX = LinxCsApi.LinxCsApi.BOFERR_BAD_STATUS;
         if (IPAddress != null) {
             // Only the first four address bytes are passed to LINX_SetIpAddress, followed by 0.
             var ip = IPAddress.GetAddressBytes();
@@ -1136,8 +1136,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     private void RemoteConsole_PreviewKeyDown(RemoteConsoleWPFull sender, KeyEventArgs e) {
 
         if (ReadOnly == false) {
-            var tempKey = e.Key;
-            var key = (Key)Enum.Parse(typeof(Key), tempKey.ToString());
+            var key = (Key)Enum.Parse(typeof(Key), e.Key.ToString());
 
 
 
@@ -1156,15 +1155,15 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
             var shiftPressed = debugKey.Shift = Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift);
             var keyTyped = debugKey.Key;
 
-            var Special = debugKey.IsSpecial;
+            var isSpecial = debugKey.IsSpecial;
 
             // These keys are always sent without the special bit, whatever DebugKey reports for
             // them.
             if (e.Key == Key.Return || e.Key == Key.Tab || e.Key == Key.Space || e.Key == Key.OemMinus || e.Key == Key.OemPlus)
-                Special = false;
+                isSpecial = false;
 
             var isAlpha = debugKey.IsAlpha;
-            var modifier = GetModifiers(altPressed, ctrlPressed, shiftPressed, Special, isAlpha);
+            var modifier = GetModifiers(altPressed, ctrlPressed, shiftPressed, isSpecial, isAlpha);
             SendKey(keyTyped, modifier);
 
         }
@@ -1273,15 +1272,15 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     /// </summary>
     DebugKey ConvertFoNumPad(DebugKey debugKey) {
         var dbgKey = debugKey;
-        var temp = 0;
+        var digit = 0;
         if (debugKey.ConsoleKey.ToString().Contains("NumPad")) {
-            temp = Convert.ToInt32((debugKey.ConsoleKey.ToString().Substring(6)));
-            dbgKey.ConsoleKey = (ConsoleKey)Enum.Parse(typeof(ConsoleKey), "D" + temp);
+            digit = Convert.ToInt32((debugKey.ConsoleKey.ToString().Substring(6)));
+            dbgKey.ConsoleKey = (ConsoleKey)Enum.Parse(typeof(ConsoleKey), "D" + digit);
         }
 
         if (debugKey.WindowsKey.ToString().Contains("NumPad")) {
-            temp = Convert.ToInt32((debugKey.WindowsKey.ToString().Substring(6)));
-            dbgKey.WindowsKey = (Key)Enum.Parse(typeof(Key), "D" + temp);
+            digit = Convert.ToInt32((debugKey.WindowsKey.ToString().Substring(6)));
+            dbgKey.WindowsKey = (Key)Enum.Parse(typeof(Key), "D" + digit);
         }
 
 

@@ -1,5 +1,5 @@
 /*
- * Renders cells with GDI+ (the rest of the class is in SystemDrawingEngine.2.cs). InitializeSize
+ * Renders cells with GDI+ (the rest of the class is in SystemDrawingEngine.Bitmap.cs). InitializeSize
  * stores the target size, creates the bitmap and fixes the cell size; LoadFont can then measure a
  * Courier New glyph against that width to fix it anew. DrawOneRect fills each cell with its
  * background colour and draws its character, decoded through code page 437, in the foreground
@@ -51,15 +51,15 @@ namespace TalraVio.Controls.Screen.Draw
         /// <summary>
         /// Sets the drawing font to use with the drawing engine
         /// </summary>
-        /// <param name="temp">size in pixels of the new font</param>
-        public void LoadFont(int temp)
+        /// <param name="pixelSize">size in pixels of the new font</param>
+        public void LoadFont(int pixelSize)
         {
             // The size is in pixels. The cell height is the measured glyph height. The cell width
             // is _width / 80 (integer division), so the 80 columns fill the target width; for
             // example, width 800 gives 10.
             var newFont = new Font(
                    "Courier New",
-                   temp,
+                   pixelSize,
                    GraphicsUnit.Pixel);
 
             {
@@ -134,20 +134,20 @@ namespace TalraVio.Controls.Screen.Draw
         {
             if (val > 0xff)
             {
-                forecolor = (SolidBrush)brushs[0];
+                forecolor = brushs[0];
 
-                return (SolidBrush)brushs[0];
+                return brushs[0];
             }
             try
             {
                 forecolor = GetForeColor(val);
                 int backcolour = ((val & 0x00f0) >> 4);
-                return (SolidBrush)brushs[backcolour];
+                return brushs[backcolour];
             }
             catch (Exception)
             {
 
-                return (SolidBrush)brushs[0];
+                return brushs[0];
             }
         }
 
@@ -158,7 +158,7 @@ namespace TalraVio.Controls.Screen.Draw
         {
             short forecolour = (short)(charAndColor & 0x000f);
 
-            return (SolidBrush)brushs[forecolour];
+            return brushs[forecolour];
         }
     }
 }
