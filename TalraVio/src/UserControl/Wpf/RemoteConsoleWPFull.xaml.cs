@@ -881,8 +881,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
     /// Returns two one-character strings obtained by splitting on the newline.
     /// </summary>
     string[] GetStringToArray() {
-        string test = "\x41" + "\n" + "\x4B";
-        return test.Split('\n');
+        return ("\x41" + "\n" + "\x4B").Split('\n');
     }
 
     /// <summary>
@@ -897,9 +896,7 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
             case 31:
             break;
             default:
-            var temp = new byte[1] { byteToDraw };
-
-            var s = _encoding.GetString(temp);
+            var s = _encoding.GetString(new byte[1] { byteToDraw });
 
             break;
         }
