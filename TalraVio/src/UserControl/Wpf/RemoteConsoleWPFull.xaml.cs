@@ -644,9 +644,9 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
         var r = randColor.Next(0, 256);
         var g = randColor.Next(0, 256);
         var b = randColor.Next(0, 256);
-        using (var g2 = Graphics.FromImage(new Bitmap((int)_baseConsoleSize.Width, (int)_baseConsoleSize.Height)))
-        using (var b2 = new SolidBrush(Color.FromArgb(r, g, b)))
-            g2.FillRectangle(b2, 0, 0, (int)_baseConsoleSize.Width, (int)_baseConsoleSize.Height);
+        using (var graphics = Graphics.FromImage(new Bitmap((int)_baseConsoleSize.Width, (int)_baseConsoleSize.Height)))
+        using (var brush = new SolidBrush(Color.FromArgb(r, g, b)))
+            graphics.FillRectangle(brush, 0, 0, (int)_baseConsoleSize.Width, (int)_baseConsoleSize.Height);
     }
 
 

@@ -172,14 +172,14 @@ namespace TalraVio.Controls.Screen.Draw
 
 
 
-            DrawingGroup drawingGroup1 = new DrawingGroup();
+            DrawingGroup cellDrawing = new DrawingGroup();
 
-            drawingGroup1.Children.Add(gd);
+            cellDrawing.Children.Add(gd);
             if (gRunDrawT != null)
             {
-                drawingGroup1.Children.Add(gRunDrawT);
+                cellDrawing.Children.Add(gRunDrawT);
             }
-            drawingGroup.Children.Add(drawingGroup1);
+            drawingGroup.Children.Add(cellDrawing);
 
             return drawingGroup;
         }
