@@ -697,13 +697,11 @@ public partial class RemoteConsoleWPFull : INotifyPropertyChanged, IRemoteConsol
                 for (var i = 0; i < _nbLines; i++) {
                     string stringtoAdd = "";
                     for (var j = 0; j < _nbColumns; j++) {
-                        Encoding encoding = Encoding.GetEncoding(437);
-
                         byte[] characterBytes = new byte[1];
                         byte characterCode = Convert.ToByte(buffer[index++]);
                         characterBytes[0] = characterCode;
 
-                        var character = encoding.GetString(characterBytes);
+                        var character = _encoding.GetString(characterBytes);
                         stringtoAdd += character;
 
                         // Skips the attribute byte of the cell, because this text view ignores
